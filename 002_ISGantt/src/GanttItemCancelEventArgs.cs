@@ -1,0 +1,18 @@
+namespace IS.Gantt {
+    /// <summary>
+    /// Event data for a chart item that a handler can veto by setting Cancel; it starts false, so
+    /// the action goes ahead unless a handler objects.
+    /// </summary>
+    public class GanttItemCancelEventArgs : GanttItemEventArgs {
+        #region Event Data
+        protected bool m_Cancel;
+        public bool Cancel {
+            get => m_Cancel;
+            set => m_Cancel = value;
+        }
+        #endregion
+
+
+        public GanttItemCancelEventArgs(GanttItem item) : base(item) { }
+    }
+}

@@ -1,0 +1,7 @@
+namespace IS.Gantt.PppClient
+{
+    /// <summary>
+    /// Real-time updates come as messages arrive; manual updates wait for a request.
+    /// </summary>
+    public enum UpdateModes { Realtime, Manual }
+}
