@@ -242,13 +242,13 @@ namespace IS.Gantt
                 {
                     // The new tree is built off to the side and swapped in atomically, so
                     // lock-free readers never see a half-built tree.
-                    Foundation.Concurrency.LockFreeUpdate(ref m_Tree, new DateRangeKeyTree<ActiveGanttLink<T>>(m_Dict.Values.Where(t => t.ModelContext == m_ModelContext && t.Item != null && (t.Item as IActiveGanttLinkTarget).Visible), resortList: false));
+                    Foundation.Concurrency.LockFreeUpdate(ref m_Tree, new DateRangeKeyTree<ActiveGanttLink<T>>(m_Dict.Values.Where(t => t.ModelContext == m_ModelContext && t.Item != null && (t.Item as IActiveGanttLinkTarget).Visible), summarizeDurationDays: false));
                     m_InSync = true;
                 }
                 else
                 {
                     // rebuild the tree using the visibility criteria from before
-                    m_Tree = new DateRangeKeyTree<ActiveGanttLink<T>>(m_Dict.Values.Where(t => t.ModelContext == m_ModelContext && t.Item != null && (t.Item as IActiveGanttLinkTarget).Visible), resortList: false);
+                    m_Tree = new DateRangeKeyTree<ActiveGanttLink<T>>(m_Dict.Values.Where(t => t.ModelContext == m_ModelContext && t.Item != null && (t.Item as IActiveGanttLinkTarget).Visible), summarizeDurationDays: false);
                     m_InSync = true;
                 }
             }

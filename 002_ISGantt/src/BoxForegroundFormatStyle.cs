@@ -13,7 +13,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using IS.Foundation;
 using Newtonsoft.Json;
-using static IS.Gantt.Localization;
 
 #endregion
 

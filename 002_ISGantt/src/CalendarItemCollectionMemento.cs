@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using IS.Foundation;
 using IS.Gantt.Calendars;
 
-using static IS.Gantt.Localization;
 
 namespace IS.Gantt {
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using IS.Foundation;
-using static IS.Gantt.Localization;
 
 namespace IS.Gantt  {
 	/// <summary>

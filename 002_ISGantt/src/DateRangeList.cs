@@ -55,7 +55,7 @@ namespace IS.Gantt {
 				}
 			
 			if(item is DateRange) {
-				AddLast( item as DateRange );
+				AddLast( (DateRange)item );
 				}
 			else {
 				AddLast( new DateRange( item.StartDate, item.EndDate ) );

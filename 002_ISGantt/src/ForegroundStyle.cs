@@ -9,7 +9,6 @@ namespace IS.Gantt
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Converters;
 	using IS.Foundation;
-	using XmlHelpers = IS.Foundation.XmlHelpers;
 
 	[Serializable, JsonObject(MemberSerialization.OptIn)]
 	[XmlInclude(typeof(FormatStyleBase))]

@@ -1,6 +1,4 @@
-using IS.Components;
 using IS.Foundation;
-using IS.Foundation.Controllers;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
 using IS.Gantt.Properties;
@@ -320,7 +318,7 @@ namespace IS.Gantt
             
             // Time-based views and resource plans copy the selected items; other views copy the
             // selected resources.
-            if (m_ViewMode == GanttViewModes.TimeBased || DiagramType == DiagramTypes.ResourcePlan)
+            if (m_ViewMode == ViewModes.Tasks || DiagramType == DiagramTypes.ResourcePlan)
             {
                 clip.AddGanttItemCollection(SelectedItems.ToList());
             }
@@ -1017,7 +1015,7 @@ namespace IS.Gantt
             // Grid-diagram tasks longer than a week are zoomed to fit exactly, rather than just
             // shifted into view.
             if (item.ItemType == GanttItemType.TaskItem
-                && DiagramType == DiagramTypes.GridDiagram
+                && DiagramType == DiagramTypes.Gantt
                 && item.BaseDuration.TotalDays > 7)
             {
                 forcezoom = true;
@@ -1139,10 +1137,10 @@ namespace IS.Gantt
         {
             int CalculatedBarImgWidth = 0;
             if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.ShowIconsOnGantt) 
-                && (m_ViewMode == GanttViewModes.TimeBased || DiagramType == DiagramTypes.ResourcePlan))
+                && (m_ViewMode == ViewModes.Tasks || DiagramType == DiagramTypes.ResourcePlan))
             {
                 if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Status) 
-                    && itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Status != TaskItem.TaskStates.None)
+                    && itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Status != TaskItem.TaskStates.Steady)
                    
                 {
                     CalculatedBarImgWidth += 18;
@@ -1165,7 +1163,7 @@ namespace IS.Gantt
                         CalculatedBarImgWidth += 18;
                     }
                     if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Happiness) && 
-                        itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Happiness != FaceIndicatorState.none)
+                        itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Happiness != TaskItem.TaskHappiness.neutral)
                     {
                         CalculatedBarImgWidth += 18;
                     }

@@ -13,7 +13,6 @@ namespace IS.Gantt
     using IS.Gantt.Extensions;
     using IS.Gantt.Headers;
     using IS.Gantt.Imaging;
-    using IS.Gantt.Results;
     using Newtonsoft.Json.Linq;
 
     public partial class GanttControl : Control, ISupportInitialize
@@ -782,7 +781,7 @@ namespace IS.Gantt
             double numDays = DeltaDays / 24.0;
 
 
-            var c = this.GanttSettings.MaxZoomLevel == ZoomLevels.Standard ? Granularities.Minute : Model.Granularity;
+            var c = this.GanttSettings.MaxZoomLevel == ZoomLevels.Minute ? Granularities.Minute : Model.Granularity;
 
             double num20 = 1.0 / GranularityHelpers.GetDayFactor(c);
 
@@ -928,7 +927,7 @@ namespace IS.Gantt
             //
             // recognize the standard mode and process it differently
             //
-            if (GanttSettings.MouseWheelMode == MouseWheelModes.Standard ? !ctrlPressed && !altPressed : ctrlPressed || altPressed)
+            if (GanttSettings.MouseWheelMode == MouseWheelModes.Scroll ? !ctrlPressed && !altPressed : ctrlPressed || altPressed)
             {
                 if (e.Delta > 0)
                 {
@@ -1042,7 +1041,7 @@ namespace IS.Gantt
                     break;
 
                 case Keys.T:
-                    if (e.Control && DiagramType == DiagramTypes.StandardView && m_AllowChangeViewMode)
+                    if (e.Control && DiagramType == DiagramTypes.Gantt && m_AllowChangeViewMode)
                     {
                         ViewMode = ViewModes.Tasks;
                         e.Handled = true;
@@ -1050,7 +1049,7 @@ namespace IS.Gantt
                     break;
 
                 case Keys.R:
-                    if (e.Control && DiagramType == DiagramTypes.StandardView && m_AllowChangeViewMode)
+                    if (e.Control && DiagramType == DiagramTypes.Gantt && m_AllowChangeViewMode)
                     {
                         ViewMode = ViewModes.Resources;
                         e.Handled = true;

@@ -13,7 +13,7 @@ using IS.Gantt.Extensions;
 using IS.Foundation;
 using System.Collections.Generic;
 using System.Linq;
-using Granularities = IS.Gantt.Controller.Granularities;
+using Granularities = IS.Gantt.Granularities;
 
 namespace IS.Gantt
 {
@@ -346,7 +346,7 @@ namespace IS.Gantt
                         ResumeItemLayout(false);
 
                     }
-                    if (ctrl && (m_ViewMode == ViewModes.Gantt || DiagramType == DiagramTypes.ResourcePlan)
+                    if (ctrl && (m_ViewMode == ViewModes.Tasks || DiagramType == DiagramTypes.ResourcePlan)
                         && m_SelectionMode == SelectionModes.MultipleSelection)
                     {
                         m_MouseMoving = false;
@@ -434,7 +434,7 @@ namespace IS.Gantt
             }
             else if (!m_LastMouseDownWasItem && Math.Abs(m_MouseStartX - e.X) <= 8 && Math.Abs(m_MouseStartY - e.Y) <= 8 &&
                      e.Y > BarAreaTop &&
-                     (m_ViewMode == ViewModes.Gantt || DiagramType == DiagramTypes.ResourcePlan) && 
+                     (m_ViewMode == ViewModes.Tasks || DiagramType == DiagramTypes.ResourcePlan) && 
                      CurrentView.AllowEdit && CurrentView.AllowAddNew &&
                      !(CurrentView.SelectionMode == SelectionModes.NoSelection))
             {

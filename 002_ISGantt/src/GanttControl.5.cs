@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using IS.Foundation;
-using IS.Foundation.Attributes;
 using IS.Gantt.Extensions;
 using IS.Gantt.Api;
 using IS.Gantt.Controller;
@@ -507,7 +506,7 @@ namespace IS.Gantt
                             case GanttItemType.TaskItem:
                                 // Linking by drop needs dependencies enabled. It only applies in
                                 // the normal view or in the resource plan.
-                                if (!Model.AllowDependencies || (this.ViewMode != ViewModes.Normal && this.DiagramType != DiagramTypes.ResourcePlan))
+                                if (!Model.AllowDependencies || (this.ViewMode != ViewModes.Tasks && this.DiagramType != DiagramTypes.ResourcePlan))
                                     break;
                                 foreach (GanttItem task1 in SelectedItems)
                                 {

@@ -1,5 +1,4 @@
 using IS.Foundation;
-using IS.Foundation.Data;
 using Newtonsoft.Json;
 using Serilog;
 using System;
@@ -11,17 +10,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using IS.Gantt;
 using IS.Gantt.Calendars;
-using IS.Gantt.Cells;
 using IS.Gantt.Controller;
-using IS.Gantt.Exceptions;
-using IS.Gantt.Generic;
-using IS.Gantt.Plugins;
-using IS.Gantt.PointerControllers;
 using IS.Gantt.Search;
-using IS.Gantt.Serialize;
-using IS.Gantt.Skills;
 using IS.Gantt.Solver;
-using IS.Gantt.ToolTip;
 using System.Linq;
 using System.Numerics;
 using System.Runtime.InteropServices;
@@ -35,7 +26,7 @@ namespace IS.Gantt
 {
 	[Guid("35af01b7-dcc6-40f8-a5aa-290bbfd56c3a")]
     [System.Drawing.ToolboxBitmap(typeof(GanttControl), "EldeTro.png")]
-    public class GanttControl : Control, System.ComponentModel.ISupportInitialize
+    public partial class GanttControl : Control, System.ComponentModel.ISupportInitialize
     {
         const string ItemsClipboardFormat = "IS.Gantt.Items";
         #region "variables"
@@ -43,17 +34,10 @@ namespace IS.Gantt
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
-        BorderStyle _borderStyle = BorderStyle.Fixed3D;
-        internal System.Drawing.SizeF m_ScaleFactor;
         private int m_HScrollBarHeight = 0;
         private int m_BarAreaTop;
         private int m_BarAreaHeight;
-        internal ScrollBar vScrollBar;
-        internal ScrollBar hScrollBar;
 
-        // temporary over-rides of date span
-        private  DateTime m_StartDate = DateTime.Now.AddDays(-2);
-        private  DateTime m_EndDate = DateTime.Now.AddDays(7);
 
         #region mouse-move variables
 
@@ -90,7 +74,6 @@ namespace IS.Gantt
 
         int m_PrintingScrollOffsetY;
 
-        protected GanttControl.SelectionModes m_SelectionMode = SelectionModes.MULTISELECT;
         private ViewModes m_ViewMode;
         internal MainGanttControllerClass m_Controller;
         private static bool scrolling;
@@ -111,8 +94,6 @@ namespace IS.Gantt
         private bool m_LastMouseDownWasItem;
         private SolverDialog m_SolverDlg;
 
-        private bool m_AllowChangeViewMode = true;
-        private SearchSettings m_SearchSettings = new SearchSettings();
 
 
 		#endregion
@@ -1006,7 +987,7 @@ namespace IS.Gantt
                 {
                     return false;
                 }
-                return (splitController.SplitViewMode != SplitViewControllerClass.SplitViewModes.SingleChart);
+                return (splitController.SplitViewMode != SplitViewControllerClass.SplitViewModes.None);
             }
         }
 

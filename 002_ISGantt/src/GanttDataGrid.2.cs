@@ -10,12 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using IS.Foundation;
 using IS.Gantt.Controller;
-using IS.Gantt.Controller.Command;
-using IS.Gantt.Controller.TaskGraphs;
-using IS.Gantt.Model;
-using IS.Gantt.Model.Solver;
-using IS.Gantt.View;
-using IS.Gantt.Viewmodel;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using IS.Foundation;
-using IS.Foundation.Resources;
 using IS.Gantt.Extensions;
 using System;
 using System.ComponentModel;
@@ -426,7 +425,7 @@ namespace IS.Gantt
                     // In the resource view of a normal diagram, the item is looked up among the
                     // current view's items. Otherwise it comes from the model, so it can be found
                     // even when it has no visible row.
-                    rowItem = (GanttControl.DiagramType == GanttDiagramType.Normal && GanttControl.ViewMode == GanttControl.ViewModes.Resources)
+                    rowItem = (GanttControl.DiagramType == GanttControl.DiagramTypes.Gantt && GanttControl.ViewMode == GanttControl.ViewModes.Resources)
                         ? GanttControl.CurrentView.Items.Where(t => t.Key == lastCollapsedItemKey).FirstOrDefault()
                         : GanttControl.Model.FindGanttItem(lastCollapsedItemKey);
                 }
@@ -487,7 +486,7 @@ namespace IS.Gantt
                     // expanding, it is only selected if it actually has a visible row (RowIndex >=
                     // 0).
                     rowItem = string.IsNullOrEmpty(lastCollapsedItemKey) ? GanttControl.ItemByRowIndex(RowIndex) :
-                        (GanttControl.DiagramType == GanttDiagramType.Normal && GanttControl.ViewMode == GanttControl.ViewModes.Resources)
+                        (GanttControl.DiagramType == GanttControl.DiagramTypes.Gantt && GanttControl.ViewMode == GanttControl.ViewModes.Resources)
                         ? GanttControl.CurrentView.Items.Where(t => t.Key == lastCollapsedItemKey).FirstOrDefault()
                         : GanttControl.Model.FindGanttItem(lastCollapsedItemKey);
                 }

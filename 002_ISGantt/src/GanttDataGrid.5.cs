@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using IS.Gantt.Dialogs.Controls;
 using IS.Gantt.Extensions;
-using IS.Gantt.Stuff;
 using IS.Foundation;
-using IS.Gantt.Models;
 
 namespace IS.Gantt
 {
@@ -615,7 +613,7 @@ namespace IS.Gantt
 							{
 								GanttControl.SuspendItemLayout();
 								GanttControl.SelectItem(item, !item.Selected);
-								GanttControl.ResumeItemLayout(refreshPosition: false);
+								GanttControl.ResumeItemLayout(performItemLayout: false);
 							}
 							else if (isShift)
 							{
@@ -627,30 +625,30 @@ namespace IS.Gantt
 								int end = Math.Max(oldIndex, item.RowIndex);
 								for (int i = start; i <= end; i++)
 									GanttControl.SelectItem(GanttControl.ItemByRowIndex(i), true);
-								GanttControl.ResumeItemLayout(refreshPosition: false);
+								GanttControl.ResumeItemLayout(performItemLayout: false);
 							}
 							else
 							{
-								GanttControl.SuspendItemLayout(refreshPosition: false);
+								GanttControl.SuspendItemLayout(WaitCursor: false);
 								GanttControl.SelectNone();
 								GanttControl.SelectItem(item, true);
-								GanttControl.ResumeItemLayout(refreshPosition: false);
+								GanttControl.ResumeItemLayout(performItemLayout: false);
 							}
 							break;
 						case GanttControl.SelectionModes.SingleSelection:
-							GanttControl.SuspendItemLayout(refreshPosition: false);
+							GanttControl.SuspendItemLayout(WaitCursor: false);
 							GanttControl.SelectNone();
 							GanttControl.SelectItem(item, true);
-							GanttControl.ResumeItemLayout(refreshPosition: false);
+							GanttControl.ResumeItemLayout(performItemLayout: false);
 							break;
 					}
 				}
 				else if (e.Button == MouseButtons.Right)
 				{
-					GanttControl.SuspendItemLayout(refreshPosition: false);
+					GanttControl.SuspendItemLayout(WaitCursor: false);
 					GanttControl.SelectNone();
 					GanttControl.SelectItem(item, true);
-					GanttControl.ResumeItemLayout(refreshPosition: false);
+					GanttControl.ResumeItemLayout(performItemLayout: false);
 
 					if (ItemRightClick != null)
 					{

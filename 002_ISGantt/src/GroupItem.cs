@@ -10,8 +10,6 @@ using System.Xml.Serialization;
 using IS.Foundation;
 using IS.Gantt.Controller;
 using IS.Gantt.Controller;
-using IS.Gantt.Internal;
-using IS.Gantt.Persistence;
 using Newtonsoft.Json;
 
 namespace IS.Gantt

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IS.Gantt.Internal;
 
 namespace IS.Gantt
 {

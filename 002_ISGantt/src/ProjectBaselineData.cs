@@ -1,7 +1,6 @@
 using IS.Foundation;
 using IS.Gantt.Calendars;
 using IS.Gantt.Extensions;
-using IS.Gantt.Undo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -1,10 +1,7 @@
 using IS.Foundation;
-using IS.Gantt.UI;
-using IS.Gantt.Dependency;
 using IS.Gantt.Extensions;
 using System.ComponentModel;
 using IS.Gantt.Controller;
-using IS.Gantt.Serialization;
 
 namespace IS.Gantt
 {

@@ -28,11 +28,19 @@ namespace IS.VectorIconProvider
 		{
 			calculator_icon,
 			calendar2_icon,
+			chart_bar_icon,
+			clock_icon,
+			dollar_icon,
 			download3_icon,
 			forward_icon,
+			graduation_icon,
+			left_circled_icon,
 			pin2_icon,
+			refresh_icon,
 			reply_icon,
 			resize3_icon,
+			right_circled_icon,
+			target_icon,
 			tools_icon,
 		}
 

@@ -90,6 +90,7 @@ namespace IS.VectorIconProvider
 			bullhorn_icon,
 			bullseye_icon,
 			cab_icon,
+			calendar_check_o_icon,
 			calendar_o_icon,
 			calendar_icon,
 			camera_retro_icon,

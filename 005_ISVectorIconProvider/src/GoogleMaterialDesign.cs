@@ -661,6 +661,7 @@ namespace IS.VectorIconProvider
             pin_drop_icon,
             place_icon,
             playlist_add_icon,
+            playlist_check_icon,
             play_arrow_icon,
             play_circle_fill_icon,
             play_circle_outline_icon,

@@ -138,6 +138,16 @@ namespace IS.VectorIconProvider
             appbar_people,
             appbar_section_collapse_all,
             appbar_section_expand_all,
+            avatar,
+            avatar1,
+            cloud_download,
+            collapse1,
+            expand1,
+            night,
+            settings,
+            splittal_00,
+            splittal_01,
+            splittal_02,
         }
     }
 }

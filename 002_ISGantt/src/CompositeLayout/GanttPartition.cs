@@ -8,7 +8,7 @@ namespace IS.Gantt.CompositeLayout
     /// A group of tasks laid out together; Rank is the component index, or one above the highest
     /// index for the pooled block.
     /// </summary>
-    public class GanttPartition
+    public class GanttPartition : IGanttPartition
     {
 
         public List<TaskItem> m_Tasks;

@@ -7,7 +7,6 @@ namespace IS.Gantt.Controller
     using System.Linq;
     using System.ComponentModel;
     using System.ComponentModel.Design.Serialization;
-    using Factories;
     using IS.Foundation;
 
     /// <summary>

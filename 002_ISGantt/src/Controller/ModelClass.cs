@@ -825,7 +825,7 @@ namespace IS.Gantt.Controller
 			{
 				Helpers.CursorWait();
 				BeginLoadData();
-				System.Threading.Tasks.Task.WaitAll(
+				System.Threading.Tasks.Task.WaitAll(new[] {
                         Task.Run(() => 
 							        {
         						        if (historyTasks.CanUndo)
@@ -856,7 +856,7 @@ namespace IS.Gantt.Controller
                                         if (historyTemplateStyles.CanUndo)
                                             historyTemplateStyles.Undo();
                                     })
-				    , 30000);
+				    }, 30000);
 
 				if (historyGantt.CanUndo)
 				{
@@ -900,7 +900,7 @@ namespace IS.Gantt.Controller
 
 				BeginLoadData();
 
-				System.Threading.Tasks.Task.WaitAll(
+				System.Threading.Tasks.Task.WaitAll(new[] {
                         Task.Run(() => 
 							        {
         						        if (historyTasks.CanRedo)
@@ -931,7 +931,7 @@ namespace IS.Gantt.Controller
                                         if (historyTemplateStyles.CanRedo)
                                             historyTemplateStyles.Redo();
                                     })
-				, 30000);
+				}, 30000);
 
 				if (historyGantt.CanRedo)
 				{
@@ -1062,7 +1062,7 @@ namespace IS.Gantt.Controller
 			{
 				SetGanttHistoryProxyValues();
 				historyGantt.Do(new GanttHistoryProxyMemento(m_GanttHistory));
-				System.Threading.Tasks.Task.WaitAll(
+				System.Threading.Tasks.Task.WaitAll(new[] {
                         Task.Run(() => 
 					                {
         						        historyTasks.Do(new TaskItemCollectionMemento(this.m_Tasks));
@@ -1087,7 +1087,7 @@ namespace IS.Gantt.Controller
                                     {
                                         historyTemplateStyles.Do(new TemplateFormatStyleProviderMemento(this.m_FormatStyleTemplates));
                                     })
-				, 20000);
+				}, 20000);
 			}
 			catch (Exception ex)
             { 

@@ -1,7 +1,6 @@
 namespace IS.Gantt.Controller
 {
   using IS.Foundation;
-  using IS.Gantt.Model;
   using System;
   using System.Collections.Generic;
 

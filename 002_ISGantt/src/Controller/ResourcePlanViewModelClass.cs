@@ -4,7 +4,6 @@ namespace IS.Gantt.Controller
   using System.Collections.Generic;
   using System.Linq;
   using IS.Foundation;
-  using IS.Gantt.Model;
   using IS.Gantt.Trees;
   using System.ComponentModel;
 
@@ -572,7 +571,7 @@ namespace IS.Gantt.Controller
     /// <param name="yTop"></param>
     /// <param name="gantt"></param>
     /// <returns></returns>
-    public override IEnumerable<GanttItem> FindItems(DateTime dtStart, Int32 yTop, GanttControl gantt)
+    public virtual IEnumerable<GanttItem> FindItems(DateTime dtStart, Int32 yTop, GanttControl gantt)
     {
       // A point query is widened to a one-second, one-pixel range.
       return FindItems(dtStart, dtStart.AddSeconds(1), yTop, yTop + 1, gantt);
@@ -587,7 +586,7 @@ namespace IS.Gantt.Controller
     /// <param name="yBottom"></param>
     /// <param name="gantt"></param>
     /// <returns></returns>
-    public override IEnumerable<GanttItem> FindItems(DateTime dtStart, DateTime dtEnd, Int32 yTop, Int32 yBottom, GanttControl gantt)
+    public virtual IEnumerable<GanttItem> FindItems(DateTime dtStart, DateTime dtEnd, Int32 yTop, Int32 yBottom, GanttControl gantt)
     {
       if (!dtStart.IsDefined() || !dtEnd.IsDefined())
         return Enumerable.Empty<GanttItem>();
@@ -659,7 +658,7 @@ namespace IS.Gantt.Controller
     /// </summary>
     /// <param name="gantt"></param>
     /// <returns></returns>
-    public override IEnumerable<GanttItem> ItemsOnScreen(GanttControl gantt)
+    public virtual IEnumerable<GanttItem> ItemsOnScreen(GanttControl gantt)
     {
       return FindItems(gantt.StartDate, gantt.EndDate, gantt.BarAreaTop, gantt.ClientRectangle.Bottom, gantt);
     }

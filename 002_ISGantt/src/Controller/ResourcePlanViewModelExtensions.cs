@@ -2,7 +2,6 @@ namespace IS.Gantt.Controller
 {
   using IS.Foundation;
   using IS.Gantt.Extensions;
-  using IS.Gantt.Model;
   using System;
   using System.Collections.Generic;
   using System.Linq;

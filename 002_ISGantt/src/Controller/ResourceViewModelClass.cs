@@ -8,7 +8,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Drawing;
 using System.Collections;
-using IS.Foundation.GraphicsPath;
 using GanttResources = IS.Gantt.Properties.Resources;
 
 namespace IS.Gantt.Controller

@@ -1,4 +1,3 @@
-using IS.Gantt.Dialogs.LeftScreenControls;
 using System;
 using IS.Foundation;
 using IS.Gantt.Calendars;

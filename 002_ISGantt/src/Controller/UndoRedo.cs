@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using GenericUndoRedo;
 namespace IS.Gantt.Controller
 {
     /// <summary>

@@ -7,9 +7,7 @@ using IS.Foundation;
 using IS.Gantt.Calendars;
 using IS.Gantt.CommandApi;
 using IS.Gantt.Renderer;
-using IS.Gantt.Serializing;
 using IS.Gantt.Trees;
-using IS.Timing;
 using static IS.Gantt.GanttControl;
 
 namespace IS.Gantt.Controller

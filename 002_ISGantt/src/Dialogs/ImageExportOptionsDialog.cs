@@ -228,7 +228,7 @@ namespace IS.Gantt.Dialogs {
 
 			// An unknown extension, or one whose type is not offered in the combo, is replaced by
 			// the selected type's extension.
-			if ((type == ImageExportTypes.ExportNotSet) || (!ComboBoxHelpers.ContainsComboPairValue(cboFileType, type))) {
+			if ((type == ImageExportTypes._unknown) || (!ComboBoxHelpers.ContainsComboPairValue(cboFileType, type))) {
 				SetExtensionByFileType();
 			}
 				// if type changed, then update
@@ -324,7 +324,7 @@ namespace IS.Gantt.Dialogs {
 
 
 			// this one is a bit odd, we don't want to change out the actual nature of the current m_ImageExportOptions if its not set yet
-			if ((m_Options.ExportType != ImageExportTypes.ExportNotSet) &&
+			if ((m_Options.ExportType != ImageExportTypes._unknown) &&
 			    (ComboBoxHelpers.ContainsComboPairValue(cboFileType, m_Options.ExportType)))
 				cboFileType.SelectedValue = m_Options.ExportType;
 

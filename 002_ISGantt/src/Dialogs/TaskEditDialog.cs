@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 using IS.Gantt.Dialogs.Controls;
-using IS.Gantt.Dialogs.Inputboxes;
 using Newtonsoft.Json.Linq;
 using IS.Gantt.Calendars;
 using System.ComponentModel;
 using System.Drawing;
 using IS.Foundation;
-using IS.Gantt.Controls.GridView;
 using IS.Gantt.Extensions;
 
 namespace IS.Gantt.Dialogs
@@ -613,7 +611,7 @@ namespace IS.Gantt.Dialogs
             {
                 this.m_GanttControl.AddTask(xTask);
                 // default when creating a new item to be selected
-                this.m_GanttControl.SelectNone(suppressEvent: true);
+                this.m_GanttControl.SelectNone(clearRowIndices: true);
                 
                 xTask.Selected = true;
             }

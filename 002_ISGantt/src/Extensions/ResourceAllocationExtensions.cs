@@ -4,7 +4,6 @@ using System.Linq;
 using IS.Foundation;
 using IS.Gantt;
 using IS.Gantt.Trees;
-using IS.Reflection;
 
 namespace IS.Gantt.Extensions
 {

@@ -100,6 +100,7 @@ namespace IS.Gantt.Imaging
 
 		protected abstract void GetImageFromGrid();
 		protected abstract void GetImageFromGantt();
+		protected internal abstract IImageProvider ImageProvider { get; }
 
 		/// <summary>
 		/// When a grid is given, its own GanttControl is used and the ganttControl argument is

@@ -127,7 +127,7 @@ public class BaselineItemRenderer : ItemRendererBase
             // Dimming applies only when exactly one task is selected and the control has focus. It
             // also requires that task to be in a different connected component from the parent
             // task.
-            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == ViewModes.GanttView
+            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.ViewModes.Tasks
                 && gantt.LastSelectedItem != null && gantt.LastSelectedItem.ItemType == GanttItemType.TaskItem
                 && gantt.SelectedItemsCount == 1 && gantt.Focused && ((TaskItem)gantt.LastSelectedItem).ConnectedComponentIndex != parentItem!.ConnectedComponentIndex)
             {
@@ -249,7 +249,7 @@ public class BaselineItemRenderer : ItemRendererBase
 
         if (r.IntersectsWith(Bounds))
         {
-            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == ViewModes.GanttView
+            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.ViewModes.Tasks
                 && gantt.LastSelectedItem != null && gantt.LastSelectedItem.ItemType == GanttItemType.TaskItem
                 && gantt.SelectedItemsCount == 1 && ((TaskItem)gantt.LastSelectedItem).ConnectedComponentIndex != parentItem!.ConnectedComponentIndex)
             {

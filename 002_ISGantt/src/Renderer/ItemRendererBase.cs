@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Drawing;
 using IS.Foundation;
-using IS.Gantt.Interfaces;
 using System.Drawing.Drawing2D;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;

@@ -1,5 +1,4 @@
 using IS.Foundation;
-using IS.Gantt.Interfaces;
 using System.Drawing.Drawing2D;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;

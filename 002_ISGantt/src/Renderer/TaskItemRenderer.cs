@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Drawing;
 using IS.Foundation;
-using IS.Gantt.Interfaces;
 using System.Drawing.Drawing2D;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;

@@ -110,7 +110,7 @@ namespace IS.Gantt.Renderer
             {
                 visible = true;
 	            //dim items
-	            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.DiagramViewModes.Relative &&
+	            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.ViewModes.Tasks &&
 		            gantt.LastSelectedItem != null && gantt.LastSelectedItem.ItemType == GanttItemType.TaskItem &&
 		            gantt.SelectedItemsCount == 1 && gantt.Focused)
 	            {
@@ -425,7 +425,7 @@ namespace IS.Gantt.Renderer
             if (itemBounds.IntersectsWith(Bounds))
             {
 	            //dim items
-	            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.DiagramViewModes.Relative &&
+	            if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.ViewModes.Tasks &&
 		            gantt.LastSelectedItem != null && gantt.LastSelectedItem.ItemType == GanttItemType.TaskItem && 
 		            gantt.SelectedItemsCount == 1 &&
 		            ((TaskItem)gantt.LastSelectedItem).ConnectedComponentIndex != item.ConnectedComponentIndex)

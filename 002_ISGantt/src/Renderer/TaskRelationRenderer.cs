@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using IS.Gantt.Arrows;
 
 namespace IS.Gantt.Renderer;
 
@@ -87,7 +86,7 @@ public class TaskRelationRenderer : RendererBase
         bool bDimmed = false;
         // With path dimming on, one focused task selected in the Gantt view hides every line
         // outside that task's connected component rather than dimming it.
-        if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.EnumViewMode.Gantt &&
+        if (gantt.GanttSettings.PathDimming && gantt.ViewMode == GanttControl.ViewModes.Tasks &&
             gantt.LastSelectedItem != null && gantt.LastSelectedItem.ItemType == GanttItemType.TaskItem &&
             gantt.SelectedItemsCount == 1 && gantt.Focused)
         {

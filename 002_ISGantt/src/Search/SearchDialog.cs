@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IS.UI;
 using IS.Foundation;
 
 namespace IS.Gantt.Search {

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using IS.Foundation;
 using IS.Gantt.Extensions;
 using IS.Gantt.Properties;
-using IS.Gantt.Stuff;
 
 namespace IS.Gantt.Solver
 {

@@ -1,7 +1,6 @@
 using IS.Foundation;
 using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
-using IS.Gantt.Units;
 using IS.Gantt.Extensions;
 using System;
 using System.Collections.Generic;
@@ -172,14 +171,14 @@ namespace IS.Gantt.Solver
             return CopyTo(new SolverModelContext(Guid.NewGuid().ToString(), GanttModelContext));
         }
 
-        public void BeginLoadData(bool trackchanges)
+        public void BeginLoadData(bool trackchanges = false)
         {
             m_ControllerStatus = "Loading";
             // The trackchanges argument is ignored; loading never records changes.
             TrackChanges = false;
         }
 
-        public void EndLoadData(EndLoadDataOptions options)
+        public void EndLoadData(EndLoadDataOptions options = default)
         {
             FinalizeDeSerialization();
         }

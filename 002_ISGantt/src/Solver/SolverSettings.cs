@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using IS.Business.View;
 using IS.Foundation;
 
 namespace IS.Gantt.Solver {

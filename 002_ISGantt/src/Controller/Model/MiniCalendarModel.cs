@@ -1,10 +1,6 @@
 using IS.Foundation;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
-using IS.Gantt.Localization;
-using IS.Gantt.Rendering;
-using IS.Gantt.ServerFeatures;
-using IS.Gantt.UndoFramework;
 using Newtonsoft.Json;
 using Serilog;
 

@@ -126,7 +126,7 @@ namespace IS.Gantt.Dialogs.EditControls
             itemTypeColumn.MinimumWidth = 80;
             GRD.Columns.Add(itemTypeColumn);
 
-            if (IsNew && m_GanttControl.ViewMode == GanttControl.ViewModes.Classic && m_GanttControl.DiagramType == GanttControl.DiagramTypes.Gantt)
+            if (IsNew && m_GanttControl.ViewMode == GanttControl.ViewModes.Tasks && m_GanttControl.DiagramType == GanttControl.DiagramTypes.Gantt)
             {
                 m_DataTable.AcceptChanges("ChildItem");
                 m_DataTable.BeginLoadData();

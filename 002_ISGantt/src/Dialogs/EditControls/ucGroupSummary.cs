@@ -7,7 +7,6 @@ namespace IS.Gantt.Dialogs.EditControls {
 
     using global::IS.Foundation;
     using global::IS.Gantt.Dialogs.Controls;
-    using global::IS.Gantt.Model;
 
     using global::System.Threading.Tasks;
     using global::System.Threading;

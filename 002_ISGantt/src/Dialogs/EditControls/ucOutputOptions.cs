@@ -1,6 +1,5 @@
 #region Using directives
 
-using IS.Gantt.Dialogs.ContainerControls;
 using IS.Gantt.Imaging;
 using IS.Gantt.Properties;
 using System;

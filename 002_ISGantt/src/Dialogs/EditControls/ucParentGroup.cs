@@ -143,7 +143,7 @@ namespace IS.Gantt.Dialogs.EditControls
           }
           else
           {
-            if ((m_GanttControl.ViewMode == GanttControl.ViewModes.Normal) && (m_GanttControl.LastSelectedItem != null))
+            if ((m_GanttControl.ViewMode == GanttControl.ViewModes.Tasks) && (m_GanttControl.LastSelectedItem != null))
             {
               if (m_GanttControl.LastSelectedItem is GroupItem)
               {

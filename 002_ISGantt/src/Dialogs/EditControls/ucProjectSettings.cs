@@ -9,11 +9,8 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using IS.Foundation;
 using IS.Gantt;
-using IS.Gantt.AstridAcquire;
-using IS.Gantt.Drawing;
 using IS.Gantt.Extensions;
 using Helpers = IS.Gantt.Helpers;
-using TaskExtensions = IS.Gantt.TaskExtensions;
 
 namespace IS.Gantt.Dialogs.EditControls
 {

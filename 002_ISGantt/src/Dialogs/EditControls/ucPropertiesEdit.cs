@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Linq;
 using IS.Foundation;
-using IS.Foundation.Extensions;
 
 namespace IS.Gantt.Dialogs.EditControls
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using IS.Foundation;
-using IS.Foundation.Extensions;
 using IS.Gantt.Api;
 using IS.Gantt.Dialogs.Controls;
 using System.Linq;

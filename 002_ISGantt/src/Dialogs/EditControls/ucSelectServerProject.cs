@@ -12,11 +12,6 @@ using IS.Foundation;
 using IS.Gantt.CommandApi;
 using IS.Gantt.Dialogs.Controls;
 using IS.Gantt.Extensions;
-using IS.Gantt.StateOperations;
-using IS.Gantt.Types;
-using IS.Gantt.UI;
-using IS.Gantt.Utility;
-using IS.Gantt.Drawing.Interfaces;
 
 #endregion
 

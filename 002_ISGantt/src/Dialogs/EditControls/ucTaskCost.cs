@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using IS.Foundation;
 using IS.Gantt.Dialogs.Controls;
-using IS.Gantt.Controls.Grid;
 using System.Collections;
 using IS.Gantt.Calendars;
 using IS.Gantt.Extensions;

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using IS.Foundation;
-using IS.Foundation.Contracts;
-using IS.WorkSpace;
 using IS.Gantt.Dialogs.Controls;
 using IS.Gantt.Dialogs;
 

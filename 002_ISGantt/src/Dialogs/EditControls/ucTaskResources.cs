@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using IS.Foundation;
-using IS.Foundation.Contracts;
-using IS.WorkSpace;
 using IS.Gantt.Dialogs.Controls;
 
 namespace IS.Gantt.Dialogs.EditControls

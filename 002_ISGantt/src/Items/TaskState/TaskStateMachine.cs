@@ -3,8 +3,7 @@ using System.Threading.Tasks;
 using IS.Foundation;
 using System.Windows.Forms;
 using IS.Gantt.Calendars;
-using static IS.Gantt.Items.GanttItem;
-using IS.Gantt.Items.ResourceItem;
+using static IS.Gantt.GanttItem;
 using IS.Gantt.Extensions;
 
 namespace IS.Gantt.Items.TaskState
@@ -465,7 +464,7 @@ namespace IS.Gantt.Items.TaskState
         {
             if (Flags.StartDateChanged || Flags.EndDateChanged || Flags.DurationChanged)
             {
-                if (ModelContext.DiagramType == DiagramType.MsProject || Flags.Recalculate)
+                if (ModelContext.DiagramType == GanttControl.DiagramTypes.Gantt || Flags.Recalculate)
                 {
                     Task.SayModified();
                 }

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using Microsoft.QualityTools.Testing.Fakes;
-using Microsoft.QualityTools.Testing.Fakes.Instances;
 using Microsoft.QualityTools.Testing.Fakes.Stubs;
 using System.Net;
 using WebSocketSharp;

@@ -1,0 +1,11 @@
+namespace IS.Gantt.CommandApi
+{
+    /// <summary>
+    /// Where a project update is applied.
+    /// </summary>
+    public enum ExecutionContexts
+    {
+        Client,
+        Server
+    }
+}

@@ -1,0 +1,9 @@
+namespace IS.Gantt.CompositeLayout
+{
+    /// <summary>
+    /// One block of a composition.
+    /// </summary>
+    public interface IDecomposition
+    {
+    }
+}

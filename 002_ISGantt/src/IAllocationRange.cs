@@ -1,0 +1,14 @@
+using System;
+
+namespace IS.Gantt
+{
+    /// <summary>
+    /// A span of time with the units (share of a resource) allocated in it.
+    /// </summary>
+    public interface IAllocationRange
+    {
+        DateTime StartDate { get; }
+        DateTime EndDate { get; }
+        double Units { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IS.Gantt
+{
+    /// <summary>
+    /// The direction a date is shifted in.
+    /// </summary>
+    public enum ShiftDirections
+    {
+        Forward
+    }
+}

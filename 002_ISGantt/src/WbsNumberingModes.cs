@@ -1,0 +1,13 @@
+namespace IS.Gantt
+{
+    /// <summary>
+    /// How work breakdown structure numbers are assigned.
+    /// </summary>
+    public enum WbsNumberingModes
+    {
+        Unset,
+        Off,
+        Manual,
+        Auto
+    }
+}
