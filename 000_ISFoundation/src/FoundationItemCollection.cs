@@ -27,8 +27,12 @@ namespace IS.Foundation
         [NonSerialized]
         protected internal IModelContext m_ModelContext;
         protected internal bool m_TrackChanges;
+        [NonSerialized]
         protected internal Lazy<HashSet<string>> m_ItemKeysAdded = new Lazy<HashSet<string>>();
+        [NonSerialized]
         private Lazy<HashSet<string>> m_ItemKeysRemoved = new Lazy<HashSet<string>>();
+        private string[] m_SerializedKeysAdded;
+        private string[] m_SerializedKeysRemoved;
         private bool m_CleanUpAndDisposeItems;
         private bool m_Modified;
         [NonSerialized]
@@ -316,7 +320,7 @@ namespace IS.Foundation
             }
         }
 
-        protected void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        private void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             lock (m_SyncObject)
             {
@@ -587,6 +591,13 @@ namespace IS.Foundation
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            m_SerializedKeysAdded = m_ItemKeysAdded.Value.ToArray();
+            m_SerializedKeysRemoved = m_ItemKeysRemoved.Value.ToArray();
+        }
+
         [OnDeserializing]
         private void OnDeserializing(StreamingContext context)
         {
@@ -600,6 +611,8 @@ namespace IS.Foundation
             {
                 m_ModelContext = context.Context as IModelContext;
             }
+            m_ItemKeysAdded = new Lazy<HashSet<string>>(() => new HashSet<string>(m_SerializedKeysAdded ?? new string[0]));
+            m_ItemKeysRemoved = new Lazy<HashSet<string>>(() => new HashSet<string>(m_SerializedKeysRemoved ?? new string[0]));
             InitializeCollections();
             RebuildKeyCache();
             AfterDeserialized();

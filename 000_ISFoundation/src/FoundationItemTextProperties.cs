@@ -71,6 +71,11 @@ namespace IS.Foundation
             return key != null && m_Properties.TryGetValue(key, out value) ? value : null;
         }
 
+        public bool ContainsProperty(string key)
+        {
+            return key != null && m_Properties.ContainsKey(key);
+        }
+
         public void SetProperty(string key, object value)
         {
             object oldValue;
