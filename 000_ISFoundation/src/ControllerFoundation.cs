@@ -71,7 +71,6 @@ namespace IS.Foundation
             foreach (ISubController subController in m_SubControllers.Values)
             {
                 (subController as ControllerFoundation)?.Clear();
-                (subController as ModelContextFoundation)?.Clear();
             }
         }
 

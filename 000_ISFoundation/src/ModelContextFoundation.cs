@@ -8,7 +8,7 @@ namespace IS.Foundation
     /// controller tree as a sub-controller: its status and critical section are the main
     /// controller's, and its messages go out through the main controller.
     /// </summary>
-    public abstract class ModelContextFoundation : DisposableObject, IModelContext, ISubController
+    public abstract class ModelContextFoundation : ControllerFoundation, IModelContext, ISubController
     {
         #region Fields
 
@@ -61,11 +61,6 @@ namespace IS.Foundation
         public void NextLayoutVersion()
         {
             Interlocked.Increment(ref m_LayoutVersion);
-        }
-
-        /// <summary>Empties the context; the base holds no data of its own.</summary>
-        public virtual void Clear()
-        {
         }
 
         /// <summary>

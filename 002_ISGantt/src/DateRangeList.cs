@@ -3,6 +3,7 @@ using System;
 namespace IS.Gantt {
 	using System.Collections.Generic;
 	using System.Linq;
+	using IS.Foundation;
 
 	public class DateRangeList : LinkedList<DateRange> {
 		/// <summary>

@@ -380,7 +380,7 @@ namespace IS.Gantt
                 string xmldata = (string)Clipboard.GetData(ItemsClipboardFormat);
                 XMLClipboardAdapter clip = XMLClipboardAdapter.SetXML(xmldata);
 
-                clip.CopyOfPrefixString = Resources.CopyOfPrefixString;
+                clip.CopyOfPrefixString = Properties.Resources.CopyOfPrefixString;
 
                 clip.PasteClipboardData(this);
             }

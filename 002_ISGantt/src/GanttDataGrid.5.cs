@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using IS.Gantt.Dialogs.Controls;
 using IS.Gantt.Extensions;
 using IS.Foundation;
+using System.Linq;
 
 namespace IS.Gantt
 {

@@ -10,6 +10,7 @@ using IS.Gantt.Controller;
 using IS.Gantt.Solver;
 using IS.Foundation;
 using System.Collections.Generic;
+using System.Linq;
 using IS.Gantt;
 using System.Drawing.Design;
 using System.Drawing;
@@ -1046,7 +1047,7 @@ namespace IS.Gantt
 		#endregion
 
 		#region  Copy
-		public override Object CopyTo(FoundationItem retval, IModelContext targetContext)
+		public override Object CopyTo(FoundationItem retval, IModelContext targetContext = null)
 		{
 			var collection = base.CopyTo(retval, targetContext) as GanttSettings;
 			if (m_SettingsVersion != null)

@@ -10,12 +10,13 @@ namespace IS.Gantt
         GanttItemType ItemType { get; }
         string Key { get; }
         int RowIndex { get; }
-        GroupItem ParentItem { get; }
+        IExpandableItem ParentItem { get; }
         bool IsExpanded { get; }
         bool CanCollapse { get; }
         int ChildCountVisible { get; }
         IEnumerable<GanttItem> ChildItemsSorted(IComparer<GanttItem> comparer);
         void Expand();
         void Collapse();
+        bool AddChild(TaskItem task);
     }
 }

@@ -21,7 +21,7 @@ namespace IS.Gantt
         TaskItem.TaskStates TaskStatus { get; }
         TaskItem.TaskPriorities Priority { get; }
         double PercentDone { get; }
-        IModelContext ModelContext { get; }
+        IModelContext ModelContext { get; set; }
         bool IsDisposed { get; }
         TaskItem ToTask();
     }

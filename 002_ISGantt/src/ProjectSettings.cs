@@ -902,7 +902,7 @@ namespace IS.Gantt
       m_WbsNumberingMode = WbsNumberingMode;
     }
 
-    public override object CopyTo(FoundationItem retval, IModelContext targetContext)
+    public override object CopyTo(FoundationItem retval, IModelContext targetContext = null)
     {
       // Copies the fields, not the live values; call FillMemberVariables first to capture the
       // current state.

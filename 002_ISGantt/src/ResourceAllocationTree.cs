@@ -1,5 +1,6 @@
 using IS.Gantt.Solver;
 using IS.Gantt.Trees;
+using IS.Gantt.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

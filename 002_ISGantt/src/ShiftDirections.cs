@@ -5,6 +5,6 @@ namespace IS.Gantt
     /// </summary>
     public enum ShiftDirections
     {
-        Forward
+        Forward = 1
     }
 }

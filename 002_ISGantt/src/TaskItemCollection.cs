@@ -242,7 +242,7 @@ namespace IS.Gantt
                     task.EndDate = task.EndDate.CeilDate(mdlContext.Granularity);
 
                 // Complete recalc for all dependent tasks
-                task.EndEdit(saveShiftMode: GanttItem.TaskShiftModes.fromLeft, solveConstraints: true);
+                task.EndEdit();
 
                 // Restore dependend relation 
                 foreach (var rel in task.Dependencies)

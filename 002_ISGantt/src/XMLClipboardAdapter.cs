@@ -469,7 +469,7 @@ namespace IS.Gantt
                             {
                                 var firstRR = task.Resources.First();
                                 var key = firstRR.ResourceKey;
-                                var item = ganttControl.Resources.FindItemByKey(key);
+                                GanttItem item = ganttControl.Resources.FindItemByKey(key);
                                 if (item == null)
                                     item = ganttControl.ItemByRowIndex(task.RowIndex);
                                 if (item == null && ganttControl.Resources.Count > 0)

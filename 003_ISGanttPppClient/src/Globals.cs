@@ -1,10 +1,7 @@
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using IS.Foundation;
-using IS.Foundation.Contracts;
 using IS.Gantt;
-using IS.Gantt.Models;
-using IS.Gantt.Models.Enums;
 
 namespace IS.Gantt.PppClient
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using IS.Foundation;
-using IS.Gantt.Models;
-using IS.Gantt.Calendars.Models;
 
 namespace IS.Gantt.PppClient
 {

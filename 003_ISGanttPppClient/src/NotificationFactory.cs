@@ -197,19 +197,19 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = TaskAdded;
                         notification.Caption = Resources.TaskAddedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Modify:
+                    case NotificationDataItem.ChangeTypes.Modified:
                         notification.Name = TaskModified;
                         notification.Caption = Resources.TaskModifiedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = TaskDeleted;
                         notification.Caption = Resources.TaskDeletedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Progress:
+                    case NotificationDataItem.ChangeTypes.ProgressChange:
                         // A degraded progress change goes out under the shared ProgressDegraded
                         // name, not TaskProgressChanged, so clients can single out regressions.
                         if (item.IsDegraded)
@@ -223,7 +223,7 @@ namespace IS.Gantt.PppClient
                             notification.Caption = Resources.TaskProgressChangedCaption;
                         }
                         break;
-                    case NotificationDataItem.ChangeTypes.Status:
+                    case NotificationDataItem.ChangeTypes.StatusChange:
                         if (item.IsDegraded)
                         {
                             notification.Name = StatusDegraded;
@@ -241,15 +241,15 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = ResourceAdded;
                         notification.Caption = Resources.ResourceAddedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Modify:
+                    case NotificationDataItem.ChangeTypes.Modified:
                         notification.Name = ResourceModified;
                         notification.Caption = Resources.ResourceModifiedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = ResourceDeleted;
                         notification.Caption = Resources.ResourceDeletedCaption;
                         break;
@@ -259,11 +259,11 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = GroupAdded;
                         notification.Caption = Resources.GroupAddedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = GroupDeleted;
                         notification.Caption = Resources.GroupDeletedCaption;
                         break;
@@ -273,15 +273,15 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = CalendarAdded;
                         notification.Caption = Resources.CalendarAddedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Modify:
+                    case NotificationDataItem.ChangeTypes.Modified:
                         notification.Name = CalendarModified;
                         notification.Caption = Resources.CalendarModifiedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = CalendarDeleted;
                         notification.Caption = Resources.CalendarDeletedCaption;
                         break;
@@ -291,11 +291,11 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = ProjectBaselineCreated;
                         notification.Caption = Resources.ProjectBaselineCreatedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = ProjectBaselineDeleted;
                         notification.Caption = Resources.ProjectBaselineDeletedCaption;
                         break;
@@ -305,21 +305,21 @@ namespace IS.Gantt.PppClient
             {
                 switch (item.ChangeType)
                 {
-                    case NotificationDataItem.ChangeTypes.Add:
+                    case NotificationDataItem.ChangeTypes.Added:
                         notification.Name = ProjectCreated;
                         notification.Caption = Resources.ProjectCreatedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Modify:
+                    case NotificationDataItem.ChangeTypes.Modified:
                         notification.Name = ProjectModified;
                         // A modified project reuses the resource-modified caption resource, while
                         // its Name is still ProjectModified.
                         notification.Caption = Resources.ResourceModifiedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Delete:
+                    case NotificationDataItem.ChangeTypes.Deleted:
                         notification.Name = ProjectDeleted;
                         notification.Caption = Resources.ProjectDeletedCaption;
                         break;
-                    case NotificationDataItem.ChangeTypes.Status:
+                    case NotificationDataItem.ChangeTypes.StatusChange:
                         // Degraded project status shares the StatusDegraded name with degraded
                         // task status; only the caption tells them apart.
                         if (item.IsDegraded)

@@ -112,11 +112,8 @@ namespace IS.Gantt.PppClient
                 if (cmd != null && cmd.Command == "ProjectAdded")
                 {
                     // received e_ProjectAdded
-                    // Add it to the client's list
+                    // Add it to the client's list; s_OpenProject tells the server to open it
                     m.Client.AddProject(cmd);
-                    // and tell the server to open it
-                    IGanttCommand commandOpen = Commands.CreateCommand("OpenProject", m.Client.ProjectKey);
-                    m.Client.Socket.SendAsync(JsonGanttSerializer.SerializeToJsonGantt(commandOpen, Formatting.None), null);
 
                 }
             });

@@ -4,7 +4,6 @@ using WebSocketSharp;
 using IS.Foundation;
 using IS.Gantt.Controller;
 using IS.Gantt.CommandApi;
-using IS.Gantt.Model;
 
 
 namespace IS.Gantt.PppClient

@@ -1,7 +1,8 @@
 namespace IS.Gantt.PppClient
 {
     /// <summary>
-    /// Real-time updates come as messages arrive; manual updates wait for a request.
+    /// Real-time updates come as messages arrive; manual updates wait for a request. The storage
+    /// provider calls them Async and Sync.
     /// </summary>
-    public enum UpdateModes { Realtime, Manual }
+    public enum UpdateModes { Realtime, Manual, Async = Realtime, Sync = Manual }
 }

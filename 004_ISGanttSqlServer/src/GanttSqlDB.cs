@@ -1369,7 +1369,7 @@ namespace IS.Gantt.SqlServer
             sqlCalendarAvailabilities.AddValue("EndDate", avail.EndDate );
             sqlCalendarAvailabilities.AddValue("Units", avail.Units);
             sqlCalendarAvailabilities.AddValue("LimitedHours", avail.LimitedHours );
-            sqlCalendarAvailabilities.AddValue("ItemText", SQLBuilderTypes.sqlString);
+            sqlCalendarAvailabilities.AddValue("ItemText", avail.Text);
             sqlCalendarAvailabilities.AddValue("ImageIndex", avail.ImageIndex);
             
         }
@@ -1617,6 +1617,16 @@ namespace IS.Gantt.SqlServer
         {
             ClearResourceAllocationsForResource(item);
             AddResourceAllocationsForResource(item);
+        }
+
+        public void AddResourceAllocationsForResource(ResourceItem resource)
+        {
+            // Only the allocations of this project's tasks are stored; those of other projects
+            // (ResourceAllocationExternal) were read from their own rows.
+            foreach (ResourceAllocation item in resource.ResourceAllocations.OfType<ResourceAllocation>().ToList())
+            {
+                AddResourceAllocation(item, resource);
+            }
         }
 
         #region ItemUserData

@@ -7,6 +7,8 @@ namespace IS.Gantt.SqlServer
     {
         SQLAuth_Unknown,
         SQLAuth_Win,
-        SQLAuth_SQL
+        SQLAuth_SQL,
+        WindowsAuthentication = SQLAuth_Win,
+        SQLServerAuthentication = SQLAuth_SQL
     }
 }

@@ -713,7 +713,7 @@ namespace IS.Gantt.SqlServer
             bld.AddValue("Password", DBPassword);
             try
             {
-                ExecuteUpdateSQL(bld.InsertCommand());
+                bld.SqlInsertCommandObject().ExecuteNonQuery();
                 return LastIdentity("Users");
             }
             catch (Exception e)

@@ -676,7 +676,7 @@ namespace IS.Gantt.Calendars
     /// <summary>
     /// Copies values from this item to a paired object in the target context by Key.
     /// </summary>
-    public override object CopyTo( FoundationItem retval , IModelContext targetContext )
+    public override object CopyTo( FoundationItem retval , IModelContext targetContext = null )
     {
       // note: no consistency checking available, as the target is not complete yet...
 

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using IS.Foundation;
 
 namespace IS.Gantt.Calendars
 {

@@ -629,7 +629,7 @@ namespace IS.Gantt.Controller
         {
             // Does nothing when nothing is selected. Item layout is suspended while task and group
             // flags are reset, and the selection change is flagged before layout resumes.
-            if (SelectedItems.Count > 0 || SelectedRowIndices.Count > 0)
+            if (SelectedItems.Count() > 0 || SelectedRowIndices.Count > 0)
             {
                 SuspensionController.SuspendItemLayout();
                 Model.Tasks.ResetSelected();

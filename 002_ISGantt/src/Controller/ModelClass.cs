@@ -530,19 +530,19 @@ namespace IS.Gantt.Controller
 			                                     
 			m_ResolveActions = new ResolveKeyActions(this);
 
-			m_FormatStyleTemplates = new FormatStyleProvider(this);
+			m_FormatStyleTemplates = new FormatStyleProvider(this, true);
 			// Some defaults
 			m_FormatStyleTemplates.AddDefaultFormatStyles();
 
-			Tasks = new TaskItemCollection(this);
-			Groups = new GroupItemCollection(this);
-			Resources = new ResourceItemCollection(this);
-			Skills = new SkillItemCollection(this);
-			CalendarList = new IS.Gantt.Calendars.CalendarCollection(this);
+			Tasks = new TaskItemCollection(this, true);
+			Groups = new GroupItemCollection(this, true);
+			Resources = new ResourceItemCollection(this, true);
+			Skills = new SkillItemCollection(this, true);
+			CalendarList = new IS.Gantt.Calendars.CalendarCollection(this, true);
 			if (m_CalendarList != null) // Could be null if serialization is in progress.
 				m_CalendarList.AddDefaultCalendar();
 				
-			ProjectBaselines = new ProjectBaselineCollection(this);
+			ProjectBaselines = new ProjectBaselineCollection(this, true);
 			
 			Project = new ProjectSettings();
 			m_Project.ModelContext = this;				
@@ -584,7 +584,7 @@ namespace IS.Gantt.Controller
 		    else
 		    {
                 if (ProjectBaselines == null)
-                    ProjectBaselines = new ProjectBaselineCollection(this);
+                    ProjectBaselines = new ProjectBaselineCollection(this, true);
                 ProjectBaseline bl = ProjectBaselines.TakeSnapshot(text, description, baselineType);
                 bl.Visible = baselineVisible;
                 

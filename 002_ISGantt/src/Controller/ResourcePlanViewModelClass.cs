@@ -5,6 +5,7 @@ namespace IS.Gantt.Controller
   using System.Linq;
   using IS.Foundation;
   using IS.Gantt.Trees;
+  using IS.Gantt.Extensions;
   using System.ComponentModel;
 
   /// <summary>

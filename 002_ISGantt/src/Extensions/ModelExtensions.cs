@@ -224,7 +224,7 @@ namespace IS.Gantt.Extensions
                     //Move all dates as well
                     task.BeginEdit();
                     task.StartDate = task.CPM_EST;
-                    task.EndEdit(true, GanttItem.TaskShiftModes.fromLeft, keepStructure: true);
+                    task.EndEdit(true, GanttItem.TaskShiftModes.fromLeft, Recalculate: true);
                     // EndEdit may move the dates by calendar rules, so the CPM bounds are narrowed
                     // or widened again so that they still enclose the actual task dates.
                     task.CPM_EST = task.CPM_EST.Min(task.StartDate);
@@ -316,7 +316,7 @@ namespace IS.Gantt.Extensions
                 {
                     task.BeginEdit();
                     task.SplitGroupEndDate = task.CPM_LET;
-                    task.EndEdit(true, GanttItem.TaskShiftModes.fromRight, keepStructure:true);
+                    task.EndEdit(true, GanttItem.TaskShiftModes.fromRight, Recalculate:true);
                     // Same as after the forward shift: bring the CPM bounds back in line with the
                     // dates that EndEdit actually produced.
                     task.CPM_EST = task.CPM_EST.Min(task.StartDate);

@@ -594,7 +594,7 @@ namespace IS.Gantt.Extensions
                     resourceKeyList.Where(resourceKey => !task.ContainsResource(resourceKey))
                         .ForEach(resourceKey =>
                         {
-                            task.AddOrUpdateResource(resourceKey, 1.0, isMandatory: false);
+                            task.AddOrUpdateResource(resourceKey, 1.0, responsible: false);
                         });
                 });
         }

@@ -79,7 +79,7 @@ namespace IS.Gantt.Trees
         /// </summary>
         public override void InitComparers()
         {
-            comparer = ComparerUtil.GetComparer();
+            comparer = ComparerUtil.GetComparer<T>();
             valueComparer = new DateRangeKeyComparer<T>(comparer);
         }
 

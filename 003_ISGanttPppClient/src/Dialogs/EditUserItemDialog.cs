@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using IS.Foundation;
 using IS.Gantt.Dialogs.EditControls;
 using IS.Gantt.PppClient.Dialogs.EditControls;
-using IS.Gantt.App;
 using IS.Gantt.CommandApi;
 using IS.Gantt.PppClient.Properties;
 
@@ -61,7 +60,7 @@ namespace IS.Gantt.PppClient.Dialogs
             // The user control gets the login before base.Edit loads the item.
             ucUserItem1.SetLogIn(login);
             // A user account belongs to no chart, so no GanttControl is passed.
-            base.Edit((IS.Gantt.App.GanttControl)null, Item);
+            base.Edit((IS.Gantt.GanttControl)null, Item);
             // Hidden again after base.Edit, so the apply button is hidden whenever Edit returns.
             cmdApplyChanges.Visible = false;
         }

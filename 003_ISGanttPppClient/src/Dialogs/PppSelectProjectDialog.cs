@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using IS.Gantt.App;
 using IS.Gantt.CommandApi;
 using IS.Gantt.Dialogs.EditControls;
 using IS.Gantt.PppClient.Dialogs.EditControls;

@@ -280,7 +280,7 @@ namespace ProjectPlanner.ProjectProvider
 					// last, so loading the settings does not leave the new plan marked as changed.
 					Program.fMainForm.GanttControl.SuspendItemLayout();
 					Program.fMainForm.GanttControl.ClearData();
-					Program.fMainForm.tabMain.ucGantt1.SplitOrientation = SplitViewControllerClass.SplitViewModes.SingleView;
+					Program.fMainForm.tabMain.ucGantt1.SplitOrientation = SplitViewControllerClass.SplitViewModes.None;
 					Program.fMainForm.LoadGanttSettings();
 					CurrentProvider.ReadGlobalData();
 					Program.fMainForm.GanttControl.HistoryClear();
@@ -359,6 +359,8 @@ namespace ProjectPlanner.ProjectProvider
 				sender.SendNetworkMessage(fromAddress, toAddress, body, status);
 		}
 
+		void IPersistencyManager.SendNetworkMessage(string f, string t, string b, Enum s) => SendNetworkMessage(f, t, b, (UserConnectionStatus)s);
+
 		#endregion
 		
 		#region IProjectBaselineProvider interface support
@@ -374,6 +376,8 @@ namespace ProjectPlanner.ProjectProvider
 			if (provider != null)
 				provider.AddProjectBaseline(text, description, baselineType, baselineVisible);
 		}
+
+		void IPersistencyManager.AddProjectBaseLine(string t, string d, Enum b, bool v) => AddProjectBaseLine(t, d, (ProjectBaselineTypes)b, v);
 
 		/// <summary>
 		/// Like AddProjectBaseLine, this does nothing without a baseline-capable provider.

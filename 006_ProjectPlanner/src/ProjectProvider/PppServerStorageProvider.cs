@@ -516,6 +516,8 @@ namespace ProjectPlanner.ProjectProvider
             if (PppConnected)
                 PppClient.DeliverChatMessage(fromAddress, toAddress, body, status);
         }
+
+        void INetworkMessageSender.SendNetworkMessage(string f, string t, string b, Enum s) => SendNetworkMessage(f, t, b, (UserConnectionStatus)s);
         #endregion
         #region IProjectBaselineProvider
         public void AddProjectBaseline(string text, string description, ProjectBaselineTypes baselineType, bool baselineVisible)

@@ -14,7 +14,8 @@ namespace IS.Gantt.Dialogs.Controls
         {
             Info,
             Question,
-            Warning
+            Warning,
+            Error = Warning
         }
 
         /// <summary>
@@ -25,6 +26,7 @@ namespace IS.Gantt.Dialogs.Controls
             Size16 = 16,
             Size24 = 24,
             Size32 = 32,
+            HeightOnly24 = Size24,
         }
 
         /// <summary>

@@ -208,7 +208,7 @@ namespace IS.Gantt.Dialogs.EditControls
 			}
 			else
 			{
-				cboLogLevel.SelectEnumValue(LogLevels.Info);
+				cboLogLevel.SelectEnumValue(LogLevels.Information);
 				cboLogTarget.SelectEnumValue(LogTargets.File);
 				cboLogLevel.Visible = false;
 				cboLogTarget.Visible = false;

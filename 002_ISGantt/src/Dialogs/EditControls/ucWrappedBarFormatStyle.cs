@@ -83,7 +83,7 @@ namespace IS.Gantt.Dialogs.EditControls
                     // A template clone drops its template attributes, gets a new GUID key and
                     // empty text, so it becomes an individual style and is not mistaken for the
                     // shared template.
-                    ucBarFormatStyle1.FormatStyle = (Item as GanttItem).FormatStyle.Clone() as BarFormatStyle;
+                    ucBarFormatStyle1.FormatStyle = (m_Item as GanttItem).FormatStyle.Clone() as BarFormatStyle;
                     if (ucBarFormatStyle1.FormatStyle.IsTemplate)
                     {
                         ucBarFormatStyle1.FormatStyle.TemplateAttributes = null;
@@ -182,7 +182,7 @@ namespace IS.Gantt.Dialogs.EditControls
         {
             if (!base.SaveValues(FinalSave))
                 return false;
-            GanttItem gi = Item as GanttItem;
+            GanttItem gi = m_Item as GanttItem;
             if (radTemplateStyle.Checked)
             {
                 gi.FormatStyle = cboTemplate.SelectedValue as BarFormatStyle;

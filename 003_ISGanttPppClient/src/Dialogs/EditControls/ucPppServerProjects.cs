@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using IS.Foundation;
-using IS.Gantt.EditBase;
 using IS.Gantt.PppClient.Properties;
 using IS.Gantt.CommandApi;
 

@@ -1,7 +1,5 @@
 using IS.Foundation;
 using IS.Gantt.CommandApi;
-using IS.Gantt.PppClient.Commands;
-using IS.Gantt.PppClient.Methods;
 using IS.Gantt.PppClient.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,155 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using IS.Gantt.Extensions;
+
+namespace IS.Gantt.FormatStyles
+{
+    /// <summary>
+    /// An item's view on its format style. By default it points, by key, at a template of the
+    /// model, which is looked up on every use, so templates can be replaced (undo, settings
+    /// dialogs) without touching the items. The item may override colours and hatching of the
+    /// template, or hold a style of its own instead, which this wrapper then owns.
+    /// </summary>
+    public class TemplateFormatStyleWrapper : IFormatStyleWrapper
+    {
+        private IFormatStyle m_OwnStyle;
+        private bool m_Modified;
+        private Color m_BackColor = Color.Empty;
+        private Color m_ForeColor = Color.Empty;
+        private Color m_ColorEffect = Color.Empty;
+        private TriStateValue m_Hatch = TriStateValue.NotSet;
+        private HatchStyle m_HatchStyle = HatchStyle.Horizontal;
+
+        public TemplateFormatStyleWrapper(GanttItem item, string key)
+        {
+            Owner = item;
+            Key = key;
+        }
+
+        #region IFormatStyleWrapper
+
+        public GanttItem Owner { get; set; }
+
+        /// <summary>
+        /// Key of the template in the model's FormatStyleTemplates.
+        /// </summary>
+        public string Key { get; set; }
+
+        /// <summary>
+        /// The item's own style, else the template. Setting a template style makes its key the
+        /// template key; setting any other style makes it the item's own.
+        /// </summary>
+        public IFormatStyle FormatStyle
+        {
+            get { return m_OwnStyle ?? Template; }
+            set
+            {
+                if (ReferenceEquals(value, FormatStyle))
+                    return;
+                if (value != null && value.IsTemplate)
+                {
+                    Key = (value as FormatStyleBase)?.Key;
+                    m_OwnStyle = null;
+                }
+                else
+                {
+                    m_OwnStyle = value;
+                }
+                m_Modified = true;
+            }
+        }
+
+        public bool Modified
+        {
+            get { return m_Modified || (m_OwnStyle != null && m_OwnStyle.Modified); }
+            set
+            {
+                m_Modified = value;
+                if (!value && m_OwnStyle != null)
+                    m_OwnStyle.SetDefault();
+            }
+        }
+
+        public bool IsTemplate => m_OwnStyle == null;
+
+        public Color BackColor
+        {
+            get { return m_BackColor; }
+            set { Set(ref m_BackColor, value); }
+        }
+
+        public Color ForeColor
+        {
+            get { return m_ForeColor; }
+            set { Set(ref m_ForeColor, value); }
+        }
+
+        public Color ColorEffect
+        {
+            get { return m_ColorEffect; }
+            set { Set(ref m_ColorEffect, value); }
+        }
+
+        public TriStateValue Hatch
+        {
+            get { return m_Hatch; }
+            set { Set(ref m_Hatch, value); }
+        }
+
+        public HatchStyle HatchStyle
+        {
+            get { return m_HatchStyle; }
+            set { Set(ref m_HatchStyle, value); }
+        }
+
+        public IFormatStyleWrapper Clone()
+        {
+            var clone = new TemplateFormatStyleWrapper(Owner, Key);
+            CopyTo(clone);
+            clone.m_Modified = m_Modified;
+            return clone;
+        }
+
+        public void CopyTo(IFormatStyleWrapper target)
+        {
+            target.Key = Key;
+            // The own style is copied, so the two wrappers never share it.
+            target.FormatStyle = m_OwnStyle == null ? Template : (m_OwnStyle as FormatStyleBase)?.Clone() as IFormatStyle ?? m_OwnStyle;
+            target.BackColor = m_BackColor;
+            target.ForeColor = m_ForeColor;
+            target.ColorEffect = m_ColorEffect;
+            target.Hatch = m_Hatch;
+            target.HatchStyle = m_HatchStyle;
+        }
+
+        public void Dispose()
+        {
+            (m_OwnStyle as FormatStyleBase)?.Dispose();
+            m_OwnStyle = null;
+            Owner = null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The template named by Key in the owner's model, or null while there is none.
+        /// </summary>
+        private IFormatStyle Template
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(Key))
+                    return null;
+                return Owner?.GanttModelContext?.FormatStyleTemplates?.FindItemByKey(Key);
+            }
+        }
+
+        private void Set<T>(ref T field, T value)
+        {
+            if (Equals(field, value))
+                return;
+            field = value;
+            m_Modified = true;
+        }
+    }
+}

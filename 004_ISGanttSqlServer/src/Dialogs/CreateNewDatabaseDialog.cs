@@ -1,0 +1,204 @@
+namespace IS.Gantt.SqlServer.Dialogs
+{
+    using IS.Foundation;
+    using IS.Gantt.SqlServer.Dialogs.EditControls;
+    using IS.Gantt.SqlServer.Properties;
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Creates a new database on a server: on OK it signs in to the server's master database,
+    /// runs CREATE DATABASE, then the script at SqlScriptPath inside the new database, and saves
+    /// the connection settings with the new database as catalog, so that the next connect offers
+    /// it. DatabaseCreated tells the caller whether that worked.
+    /// </summary>
+    public class CreateNewDatabaseDialog : Form
+    {
+        private ucSqlServerConnect ucConnect;
+        private TextBox txtLog;
+        private FlowLayoutPanel flpButtons;
+        private Button cmdOK;
+        private Button cmdCancel;
+        private bool m_DatabaseCreated;
+
+        public CreateNewDatabaseDialog()
+        {
+            this.InitializeComponent();
+            if (!base.DesignMode)
+            {
+                base.Font = SystemFonts.IconTitleFont;
+            }
+            this.Text = Resources.SQLCreateDatabaseQuestion;
+            this.ucConnect.ConnectionMode = ucSqlServerConnect.ConnectionModes.CreateDatabase;
+            // The new database does not exist yet, so there is nothing to test against.
+            this.ucConnect.TestConnectionVisible = false;
+        }
+
+        #region Properties
+
+        public bool SavePasswords
+        {
+            get { return this.ucConnect.DBSavePasswords; }
+            set { this.ucConnect.DBSavePasswords = value; }
+        }
+
+        /// <summary>
+        /// Encrypts the password when the settings are saved; without it no password is saved.
+        /// </summary>
+        public IPasswordEncryptionService PasswordEncryptionService { get; set; }
+
+        public string Server
+        {
+            get { return this.ucConnect.Server; }
+            set { this.ucConnect.Server = value; }
+        }
+
+        public string Password
+        {
+            get { return this.ucConnect.Password; }
+            set { this.ucConnect.Password = value; }
+        }
+
+        public string UserName
+        {
+            get { return this.ucConnect.UserName; }
+            set { this.ucConnect.UserName = value; }
+        }
+
+        public SQLAuthTypes SQLAuth
+        {
+            get { return this.ucConnect.SQLAuth; }
+            set { this.ucConnect.SQLAuth = value; }
+        }
+
+        /// <summary>
+        /// The script that creates the tables (sql\CreateDatabase.sql beside the program).
+        /// </summary>
+        public string SqlScriptPath { get; set; }
+
+        public bool DatabaseCreated
+        {
+            get { return this.m_DatabaseCreated; }
+        }
+
+        #endregion
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            this.ucConnect.InitLoad();
+        }
+
+        private void cmdOK_Click(object sender, EventArgs e)
+        {
+            // IsValid also refuses a name that the database list (filled on drop-down) holds.
+            if (this.ucConnect.IsValid(true, true) && this.CreateDatabase())
+            {
+                Helpers.InfoMsgBox(Resources.SQLDatabaseCreated);
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+
+        private bool CreateDatabase()
+        {
+            string database = this.ucConnect.Database;
+            string quotedName = "[" + database.Replace("]", "]]") + "]";
+            GanttSqlDB db = new GanttSqlDB();
+            db.PasswordEncryptionService = this.PasswordEncryptionService;
+            db.DBSavePasswords = this.SavePasswords;
+            db.DBServer = this.ucConnect.Server;
+            db.DBCatalog = "master";
+            db.DBWinSecurity = this.ucConnect.SQLAuth == SQLAuthTypes.SQLAuth_Win;
+            db.DBUser = this.ucConnect.UserName;
+            db.DBPassword = this.ucConnect.Password;
+            db.ScriptStatus += new GanttSqlDB.ScriptStatusEventHandler(this.db_ScriptStatus);
+            this.txtLog.Clear();
+            try
+            {
+                Helpers.CursorWait();
+                // BaseConnect skips the schema version check, which master cannot pass.
+                db.BaseConnect();
+                db.ExecuteUpdateSQL("CREATE DATABASE " + quotedName);
+                db.ExecuteUpdateSQL("USE " + quotedName);
+                db.RunSqlScript(this.SqlScriptPath);
+                db.DBCatalog = database;
+                db.SaveSettings();
+                this.m_DatabaseCreated = true;
+            }
+            catch (Exception exception)
+            {
+                Helpers.CursorDefault();
+                Helpers.ErrMsgBox(exception);
+            }
+            finally
+            {
+                db.ScriptStatus -= new GanttSqlDB.ScriptStatusEventHandler(this.db_ScriptStatus);
+                db.Dispose();
+                Helpers.CursorDefault();
+            }
+            return this.m_DatabaseCreated;
+        }
+
+        private void db_ScriptStatus(object sender, SqlDBTextEventArgs e)
+        {
+            this.txtLog.AppendText(e.Text.Trim() + Environment.NewLine);
+            this.txtLog.Update();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ucConnect = new ucSqlServerConnect();
+            this.txtLog = new TextBox();
+            this.flpButtons = new FlowLayoutPanel();
+            this.cmdOK = new Button();
+            this.cmdCancel = new Button();
+            this.flpButtons.SuspendLayout();
+            base.SuspendLayout();
+            this.ucConnect.Dock = DockStyle.Fill;
+            this.ucConnect.Name = "ucConnect";
+            this.ucConnect.TabIndex = 0;
+            this.txtLog.Dock = DockStyle.Bottom;
+            this.txtLog.Height = 90;
+            this.txtLog.Multiline = true;
+            this.txtLog.Name = "txtLog";
+            this.txtLog.ReadOnly = true;
+            this.txtLog.ScrollBars = ScrollBars.Both;
+            this.txtLog.TabStop = false;
+            this.txtLog.WordWrap = false;
+            this.flpButtons.Dock = DockStyle.Bottom;
+            this.flpButtons.FlowDirection = FlowDirection.RightToLeft;
+            this.flpButtons.Height = 36;
+            this.flpButtons.Name = "flpButtons";
+            this.flpButtons.Controls.Add(this.cmdCancel);
+            this.flpButtons.Controls.Add(this.cmdOK);
+            this.cmdOK.Name = "cmdOK";
+            this.cmdOK.Size = new Size(88, 26);
+            this.cmdOK.TabIndex = 1;
+            this.cmdOK.Text = "OK";
+            this.cmdOK.UseVisualStyleBackColor = true;
+            this.cmdOK.Click += new EventHandler(this.cmdOK_Click);
+            this.cmdCancel.DialogResult = DialogResult.Cancel;
+            this.cmdCancel.Name = "cmdCancel";
+            this.cmdCancel.Size = new Size(88, 26);
+            this.cmdCancel.TabIndex = 2;
+            this.cmdCancel.Text = "Cancel";
+            this.cmdCancel.UseVisualStyleBackColor = true;
+            this.AcceptButton = this.cmdOK;
+            this.CancelButton = this.cmdCancel;
+            this.ClientSize = new Size(350, 440);
+            base.Controls.Add(this.ucConnect);
+            base.Controls.Add(this.txtLog);
+            base.Controls.Add(this.flpButtons);
+            base.FormBorderStyle = FormBorderStyle.FixedDialog;
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "CreateNewDatabaseDialog";
+            base.Padding = new Padding(8);
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterParent;
+            this.flpButtons.ResumeLayout(false);
+            base.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using IS.Gantt.CommandApi;
+using IS.Gantt.Controller;
+using Xunit;
+
+namespace IS.Gantt.PppClient.Tests
+{
+    /// <summary>
+    /// The client against the stand-in server: the state machine follows the server's answers.
+    /// </summary>
+    public class PppClientTests : IClassFixture<StandInServer>
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+        private readonly StandInServer m_Server;
+
+        public PppClientTests(StandInServer server)
+        {
+            m_Server = server;
+        }
+
+        /// <summary>
+        /// A client with its own model whose observer does what the storage provider does: it works
+        /// off the queue and reports a loaded project back to the state machine.
+        /// </summary>
+        private sealed class Session : IObserver<string>, IDisposable
+        {
+            public readonly MainGanttControllerClass Controller = new MainGanttControllerClass();
+            public readonly PppClient Client;
+            public readonly BlockingCollection<string> Messages = new BlockingCollection<string>();
+            public readonly BlockingCollection<Exception> Errors = new BlockingCollection<Exception>();
+
+            public Session(int port, string user, string password)
+            {
+                Client = new PppClient(new ClientInfo("Tests", "1.0", Environment.MachineName, null), (ModelClass)Controller.Model)
+                {
+                    Server = "127.0.0.1",
+                    Port = port,
+                    User = user,
+                    Password = password
+                };
+                Client.Subscribe(this);
+            }
+
+            public ModelClass Model => (ModelClass)Controller.Model;
+
+            public void OnNext(string value)
+            {
+                if (value == "CommandEnqueued")
+                    Client.ProcessCommandQueue(100);
+                else
+                    Messages.Add(value);
+                if (value == "OpenProject")
+                    Client.FSM.OnProjectLoaded();
+            }
+
+            public void OnError(Exception error) => Errors.Add(error);
+
+            public void OnCompleted()
+            {
+            }
+
+            public void WaitFor(string message)
+            {
+                string received;
+                while (Messages.TryTake(out received, Timeout))
+                {
+                    if (received == message)
+                        return;
+                }
+                throw new TimeoutException("No " + message + " from the client.");
+            }
+
+            public void WaitForState(PppClientStateMachine.State state)
+            {
+                var until = DateTime.UtcNow + Timeout;
+                while (Client.FSM.CurrentState != state)
+                {
+                    if (DateTime.UtcNow > until)
+                        throw new TimeoutException("The client stayed in " + Client.FSM.CurrentState + " instead of " + state + ".");
+                    Thread.Sleep(20);
+                }
+            }
+
+            public void Dispose()
+            {
+                Client.Dispose();
+                Controller.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConnectAddAProjectAndOpenIt()
+        {
+            string key;
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                Assert.Same(PppClientStateMachine.s_ProcessWelcome, anna.Client.FSM.CurrentState);
+                Assert.Equal("anna", anna.Client.LogIn);
+                Assert.False(anna.Client.IsAdmin);
+                Assert.NotNull(anna.Client.ServerInfo);
+
+                anna.Client.AddProject(new ProjectInfo { Name = "Bridge", Manager = "anna", Description = "Over the river" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                key = anna.Client.ProjectKey;
+                Assert.False(string.IsNullOrEmpty(key));
+                Assert.Contains(anna.Client.ProjectsSorted, p => p.Key == key && p.Name == "Bridge");
+                Assert.True(anna.Client.CanDeleteProject);
+            }
+
+            using (var root = new Session(m_Server.Port, "root", "rootpw"))
+            {
+                Assert.True(root.Client.Connect());
+                root.WaitFor("Welcome");
+                Assert.True(root.Client.IsAdmin);
+                Assert.Contains(root.Client.ProjectsSorted, p => p.Key == key);
+
+                root.Client.OpenProject(key, root.Client.UserItem);
+                root.WaitFor("OpenProject");
+                root.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.Equal(key, root.Client.ProjectKey);
+                var m = root.Model;
+                Assert.Equal("", string.Join(",", new[] { m.Tasks.Modified, m.Groups.Modified, m.Resources.Modified, m.Skills.Modified, m.CalendarList.Modified, m.ProjectBaselines.Modified, m.FormatStyleTemplates.Modified, m.Project.Modified }));
+                Assert.False(root.Model.Modified);
+            }
+        }
+
+        [Fact]
+        public void ConnectWithAWrongPasswordIsRefused()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "wrong"))
+            {
+                Assert.False(anna.Client.Connect());
+                Assert.False(anna.Client.IsConnected);
+                Assert.Same(PppClientStateMachine.s_Closed, anna.Client.FSM.CurrentState);
+                Assert.Null(anna.Client.UserInfo);
+            }
+        }
+
+        [Fact]
+        public void AnErrorWhileOpeningClosesTheSession()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+
+                anna.Client.OpenProject("no-such-project", null);
+                anna.WaitFor("ConnectionClosed");
+                Assert.Same(PppClientStateMachine.s_Closed, anna.Client.FSM.CurrentState);
+                Assert.False(anna.Client.IsConnected);
+                Assert.True(anna.Errors.TryTake(out Exception error, Timeout));
+                Assert.Contains("OpenProject", error.Message);
+            }
+        }
+    }
+}
