@@ -496,7 +496,6 @@ namespace IS.Gantt
 
         private ItemFlagsProvider FlagsProvider => (m_ModelContext as ModelClass)?.ItemFlagsProvider ?? Controller?.Model?.ItemFlagsProvider;
 
-        [DataMember]
         public virtual WbsNumber WbsNumber { get; set; }
 
         #endregion

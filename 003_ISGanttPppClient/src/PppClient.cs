@@ -45,6 +45,7 @@ namespace IS.Gantt.PppClient
         private bool m_CanUndo;
         private bool m_CanRedo;
         private bool m_LogObserverActive = true;
+        private string m_ConnectError;
 
         #endregion
 
@@ -130,6 +131,10 @@ namespace IS.Gantt.PppClient
 
         #region Connection
 
+        /// <summary>
+        /// Opens the main channel; the login follows (Welcome). A refused connection or login
+        /// throws with the reason the socket gave.
+        /// </summary>
         public bool Connect()
         {
             ResetProject();
@@ -137,7 +142,12 @@ namespace IS.Gantt.PppClient
             while (m_CommandQueue.TryDequeue(out dropped))
             {
             }
-            return Connect(Service);
+            m_ConnectError = null;
+            if (Connect(Service))
+                return true;
+            if (m_ConnectError != null)
+                throw new Exception(String.Format("No connection to {0} (server, port, user and password right?): {1}", ServiceUri(Server, Service, Port), m_ConnectError));
+            return false;
         }
 
         public override void Disconnect()
@@ -153,15 +163,30 @@ namespace IS.Gantt.PppClient
             FSM.OnOpen();
         }
 
+        /// <summary>
+        /// Only a session that was open reports its end; a refused connect leaves the chart alone.
+        /// </summary>
         protected override void Socket_OnClose(object sender, CloseEventArgs e)
         {
             base.Socket_OnClose(sender, e);
+            if (FSM.CurrentState == PppClientStateMachine.s_Closed)
+            {
+                m_ConnectError = m_ConnectError ?? e.Reason;
+                return;
+            }
             FSM.OnClose();
             m_Observable.InvokeSendMessage("ConnectionClosed");
         }
 
         protected override void Socket_OnError(object sender, ErrorEventArgs e)
         {
+            if (FSM.CurrentState == PppClientStateMachine.s_Closed)
+            {
+                // while connecting: Connect throws with it
+                m_ConnectError = e.Message;
+                Logging.LogError(this, "Connect: {Error}", e.Message);
+                return;
+            }
             ReportError(e.Exception ?? new Exception(e.Message));
         }
 
@@ -280,7 +305,7 @@ namespace IS.Gantt.PppClient
 
         public void UpdateProjectSettings()
         {
-            Send("UpdateProjectSettings", null, Model.Project);
+            Send(Commands.UpdateProjectSettings, null, Model.Project);
         }
 
         public void ReadGlobalData()

@@ -33,9 +33,7 @@ namespace IS.Gantt.PppClient
 
         public bool Connect()
         {
-            // Settings are loaded again on each connect, so changed settings apply to the next
-            // connection.
-            LoadSettings();
+            // Uses the settings copied in by the owner (the main client's, with its password).
             return Connect("live-logger");
         }
 

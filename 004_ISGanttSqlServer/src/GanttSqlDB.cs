@@ -2082,7 +2082,7 @@ namespace IS.Gantt.SqlServer
             List<KeyValuePair<string, GanttFlagStates>> tmp_ItemFlags = null;
             
 
-            Granularities Granularity = Granularities.Days;
+            Granularities Granularity = Granularities.Day;
 
             try
             {
@@ -2499,7 +2499,7 @@ namespace IS.Gantt.SqlServer
 
                         // Milestones keep their default duration fields. Stored duration values
                         // are ignored for them.
-                        if (resultTask.TaskType != TaskItem.TaskTypes.Milestone)
+                        if (!resultTask.IsMilestone)
                         {
                             resultTask.Estimated = dr["Estimated"].SafeBool(false);
                             resultTask.DurationType = (TaskItem.DurationTypes)dr["DurationType"].SafeInt();
@@ -2584,7 +2584,7 @@ namespace IS.Gantt.SqlServer
                             string itemKey = dr["ItemKey"].SafeString();
                             string flagStr = dr["UserData"].SafeString();
                             
-                            GanttFlagStates flagState = GanttFlagStates.Flag01;
+                            GanttFlagStates flagState = GanttFlagStates.Flag1;
                             // Unparsable flag text is skipped instead of failing the load.
                             if ( Enum.TryParse<GanttFlagStates>( flagStr, out flagState ))
                             {
@@ -2620,7 +2620,7 @@ namespace IS.Gantt.SqlServer
                         // Finished and cancelled allocations from other projects are dropped on
                         // load. RefreshResourceAllocationsFromOtherProjects does not drop them, so
                         // the two paths can give different results.
-                        if ((TaskStatus == TaskItem.TaskStates.Finished) || (TaskStatus == TaskItem.TaskStates.Cancelled)) continue;
+                        if ((TaskStatus == TaskItem.TaskStates.Done) || (TaskStatus == TaskItem.TaskStates.Cancelled)) continue;
 
                         ResourceAllocationExternal res = new ResourceAllocationExternal(null);
                         res.TaskKey = dr["TaskKey"].SafeString();
@@ -2745,7 +2745,7 @@ namespace IS.Gantt.SqlServer
                 {
                     if (gantt.Skills.ContainsKey(item.Key))
                     {
-                        item.CopyTo(gantt.Skills.FindItemByKey(item.Key));
+                        item.CopyTo(gantt.Skills.FindItemByKey(item.Key), gantt.Model);
                     }
                     else
                     {
@@ -2826,7 +2826,7 @@ namespace IS.Gantt.SqlServer
             }
 
             gantt.Model.EndLoadData( EndLoadDataOptions.Default );
-            gantt.ViewMode = GanttControl.ViewModes.GanttProject;
+            gantt.ViewMode = GanttControl.ViewModes.Tasks;
 
             gantt.ZoomToFit();            
         }

@@ -3,21 +3,7 @@ using System.Drawing;
 
 using MetroFramework.Controls;
 
-using IS.Foundation.Collections;
-using IS.Foundation.Misc;
-using IS.Foundation.Tools;
-using IS.Gantt.Scheduling;
-using IS.Gantt.Structures;
-using IS.Gantt.Project;
 using IS.Gantt.Controller;
-using IS.Gantt.Exports;
-using IS.Gantt.PppServices;
-using IS.Gantt.Reports;
-using IS.Gantt.SettingsDialogs;
-using IS.Gantt.Undo;
-using IS.Gantt.Views;
-using IS.Gantt.ViewTools;
-using IS.Gantt.SqlServices;
 using System.Resources;
 using System.Windows.Forms.Layout;
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Text;
 using IS.Foundation;
-using IS.Gantt.Primitives;
 
 namespace ProjectPlanner
 {

@@ -2,8 +2,6 @@ using System;
 
 using System.Windows.Forms;
 
-using IS.Foundation.Collections;
-using IS.Foundation.Tools;
 
 namespace ProjectPlanner
 {

@@ -111,6 +111,8 @@ namespace IS.Gantt.PppClient.Tests
                 Assert.False(string.IsNullOrEmpty(key));
                 Assert.Contains(anna.Client.ProjectsSorted, p => p.Key == key && p.Name == "Bridge");
                 Assert.True(anna.Client.CanDeleteProject);
+                Assert.Empty(anna.Errors);
+                Assert.Equal("Bridge", anna.Model.Project.Text);
             }
 
             using (var root = new Session(m_Server.Port, "root", "rootpw"))
@@ -124,9 +126,53 @@ namespace IS.Gantt.PppClient.Tests
                 root.WaitFor("OpenProject");
                 root.WaitForState(PppClientStateMachine.s_IdleConnected);
                 Assert.Equal(key, root.Client.ProjectKey);
-                var m = root.Model;
-                Assert.Equal("", string.Join(",", new[] { m.Tasks.Modified, m.Groups.Modified, m.Resources.Modified, m.Skills.Modified, m.CalendarList.Modified, m.ProjectBaselines.Modified, m.FormatStyleTemplates.Modified, m.Project.Modified }));
+                Assert.Empty(root.Errors);
+                Assert.Equal(key, root.Model.Project.Key);
+                Assert.Equal("Bridge", root.Model.Project.Text);
                 Assert.False(root.Model.Modified);
+            }
+        }
+
+        [Fact]
+        public void SavedChangesReachTheOtherClientsOfTheProject()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            using (var root = new Session(m_Server.Port, "root", "rootpw"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                anna.Client.AddProject(new ProjectInfo { Name = "Tunnel", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.True(root.Client.Connect());
+                root.WaitFor("Welcome");
+                root.Client.OpenProject(anna.Client.ProjectKey, null);
+                root.WaitFor("OpenProject");
+                root.WaitForState(PppClientStateMachine.s_IdleConnected);
+
+                var task = new TaskItem(anna.Model) { Text = "Dig" };
+                anna.Model.Tasks.Add(task);
+                Assert.True(anna.Model.Modified);
+                anna.Client.PromoteChanges();
+
+                // the author's answer takes the change as saved; the other client takes it over
+                WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+                WaitUntil(() => root.Model.Tasks.FindItemByKey(task.Key) != null);
+                Assert.Equal("Dig", root.Model.Tasks.FindItemByKey(task.Key).Text);
+                Assert.False(root.Model.Modified);
+                Assert.Empty(anna.Errors);
+                Assert.Empty(root.Errors);
+            }
+        }
+
+        private static void WaitUntil(Func<bool> condition)
+        {
+            var until = DateTime.UtcNow + Timeout;
+            while (!condition())
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException("The clients did not get there in time.");
+                Thread.Sleep(20);
             }
         }
 
@@ -135,7 +181,7 @@ namespace IS.Gantt.PppClient.Tests
         {
             using (var anna = new Session(m_Server.Port, "anna", "wrong"))
             {
-                Assert.False(anna.Client.Connect());
+                Assert.ThrowsAny<Exception>(() => anna.Client.Connect());
                 Assert.False(anna.Client.IsConnected);
                 Assert.Same(PppClientStateMachine.s_Closed, anna.Client.FSM.CurrentState);
                 Assert.Null(anna.Client.UserInfo);

@@ -1,31 +1,253 @@
 using System;
+using System.IO;
 using System.Linq;
-using IS.Gantt;
+using System.Threading.Tasks;
+using IS.Gantt.Api;
+using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
+using IS.Gantt.Extensions;
+using IS.Gantt.Solver;
 using Xunit;
 
 namespace IS.Gantt.Tests
 {
-    public class GanttTests
+    /// <summary>
+    /// Runs part 002 the way the program does: one MainGanttControllerClass with its ModelClass,
+    /// handed to a GanttControl whose creation ends the controller's initialization.
+    /// </summary>
+    public class GanttTests : IDisposable
     {
-        static GanttControl NewGantt()
+        private readonly GanttControl g = NewGantt();
+
+        private static GanttControl NewGantt()
         {
-            var gantt = new GanttControl(new MainGanttControllerClass());
+            var gantt = new GanttControl(new MainGanttControllerClass()) { Width = 800, Height = 400 };
             gantt.CreateControl();
+            gantt.Model.Granularity = Granularities.Hour;
             return gantt;
         }
 
-        [Fact]
-        public void Smoke()
+        public void Dispose()
         {
-            var g = NewGantt();
-            Assert.Equal("Interactive", g.Controller.ControllerStatus);
-            var s = new DateTime(2024, 1, 1, 8, 0, 0); var e = new DateTime(2024, 1, 2, 17, 0, 0);
-            var a = g.AddTask(s, e, "A");
-            Console.WriteLine($"{a.StartDate} {a.EndDate} {a.Duration} {a.TaskType} {a.DurationType} {a.Granularity} {s.Kind}");
-            Console.WriteLine(a.CombinedCalendar.WorkingHoursInRange(s, e, a.DurationType));
-            Console.WriteLine(g.Model.DefaultCalendar.IsWorkingHour(s));
-            Assert.Single(g.Tasks);
+            g.Controller.Dispose();
+            g.Dispose();
+        }
+
+        // January 2024: the 1st is a Monday, the 6th and 7th a weekend.
+        private static DateTime D(int day, int hour) => new DateTime(2024, 1, day, hour, 0, 0);
+
+        // The edit a bar drag or resize makes, then the layout the mouse-up runs.
+        private void Edit(TaskItem t, Action change)
+        {
+            g.SuspendItemLayout();
+            t.BeginEdit();
+            change();
+            t.EndEdit(true);
+            g.ResumeItemLayout(true);
+        }
+
+        [Fact]
+        public void MovedOrResizedTaskPushesSuccessorsByRelationType()
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            var fs = g.AddTask(D(2, 8), D(2, 17), "FS");
+            var ss = g.AddTask(D(2, 8), D(2, 17), "SS");
+            g.SuspendItemLayout();
+            fs.AddOrUpdateDependency(a);
+            ss.AddOrUpdateDependency(a).TaskRelationType = TaskRelationTypes.StartStart;
+            g.ResumeItemLayout(true);
+            Assert.Equal(TaskRelationTypes.EndStart, a.Successors.Single(r => r.Successor == fs).TaskRelationType);
+
+            Edit(a, () => a.StartDate = D(3, 8));     // moved to Wednesday
+            Assert.Equal(D(3, 17), a.EndDate);
+            Assert.Equal(D(4, 8), fs.StartDate);       // finish-to-start: the next working morning
+            Assert.Equal(D(3, 8), ss.StartDate);       // start-to-start: with A's start
+            Assert.Equal(fs.Duration, ss.Duration);
+
+            Edit(a, () => a.EndDate = D(5, 17));       // resized to Friday
+            Assert.Equal(D(8, 8), fs.StartDate);       // over the weekend to Monday
+            Assert.Equal(D(8, 17), fs.EndDate);
+            Assert.Equal(D(3, 8), ss.StartDate);       // A's start did not move
+        }
+
+        [Fact]
+        public void CalendarWorkingTimeDecidesEndDate()
+        {
+            var t = g.AddTask(D(5, 13), D(5, 17), "T");
+            t.DurationType = TaskItem.DurationTypes.TotalWorkingHours;
+            t.Duration = TimeSpan.FromHours(8);        // Friday afternoon + 4 hours after the weekend
+            Assert.Equal(D(8, 12), t.EndDate);
+
+            var holidays = new Calendar(g.Model) { Text = "Holidays", InheritedCalendarKey = g.Model.DefaultCalendar.Key };
+            holidays.AddException(new CalendarException(D(8, 0), false));
+            g.CalendarList.Add(holidays);
+            t.CalendarKey = holidays.Key;              // Monday is off in the task's calendar
+            Assert.Equal(D(9, 12), t.EndDate);
+            Assert.Equal(TimeSpan.FromHours(8), t.Duration);
+        }
+
+        [Fact]
+        public void UndoAndRedoRestoreAChange()
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            g.ResetModified();
+            g.HistorySetUndoPoint();                   // as the program does before a change
+            a.Text = "renamed";
+            var b = g.AddTask(D(2, 8), D(2, 17), "B");
+            Assert.True(g.CanUndo);
+
+            g.Undo();
+            Assert.Equal(new[] { "A" }, g.Tasks.Select(t => t.Text));
+            Assert.True(g.CanRedo);
+
+            g.Redo();
+            Assert.Equal(new[] { "B", "renamed" }, g.Tasks.Select(t => t.Text).OrderBy(s => s));
+        }
+
+        [Fact]
+        public void ProjectCostSumsHourlyResourceAndFixedCosts()
+        {
+            var a = g.AddTask(D(1, 8), D(2, 17), "A");     // 16 working hours
+            a.CostPerHour = 10;
+            a.FixedCost = 100;
+            var r = g.AddResource("R", "", 20);
+            a.AddOrUpdateResource(r, 0.5);                 // 16 h x 20 x 0.5
+            var m = g.AddMilestone(D(3, 8), "M");
+            m.FixedCost = 50;
+            m.CostPerHour = 1000;                          // a milestone has no hours
+
+            Assert.Equal(16 * 10 + 100 + 160 + 50m, g.Model.TotalCost());
+            a.PercentDone = 0.5;                           // hourly parts by progress, fixed in full
+            Assert.Equal((160 + 160) * 0.5m + 100, g.Model.CompletedCost(t => t == a));
+        }
+
+        [Fact]
+        public async Task SolverKeepsOrImprovesFitness()
+        {
+            var r = g.AddResource("R", "", 50);
+            for (int i = 0; i < 4; i++)
+            {
+                var t = g.AddTask(D(1, 8), D(2, 17), "T" + i);
+                t.AddOrUpdateResource(r);                  // four tasks on one resource at once
+            }
+            using (var solver = new GeneticSolver(g))
+            {
+                solver.SolverOptions.PopulationSize = 6;
+                solver.SolverOptions.SelectionCount = 2;
+                var initial = solver.InitializePopulation();
+                Assert.NotNull(initial);
+                var run = Task.Run(solver.RunGeneration);
+                for (int i = 0; i < 5; i++)
+                {
+                    GeneticSolver.Score score = null;
+                    solver.SolverQueue.Dequeue(ref score);
+                    Assert.Null(score.ErrorMessage);
+                    Assert.True(score.Fitness <= initial.Fitness);
+                    if (score.HasResults)
+                        Assert.True(score.Fitness < initial.Fitness);
+                }
+                solver.Cancel();
+                solver.SolverQueue.Clear();
+                Assert.True(await Task.WhenAny(run, Task.Delay(30000)) == run);
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SavedProjectLoadsBack(bool xml)
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            var b = g.AddTask(D(2, 8), D(3, 17), "B");
+            b.AddOrUpdateDependency(a).TaskRelationType = TaskRelationTypes.StartStart;
+            b.CostPerHour = 12.5;
+            b.AddOrUpdateResource(g.AddResource("R", "", 20));
+            var holidays = new Calendar(g.Model) { Text = "Holidays", InheritedCalendarKey = g.Model.DefaultCalendar.Key };
+            holidays.AddException(new CalendarException(D(10, 0), false));
+            g.CalendarList.Add(holidays);
+            a.CalendarKey = holidays.Key;
+            b.SetGroup(g.AddGroup("G"));
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                if (xml) g.SerializeDataXML(file); else g.SerializeData(file);
+                using (var loaded = NewGantt())
+                {
+                    if (xml) loaded.DeSerializeDataXML(file, false); else loaded.DeSerializeData(file);
+                    var b2 = loaded.Tasks.FindItemByKey(b.Key);
+                    var a2 = loaded.Tasks.FindItemByKey(a.Key);
+                    Assert.Equal(new[] { "A", "B" }, loaded.Tasks.Select(t => t.Text).OrderBy(s => s));
+                    Assert.Equal((b.StartDate, b.EndDate, b.Duration), (b2.StartDate, b2.EndDate, b2.Duration));
+                    Assert.Equal(12.5, b2.CostPerHour);
+                    Assert.Equal(TaskRelationTypes.StartStart, b2.Predecessors.Single().TaskRelationType);
+                    Assert.Same(a2, b2.Predecessors.Single().Predecessor);
+                    Assert.Equal("R", b2.Resources.Single().Resource.Text);
+                    Assert.Equal("G", ((GroupItem)b2.ParentItem).Text);
+                    Assert.False(loaded.CalendarList.FindItemByKey(a2.CalendarKey).IsWorkingDay(D(10, 9)));
+                    Assert.Equal(g.Model.TotalCost(), loaded.Model.TotalCost());
+                    loaded.Controller.Dispose();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CutCopyPasteAndSearchWorkOnTheSelection()
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "Alpha");
+            var b = g.AddTask(D(2, 8), D(2, 17), "Beta");
+            b.Description = "needs review";
+            Assert.False(g.CanCopy);
+
+            g.SelectItem(a);
+            Assert.True(g.CanCopy && g.CanCut);
+            g.Copy();
+            Assert.True(g.CanPaste);
+            g.Paste();
+            Assert.Equal(3, g.Tasks.Count);
+            Assert.Equal(2, g.Tasks.Count(t => t.Text.EndsWith("Alpha")));
+
+            g.SelectNone();
+            g.SelectItem(b);
+            g.Cut();
+            Assert.DoesNotContain(g.Tasks, t => t.Text == "Beta");
+            g.Paste();
+            Assert.Contains(g.Tasks, t => t.Text.EndsWith("Beta") && t.Description == "needs review");
+
+            g.SearchSettings.SearchString = "REVIEW";           // not case sensitive by default
+            g.SearchSettings.SearchInDescription = true;
+            g.ResetSearch();
+            g.Search();
+            Assert.EndsWith("Beta", g.LastSelectedItem.Text);
+        }
+
+        [Fact]
+        public void FlagsAndZoom()
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            var b = g.AddTask(D(2, 8), D(2, 17), "B");
+            g.SelectItem(a);
+            g.SelectItem(b);
+            g.FlagSelectedItems(GanttFlagStates.Flag2);
+            Assert.Equal(GanttFlagStates.Flag2, a.FlagStatus);
+            Assert.Equal(2, g.Model.ItemFlagsProvider.Flags.Count());
+            g.SelectNone();
+            g.SelectItem(a);
+            g.UnflagSelectedItems();
+            Assert.Equal(GanttFlagStates.NoFlag, a.FlagStatus);
+            Assert.Equal(GanttFlagStates.Flag2, b.FlagStatus);
+
+            g.ZoomToFit();
+            Assert.True(g.StartDate <= a.StartDate && g.EndDate >= b.EndDate);
+            var span = g.EndDate - g.StartDate;
+            g.ZoomIn();
+            Assert.True(g.EndDate - g.StartDate < span);
+            g.ZoomOut();
+            Assert.True(g.EndDate - g.StartDate > span - TimeSpan.FromTicks(span.Ticks / 8));
         }
     }
 }

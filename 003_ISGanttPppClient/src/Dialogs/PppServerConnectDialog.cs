@@ -139,7 +139,7 @@ namespace IS.Gantt.PppClient.Dialogs
             this.AcceptButton = this.cmdOK;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.cmdCancel;
-            this.ClientSize = new System.Drawing.Size(380, 420);
+            this.ClientSize = new System.Drawing.Size(380, 460);
             this.Controls.Add(this.ucPppServerConnect1);
             this.Controls.Add(this.flpButtons);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

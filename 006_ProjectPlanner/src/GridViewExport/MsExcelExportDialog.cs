@@ -144,7 +144,7 @@ namespace ProjectPlanner.GridViewExport
 
             // When the whole grid is selected, "selected rows" would equal all rows, so that
             // option is disabled.
-            if (this.GRD.AreAllCellsSelected(includeHeaderCells: true) == true)
+            if (this.GRD.AreAllCellsSelected(includeInvisibleCells: true) == true)
             {
                 this.radSelectedRows.Text += $" ({this.GRD.RowCount.ToString("n0")})";
                 this.radSelectedRows.Enabled = false;
@@ -329,14 +329,14 @@ namespace ProjectPlanner.GridViewExport
                 var options = this.m_Options;
 
                 // The spreadsheet application is driven by late binding through its ProgID, so no
-                // interop assembly is referenced. A null type means the application is not
+                // interop assembly is referenced. A null object means the application is not
                 // installed.
-                Type tXl = Type.GetTypeFromProgID("Excel.Application");
+                object tXl = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
 
                 if (tXl == null)
                     throw new Exception(ProjectPlanner.Properties.Resources.MsExcelNotFound);
 
-                xlApp = Activator.CreateInstance(tXl);
+                xlApp = tXl;
 
                 // Screen updating stays off while cells are written and is switched back on only
                 // in the success branch of the finally block.

@@ -1,7 +1,6 @@
 using System;
 
 using IS.Gantt;
-using IS.Gantt.Attributes;
 using IS.Foundation;
 using IS.Gantt.Controller;
 using System.Windows.Forms;

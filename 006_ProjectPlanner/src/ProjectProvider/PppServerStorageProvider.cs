@@ -5,20 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IS.Foundation;
-using IS.Foundation.Controller;
-using IS.Foundation.Notifications;
 using IS.Gantt;
 using IS.Gantt.CommandApi;
-using IS.Gantt.CommandApi.Delegates;
 using IS.Gantt.Controller;
-using IS.Gantt.Controller.Messages;
 using IS.Gantt.Dialogs;
 using IS.Gantt.PppClient;
 using IS.Gantt.PppClient.Dialogs;
-using IS.Gantt.SqlProvider;
 using ProjectPlanner.Properties;
-using ProjectPlanner.Controller;
-using ProjectPlanner.Skin;
 
 namespace ProjectPlanner.ProjectProvider
 {

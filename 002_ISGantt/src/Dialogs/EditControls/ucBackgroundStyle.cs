@@ -131,12 +131,12 @@ namespace IS.Gantt.Dialogs.EditControls
             lblColor = new Label { Text = "Color:", Name = "lblColor" };
             cboColor = new ColorComboBox { Name = "cboColor", Extended = true };
             lblColorOpacity = new Label { Text = "Opacity:", Name = "lblColorOpacity" };
-            txtColorOpacity = new NumericUpDown { Name = "txtColorOpacity", Maximum = 255, Value = 255, Width = 56 };
+            txtColorOpacity = new NumericUpDown { Name = "txtColorOpacity", Maximum = 255, Value = 255 };
             chkGradient = new CheckBox { Text = "Gradient", Name = "chkGradient" };
             lblColorEffect = new Label { Text = "Effect color:", Name = "lblColorEffect" };
             cboColorEffect = new ColorComboBox { Name = "cboColorEffect", Extended = true };
             lblColorEffectOpacity = new Label { Text = "Opacity:", Name = "lblColorEffectOpacity" };
-            txtColorEffectOpacity = new NumericUpDown { Name = "txtColorEffectOpacity", Maximum = 255, Value = 255, Width = 56 };
+            txtColorEffectOpacity = new NumericUpDown { Name = "txtColorEffectOpacity", Maximum = 255, Value = 255 };
             lblGradientMode = new Label { Text = "Gradient mode:", Name = "lblGradientMode" };
             cboGradientMode = new ComboBox { Name = "cboGradientMode", DropDownStyle = ComboBoxStyle.DropDownList };
             lblGradientBlendStyle = new Label { Text = "Blend style:", Name = "lblGradientBlendStyle" };
@@ -145,17 +145,19 @@ namespace IS.Gantt.Dialogs.EditControls
             cboHatchStyle = new HatchStyleComboBox { Name = "cboHatchStyle" };
 
             SuspendLayout();
-            tlpBackgroundStyle = TableLayoutHelpers.CreateTable(0, 100, 0, 0);
+            tlpBackgroundStyle = TableLayoutHelpers.CreateTable(0, 100);
             tlpBackgroundStyle.Name = "tlpBackgroundStyle";
-            tlpBackgroundStyle.AddRow(lblColor, cboColor, lblColorOpacity, txtColorOpacity);
+            tlpBackgroundStyle.AddRow(lblColor, cboColor);
+            tlpBackgroundStyle.AddRow(lblColorOpacity, txtColorOpacity);
             tlpBackgroundStyle.AddRow(chkGradient);
-            tlpBackgroundStyle.AddRow(lblColorEffect, cboColorEffect, lblColorEffectOpacity, txtColorEffectOpacity);
+            tlpBackgroundStyle.AddRow(lblColorEffect, cboColorEffect);
+            tlpBackgroundStyle.AddRow(lblColorEffectOpacity, txtColorEffectOpacity);
             tlpBackgroundStyle.AddRow(lblGradientMode, cboGradientMode);
             tlpBackgroundStyle.AddRow(lblGradientBlendStyle, cboGradientBlendStyle);
             tlpBackgroundStyle.AddRow(chkHatch, cboHatchStyle);
             Controls.Add(tlpBackgroundStyle);
             Name = "ucBackgroundStyle";
-            Size = new Size(320, 180);
+            Size = new Size(240, 240);
             ResumeLayout(false);
         }
     }

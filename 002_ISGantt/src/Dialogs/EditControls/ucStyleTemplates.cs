@@ -309,11 +309,12 @@ namespace IS.Gantt.Dialogs.EditControls
             tabEditors.SuspendLayout();
             TabPage[] pages = { tabBarStyle, tabLineStyle, tabGradientLineStyle, tabBackgroundStyle, tabGlossyBackgroundStyle, tabForegroundStyle };
             Control[] editors = { ucBarFormatStyle1, ucLineStyle1, ucGradientLineStyle1, ucBackgroundStyle1, ucGlossyBackgroundStyle1, ucForegroundStyle1 };
+            string[] texts = { "Bar", "Line", "Gradient line", "Background", "Glossy background", "Text" };
             for (int i = 0; i < pages.Length; i++)
             {
                 editors[i].Dock = DockStyle.Fill;
                 pages[i].UseVisualStyleBackColor = true;
-                pages[i].Text = editors[i].Name;
+                pages[i].Text = texts[i];
                 pages[i].Controls.Add(editors[i]);
                 tabEditors.TabPages.Add(pages[i]);
             }
@@ -324,7 +325,7 @@ namespace IS.Gantt.Dialogs.EditControls
             foreach (Button b in buttons.Controls)
                 b.AutoSize = true;
 
-            tlpStyleTemplates = TableLayoutHelpers.CreateTable(35, 0, 65);
+            tlpStyleTemplates = TableLayoutHelpers.CreateTable(40, 0, 60);
             tlpStyleTemplates.Name = "tlpStyleTemplates";
             tlpStyleTemplates.AddRow(lblItemType, null, null);
             tlpStyleTemplates.AddRow(cboItemType, lblTemplateTitle, txtTemplateTitle);
