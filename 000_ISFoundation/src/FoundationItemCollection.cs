@@ -71,7 +71,20 @@ namespace IS.Foundation
         public IModelContext ModelContext
         {
             get { return m_ModelContext; }
-            set { m_ModelContext = value; }
+            set
+            {
+                lock (m_SyncObject)
+                {
+                    m_ModelContext = value;
+                    foreach (T item in Items)
+                    {
+                        if (!ReferenceEquals(item.ModelContext, value))
+                        {
+                            item.ModelContext = value;
+                        }
+                    }
+                }
+            }
         }
 
         public bool CleanUpAndDisposeItems

@@ -587,6 +587,13 @@ namespace IS.Gantt
       }
       #endregion
 
+      #region Default Format Styles
+      internal override DefaultFormatStyles DefaultTemplateStyle
+      {
+         get { return DefaultFormatStyles.ResourceItemDefaultStyle; }
+      }
+      #endregion
+
       #region IExpandableItem Members
       /// <summary>
       /// Gets if an <see cref="IExpandableItem"/> can be collapsed

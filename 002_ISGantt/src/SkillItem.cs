@@ -34,7 +34,7 @@ namespace IS.Gantt
         {
         }
 
-        public override object CopyTo(FoundationItem retval, IModelContext targetContext)
+        public override object CopyTo(FoundationItem retval, IModelContext targetContext = null)
         {
             base.CopyTo(retval, targetContext);
 

@@ -1,8 +1,9 @@
 // Stands in for the maker's collaboration ("PPP") server, which cannot be had here: the sessions and what the
 // server answers on them. Main channel (any path): the GanttCommand JSON messages of PppClientStateMachine
 // (Welcome, ListProjects, AddProject, OpenProject, PromoteChanges, Undo, Redo, DeleteProject, CreateBaseline,
-// LoadBaseline, PromoteUserInfo, UserChatMessage, UpdateProjectSettings, ReadGlobalData) and the presence pushes;
-// /ppp-admin: the user and project administration; /live-logger: LogMessage JSON and "set loglevel <level>".
+// LoadBaseline, PromoteUserInfo, UserChatMessage, UpdateProjectSettings, ReadGlobalData, RefreshResourceAllocations)
+// and the presence pushes; /ppp-admin: the user and project administration; /live-logger: LogMessage JSON and
+// "set loglevel <level>".
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading.Channels;
@@ -298,6 +299,10 @@ class PppServer
             }
             case "ReadGlobalData":
                 s.Send(Reply("ReadGlobalData", cmd, key, ("FullGlobalData", m_Store.FullGlobalData())));
+                break;
+            case "RefreshResourceAllocations":
+                s.Send(Reply("RefreshResourceAllocations", cmd, key,
+                    m_Store.ForeignAllocations(key, Store.Arr(cmd["Parameters"]).FirstOrDefault()).Select(a => ("ResourceAllocationExternal", (JToken)a)).ToArray()));
                 break;
             case "DeleteProject":
                 DeleteProject(s, cmd, key);

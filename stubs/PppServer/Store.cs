@@ -1,7 +1,8 @@
 // Stands in for the storage of the maker's collaboration ("PPP") server, which cannot be had here: users, the
 // server-wide resources, skills, calendars and format styles, and the projects with their settings, tasks, groups
 // and baselines, all kept as JSON keyed by Key in memory and saved to state.json in the data folder; applying a
-// change set (with its inverse for undo/redo) and taking a baseline snapshot of the stored tasks.
+// change set (with its inverse for undo/redo), taking a baseline snapshot of the stored tasks and listing the
+// resource allocations of the other projects.
 using System.Globalization;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
@@ -312,6 +313,30 @@ class Store
 
     #endregion
 
+    #region Resource allocations
+
+    /// <summary>
+    /// The client's ResourceAllocationExternal entries: one per resource relation of each stored task of the projects
+    /// other than projectKey that ends on or after minDate (an ISO date; none: every task).
+    /// </summary>
+    public IEnumerable<JObject> ForeignAllocations(string projectKey, JToken minDate) =>
+        from p in Projects.Properties().Where(p => p.Name != projectKey)
+        from task in ((JObject)p.Value["Tasks"]).PropertyValues().OfType<JObject>()
+        where Date(task["EndDate"]).ToUniversalTime() >= Date(minDate).ToUniversalTime()
+        from rel in Arr(task["Resources"]).OfType<JObject>()
+        let resourceKey = First(rel, "Resource", "ResourceKey")
+        where resourceKey != null
+        select new JObject
+        {
+            ["ResourceKey"] = resourceKey, ["ProjectKey"] = p.Name, ["ProjectText"] = p.Value["Info"]["Name"], ["TaskKey"] = task["Key"],
+            ["SplitRootItemKey"] = First(task, "SplitRootItemKey", "SplitRootItem"), ["TaskText"] = task["Text"], ["Unit"] = Or(rel["Unit"], 1),
+            ["TaskCalendarKey"] = First(task, "CalendarKey", "Calendar"), ["TaskCalendarCombinationMode"] = task["ProjectCalendarCombinationMode"],
+            ["StartDate"] = task["StartDate"], ["EndDate"] = task["EndDate"], ["TaskStatus"] = task["Status"], ["Priority"] = task["Priority"],
+            ["PercentDone"] = Or(task["PercentDone"], 0)
+        };
+
+    #endregion
+
     #region Baselines
 
     /// <summary>A baseline of the stored tasks, in the shape JsonParsers.ParseProjectBaseline reads, kept with the project.</summary>
@@ -332,7 +357,7 @@ class Store
                 ["DurationType"] = task["DurationType"], ["TaskType"] = task["TaskType"], ["IsMilestone"] = Or(task["IsMilestone"], false),
                 ["Status"] = task["Status"], ["CalendarKey"] = First(task, "CalendarKey", "Calendar"),
                 ["ProjectCalendarCombinationMode"] = task["ProjectCalendarCombinationMode"],
-                ["Resources"] = Keys(task["Resources"], "ResourceKey"),
+                ["Resources"] = Keys(task["Resources"], "Resource", "ResourceKey"),
                 ["Predecessors"] = Keys(First(task, "Predecessors", "Dependencies"), "PredecessorKey"),
                 ["Successors"] = Keys(task["Successors"], "SuccessorKey")
             });
@@ -348,8 +373,8 @@ class Store
     }
 
     /// <summary>The keys of a relation list: plain strings, or objects with the named key member.</summary>
-    static JArray Keys(JToken relations, string member) =>
-        new JArray(Arr(relations).Select(r => r.Type == JTokenType.String ? (string)r : (string)r[member]).Where(k => k != null));
+    static JArray Keys(JToken relations, params string[] members) =>
+        new JArray(Arr(relations).Select(r => r.Type == JTokenType.String ? (string)r : (string)First((JObject)r, members)).Where(k => k != null));
 
     /// <summary>
     /// The task's cost like CalculationExtensions.TotalCost, without calendars: 8 working hours on each weekday
@@ -365,7 +390,7 @@ class Store
         double cost = (Num(task, "CostPerHour") * hours + Num(task, "CostPerCalendarDay") * days) * factor + Num(task, "FixedCost");
         foreach (var rel in Arr(task["Resources"]).OfType<JObject>())
         {
-            if (Global["Resources"][(string)rel["ResourceKey"] ?? ""] is JObject res)
+            if (Global["Resources"][(string)First(rel, "Resource", "ResourceKey") ?? ""] is JObject res)
                 cost += (Num(res, "CostPerHour") * hours * ((double?)Or(rel["Unit"], null) ?? 1) + Num(res, "CostPerCalendarDay") * days) * factor + Num(res, "FixedCost");
         }
         return (decimal)cost;

@@ -187,6 +187,7 @@ namespace IS.Gantt.SqlServer.Tests
             string baselineKey = gantt.Model.ProjectBaselines.Single().Key;
             Assert.Equal(2, Count("ProjectBaselineData", "BaselineKey", baselineKey));
             Assert.Equal(2, Count("Tasks", "ProjectKey", key));
+            Assert.Equal(1, Count("ResourceAllocations", "ProjectKey", key));
 
             using (GanttSqlDB db = m_Db.Open())
             {

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
 using IS.Gantt.Extensions;
 
 namespace IS.Gantt.FormatStyles
@@ -20,6 +21,13 @@ namespace IS.Gantt.FormatStyles
         private TriStateValue m_Hatch = TriStateValue.NotSet;
         private HatchStyle m_HatchStyle = HatchStyle.Horizontal;
 
+        /// <summary>
+        /// For XmlSerializer (the SQL store keeps the wrapper as XML).
+        /// </summary>
+        public TemplateFormatStyleWrapper()
+        {
+        }
+
         public TemplateFormatStyleWrapper(GanttItem item, string key)
         {
             Owner = item;
@@ -28,6 +36,7 @@ namespace IS.Gantt.FormatStyles
 
         #region IFormatStyleWrapper
 
+        [XmlIgnore]
         public GanttItem Owner { get; set; }
 
         /// <summary>
@@ -39,6 +48,7 @@ namespace IS.Gantt.FormatStyles
         /// The item's own style, else the template. Setting a template style makes its key the
         /// template key; setting any other style makes it the item's own.
         /// </summary>
+        [XmlIgnore]
         public IFormatStyle FormatStyle
         {
             get { return m_OwnStyle ?? Template; }
@@ -113,8 +123,18 @@ namespace IS.Gantt.FormatStyles
         public void CopyTo(IFormatStyleWrapper target)
         {
             target.Key = Key;
-            // The own style is copied, so the two wrappers never share it.
-            target.FormatStyle = m_OwnStyle == null ? Template : (m_OwnStyle as FormatStyleBase)?.Clone() as IFormatStyle ?? m_OwnStyle;
+            // Without an own style the key is all; an own style is copied, so the two wrappers
+            // never share it, and set directly: the FormatStyle setter reads the template, which a
+            // solver's model context does not give.
+            IFormatStyle ownStyle = (m_OwnStyle as FormatStyleBase)?.Clone() as IFormatStyle ?? m_OwnStyle;
+            var wrapper = target as TemplateFormatStyleWrapper;
+            if (wrapper == null)
+                target.FormatStyle = ownStyle ?? Template;
+            else if (!ReferenceEquals(wrapper.m_OwnStyle, ownStyle))
+            {
+                wrapper.m_OwnStyle = ownStyle;
+                wrapper.m_Modified = true;
+            }
             target.BackColor = m_BackColor;
             target.ForeColor = m_ForeColor;
             target.ColorEffect = m_ColorEffect;

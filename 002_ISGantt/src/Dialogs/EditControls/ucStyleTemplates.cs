@@ -199,8 +199,6 @@ namespace IS.Gantt.Dialogs.EditControls
                 target.FormatStyle = style;
                 target.IsNew = IsNew;
                 target.InitData(m_GanttControl, m_Item);
-                if (target is ucBarFormatStyle)
-                    ((ucBarFormatStyle)target).RefreshData();
                 tabEditors.SelectedTab = (TabPage)target.Parent;
             }
             EnableControls();

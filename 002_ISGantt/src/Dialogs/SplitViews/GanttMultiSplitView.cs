@@ -152,7 +152,8 @@ namespace IS.Gantt.Dialogs.SplitViews
             splitContainerGantt.ResumeLayout(false);
             splitContainerGrid.ResumeLayout(false);
             // The grid starts at a third of the width.
-            splitContainerGrid.SplitterDistance = Width / 3;
+            splitContainerGrid.Size = ClientSize;
+            splitContainerGrid.SplitterDistance = ClientSize.Width / 3;
             ResumeLayout(false);
         }
     }
