@@ -352,8 +352,8 @@ namespace ProjectPlanner
                                                 // task list use the default task colours at alpha 40
                                                 // and the project and task text stored on the
                                                 // allocation.
-                                                appt.Color = Color.FromArgb(40, (m_GanttControl.Model.FormatStyleTemplates.GetStyle(DefaultFormatStyles.Task) as BarFormatStyle).BackgroundStyle.Color);
-                                                appt.BorderColor = Color.FromArgb(40, (m_GanttControl.Model.FormatStyleTemplates.GetStyle(DefaultFormatStyles.Task) as BarFormatStyle).BorderStyle.Color);
+                                                appt.Color = Color.FromArgb(40, (m_GanttControl.Model.FormatStyleTemplates.GetStyle(DefaultFormatStyles.TaskItemDefaultStyle) as BarFormatStyle).BackgroundStyle.Color);
+                                                appt.BorderColor = Color.FromArgb(40, (m_GanttControl.Model.FormatStyleTemplates.GetStyle(DefaultFormatStyles.TaskItemDefaultStyle) as BarFormatStyle).BorderStyle.Color);
                                                 appt.Title = "[" + ra.ProjectText + "]" + "\r\n" + ra.TaskText + "\r\n" + (ra.Unit * 100).ToString("n0") + "%";
                                                 appt.Tag = ra.TaskKey;
                                             }
