@@ -25,12 +25,6 @@ namespace IS.Gantt.Dialogs.Controls
 			this.DropDownWidth = 190;
 		}
 
-		~HatchStyleComboBox()
-		{
-			this.Dispose();
-			this.Dispose(true);
-		}
-
 		public void InitializeDropDown()
 		{
 			// Items must be filled before the first draw or measure, since both read Items by

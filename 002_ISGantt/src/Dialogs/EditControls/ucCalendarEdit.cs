@@ -75,7 +75,7 @@ namespace IS.Gantt.Dialogs.EditControls
       }
       clbWorkingDays.ValueMember = "Object";
       clbWorkingDays.DisplayMember = "StringValue";
-      clbWorkingDays.DataSource = clbWorkingDays.Items;
+      clbWorkingDays.DataSource = clbWorkingDays.Items.Cast<object>().ToList();
       clbWorkingDays.SelectedIndices.Add(0);
       clbWorkingDays.ItemCheck +=
         new ItemCheckEventHandler(clbWorkingDays_ItemCheck);
