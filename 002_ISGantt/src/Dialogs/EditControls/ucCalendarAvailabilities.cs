@@ -139,36 +139,39 @@ namespace IS.Gantt.Dialogs.EditControls
             this.SetFilter();
             this.GRD.AutoGenerateColumns = false;
             this.GRD.Columns.Clear();
+            // Auto sizing is switched on after the columns are added: Mono sizes on each add before the
+            // new row has the new cell.
+            this.GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             this.BindGridToTable();
             DataGridViewTextBoxColumn dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn.Name = "StartDate";
             dataGridViewTextBoxColumn.DataPropertyName = "StartDate";
             dataGridViewTextBoxColumn.HeaderText = Properties.Resources.ColumnHeader_StartDate;
             dataGridViewTextBoxColumn.ReadOnly = false;
-            dataGridViewTextBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             dataGridViewTextBoxColumn.Width = 124;
             dataGridViewTextBoxColumn.MinimumWidth = dataGridViewTextBoxColumn.Width;
             this.GRD.Columns.Add(dataGridViewTextBoxColumn);
+            dataGridViewTextBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             DataGridViewTextBoxColumn dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn2.Name = "EndDate";
             dataGridViewTextBoxColumn2.DataPropertyName = "EndDate";
             dataGridViewTextBoxColumn2.HeaderText = Properties.Resources.ColumnHeader_EndDate;
             dataGridViewTextBoxColumn2.ReadOnly = false;
-            dataGridViewTextBoxColumn2.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             dataGridViewTextBoxColumn2.Width = 124;
             dataGridViewTextBoxColumn2.MinimumWidth = dataGridViewTextBoxColumn.Width;
             this.GRD.Columns.Add(dataGridViewTextBoxColumn2);
+            dataGridViewTextBoxColumn2.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             DataGridViewComboBoxColumn dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
             dataGridViewComboBoxColumn.Name = "AvailabilityMode";
             dataGridViewComboBoxColumn.DataPropertyName = "AvailabilityMode";
             dataGridViewComboBoxColumn.HeaderText = Properties.Resources.ColumnHeader_Mode;
-            dataGridViewComboBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             ComboBoxHelpers.FillFromEnumEx(dataGridViewComboBoxColumn, typeof(Calendars.CalendarAvailabilityModes));
             dataGridViewComboBoxColumn.Sorted = false;
             dataGridViewComboBoxColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
             dataGridViewComboBoxColumn.ReadOnly = false;
             dataGridViewComboBoxColumn.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             this.GRD.Columns.Add(dataGridViewComboBoxColumn);
+            dataGridViewComboBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             DataGridViewTextBoxColumn dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn();
             dataGridViewTextBoxColumn3.Name = "Text";
             dataGridViewTextBoxColumn3.DataPropertyName = "Text";
@@ -176,6 +179,7 @@ namespace IS.Gantt.Dialogs.EditControls
             dataGridViewTextBoxColumn3.ReadOnly = false;
             dataGridViewTextBoxColumn3.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.GRD.Columns.Add(dataGridViewTextBoxColumn3);
+            this.GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.m_DataTable.BeginLoadData();
             if (resourceItem.Calendar is Calendars.ResourceCalendar resourceCalendar)
             {

@@ -63,6 +63,9 @@ namespace IS.Gantt.Dialogs.EditControls
             column = m_DataTable.Columns.Add("ItemType", typeof(string));
             GRD.AutoGenerateColumns = false;
             GRD.Columns.Clear();
+            // Auto sizing is switched on after the columns are added: Mono sizes on each add before the
+            // new row has the new cell.
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             BindGridToTable();
 
             var childItemColumn = new DataGridViewComboBoxColumn();
@@ -120,11 +123,12 @@ namespace IS.Gantt.Dialogs.EditControls
             itemTypeColumn.Name = "ItemType";
             itemTypeColumn.DataPropertyName = "ItemType";
             itemTypeColumn.HeaderText = Properties.Resources.ColumnHeader_ItemType;
-            itemTypeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             itemTypeColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
             itemTypeColumn.ReadOnly = true;
             itemTypeColumn.MinimumWidth = 80;
             GRD.Columns.Add(itemTypeColumn);
+            itemTypeColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
             if (IsNew && m_GanttControl.ViewMode == GanttControl.ViewModes.Tasks && m_GanttControl.DiagramType == GanttControl.DiagramTypes.Gantt)
             {

@@ -72,6 +72,9 @@ namespace IS.Gantt.Dialogs.EditControls
             //setup the grid
             GRD.AutoGenerateColumns = false;
             GRD.Columns.Clear();
+            // Auto sizing is switched on after the columns are added: Mono sizes on each add before the
+            // new row has the new cell.
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             
             // The table is bound before the columns are added, so each column attaches to its
             // DataPropertyName as it is added.
@@ -93,11 +96,11 @@ namespace IS.Gantt.Dialogs.EditControls
             colSnapshotDate.DataPropertyName = "SnapshotDate";
             colSnapshotDate.ValueType = typeof(DateTime);
             colSnapshotDate.HeaderText = Resources.ColumnHeader_Date;
-            colSnapshotDate.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             colSnapshotDate.SortMode = DataGridViewColumnSortMode.Automatic;
             colSnapshotDate.ReadOnly = true;
             colSnapshotDate.MinimumWidth = 100;
             GRD.Columns.Add(colSnapshotDate);
+            colSnapshotDate.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
             //add in the type combo column
             DataGridViewImageComboBoxColumn col2 = new DataGridViewImageComboBoxColumn();
@@ -141,6 +144,7 @@ namespace IS.Gantt.Dialogs.EditControls
             colVisible.ReadOnly = false;
             colVisible.FillWeight = 80;
             GRD.Columns.Add(colVisible);
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
             //add data to the table
             if(null!=m_GanttControl.Model.ProjectBaselines)

@@ -138,6 +138,9 @@ namespace IS.Gantt.Dialogs.EditControls
             // define DataGridView columns
             GRD.AutoGenerateColumns = false;
             GRD.Columns.Clear();
+            // Auto sizing is switched on after the columns are added: Mono sizes on each add before the
+            // new row has the new cell.
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             // The grid is bound before the columns are added so each column's DataPropertyName
             // maps onto the new table.
             BindGridToTable();
@@ -179,7 +182,6 @@ namespace IS.Gantt.Dialogs.EditControls
             colTaskRelationMode.Name = "TaskRelationMode";
             colTaskRelationMode.DataPropertyName = "TaskRelationMode";
             colTaskRelationMode.HeaderText = Properties.Resources.ColumnHeader_TaskRelationMode;
-            colTaskRelationMode.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             ComboBoxHelpers.FillFromEnumEx(colTaskRelationMode, typeof(TaskRelationModes));
 
             colTaskRelationMode.Sorted = false;
@@ -187,13 +189,13 @@ namespace IS.Gantt.Dialogs.EditControls
             colTaskRelationMode.ReadOnly = false;
             colTaskRelationMode.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             GRD.Columns.Add(colTaskRelationMode);
+            colTaskRelationMode.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
             // 3rd Column = TaskRelationType
             DataGridViewComboBoxColumn colTaskRelationType = new DataGridViewComboBoxColumn();
             colTaskRelationType.Name = "TaskRelationType";
             colTaskRelationType.DataPropertyName = "TaskRelationType";
             colTaskRelationType.HeaderText = Properties.Resources.ColumnHeader_TaskRelationType;
-            colTaskRelationType.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             ComboBoxHelpers.FillFromEnumEx(colTaskRelationType, typeof(TaskRelationTypes));
 
             colTaskRelationType.Sorted = false;
@@ -202,6 +204,7 @@ namespace IS.Gantt.Dialogs.EditControls
             colTaskRelationType.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             colTaskRelationType.MinimumWidth = 85;
             GRD.Columns.Add(colTaskRelationType);
+            colTaskRelationType.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
             var colDelayDays = new DataGridViewDurationTextBoxColumn();
             colDelayDays.Name = "DelayDays";
@@ -226,6 +229,7 @@ namespace IS.Gantt.Dialogs.EditControls
             colDirection.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             GRD.Columns.Add(colDirection);
             colDirection.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
             // BeginLoadData suspends notifications and constraint checks during the bulk load;
             // EndLoadData re-checks them and may throw.
