@@ -498,7 +498,7 @@ namespace ProjectPlanner
 
         #region Testing
 
-        /// <summary>Adds random skills, resources, tasks, links, groups and assignments.</summary>
+        /// <summary>Adds random skills, resources, tasks, links, groups (not nested) and assignments.</summary>
         private void CreateRandomData(int count)
         {
             var testing = new GanttTesting(GanttControl);
@@ -508,7 +508,7 @@ namespace ProjectPlanner
             testing.AddRandomResources(count / 10);
             testing.AddRandomBars(count, year, year + 1, 20);
             testing.AddRandomRelations(count / 4);
-            testing.AddRandomGroups(count / 25, 10, 4);
+            testing.AddRandomGroups(count / 25, 10, 0);
             testing.AddRandomResourceAllocations();
             GanttControl.ZoomToFit();
             ResetAllBindings();

@@ -202,6 +202,10 @@ namespace ProjectPlanner
             GanttControl.DiagramType = usage ? GanttControl.DiagramTypes.ResourcePlan : GanttControl.DiagramTypes.Gantt;
             if (!usage)
                 LoadGanttSettings();
+            // The view models of the new diagram type are made empty; they are filled here.
+            GanttControl.Controller.CurrentView.ResetItems(true);
+            GanttControl.Controller.RaiseItemsChanged();
+            GanttControl.Invalidate();
             UpdateMenu();
         }
 

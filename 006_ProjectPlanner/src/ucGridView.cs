@@ -58,7 +58,8 @@ namespace ProjectPlanner
             mnuEdit.Click += mnuEdit_Click;
             mnuExportExcel.Click += mnuExportExcel_Click;
             GRD.CellValidating += GRD_CellValidating;
-            GRD.SelectionChanged += (sender, e) => EnableControls();
+            GRD.CurrentCellChanged += (sender, e) => EnableControls();
+            bindingSource1.ListChanged += (sender, e) => EnableControls();
         }
 
         #endregion
@@ -172,10 +173,7 @@ namespace ProjectPlanner
         private void BoundCollection_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "Count")
-            {
                 bindingSource1.ResetBindings(false);
-                EnableControls();
-            }
         }
 
         /// <summary>

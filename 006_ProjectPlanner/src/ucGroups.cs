@@ -8,8 +8,8 @@ using ProjectPlanner.Properties;
 namespace ProjectPlanner
 {
     /// <summary>
-    /// Grid panel of the Phases tab: the groups of the Gantt control. Their dates and duration
-    /// follow the tasks inside them, so only name and description are edited in the grid.
+    /// Grid panel of the Phases tab: the groups of the Gantt control. Their dates follow the tasks
+    /// inside them, so only name and description are edited in the grid.
     /// </summary>
     public class ucGroups : ucGridView
     {
@@ -37,18 +37,8 @@ namespace ProjectPlanner
             DataSource = m_GanttControl.Groups;
 
             AddTextColumn("Text", Resources.ColumnHeader_Text, 240, false, false);
-
             AddTextColumn("StartDate", Resources.ColumnHeader_StartDate, 110, true, false);
             AddTextColumn("EndDate", Resources.ColumnHeader_EndDate, 110, true, false);
-
-            IS.Gantt.Dialogs.Controls.DataGridViewDurationTextBoxColumn clmDuration = new IS.Gantt.Dialogs.Controls.DataGridViewDurationTextBoxColumn();
-            clmDuration.Name = "Duration";
-            clmDuration.DataPropertyName = "Duration";
-            clmDuration.HeaderText = Resources.ColumnHeader_Duration;
-            clmDuration.ReadOnly = true;
-            clmDuration.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            GRD.Columns.Add(clmDuration);
-
             AddTextColumn("Description", Resources.ColumnHeader_Description, 360, false, false);
 
             EnableControls();

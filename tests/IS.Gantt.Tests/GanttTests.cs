@@ -36,13 +36,14 @@ namespace IS.Gantt.Tests
         // January 2024: the 1st is a Monday, the 6th and 7th a weekend.
         private static DateTime D(int day, int hour) => new DateTime(2024, 1, day, hour, 0, 0);
 
-        // The edit a bar drag or resize makes, then the layout the mouse-up runs.
-        private void Edit(TaskItem t, Action change)
+        // The edit a bar drag (keeps the duration) or a right-edge resize makes, then the layout
+        // the mouse-up runs.
+        private void Edit(TaskItem t, Action change, bool move)
         {
             g.SuspendItemLayout();
             t.BeginEdit();
             change();
-            t.EndEdit(true);
+            t.EndEdit(move, move ? GanttItem.TaskShiftModes.fromLeft : GanttItem.TaskShiftModes.fromRight);
             g.ResumeItemLayout(true);
         }
 
@@ -58,13 +59,13 @@ namespace IS.Gantt.Tests
             g.ResumeItemLayout(true);
             Assert.Equal(TaskRelationTypes.EndStart, a.Successors.Single(r => r.Successor == fs).TaskRelationType);
 
-            Edit(a, () => a.StartDate = D(3, 8));     // moved to Wednesday
+            Edit(a, () => a.StartDate = D(3, 8), true);     // moved to Wednesday
             Assert.Equal(D(3, 17), a.EndDate);
             Assert.Equal(D(4, 8), fs.StartDate);       // finish-to-start: the next working morning
             Assert.Equal(D(3, 8), ss.StartDate);       // start-to-start: with A's start
             Assert.Equal(fs.Duration, ss.Duration);
 
-            Edit(a, () => a.EndDate = D(5, 17));       // resized to Friday
+            Edit(a, () => a.EndDate = D(5, 17), false);       // resized to Friday
             Assert.Equal(D(8, 8), fs.StartDate);       // over the weekend to Monday
             Assert.Equal(D(8, 17), fs.EndDate);
             Assert.Equal(D(3, 8), ss.StartDate);       // A's start did not move
@@ -171,10 +172,13 @@ namespace IS.Gantt.Tests
             string file = Path.GetTempFileName();
             try
             {
-                if (xml) g.SerializeDataXML(file); else g.SerializeData(file);
+                File.AppendAllText("/tmp/isgt_dbg.txt", xml + " " + "save" + "\n"); if (xml) g.SerializeDataXML(file); else g.SerializeData(file);
+                File.AppendAllText("/tmp/isgt_dbg.txt", xml + " " + "saved " + new FileInfo(file).Length + "\n");
                 using (var loaded = NewGantt())
                 {
+                    File.AppendAllText("/tmp/isgt_dbg.txt", xml + " " + "new" + "\n");
                     if (xml) loaded.DeSerializeDataXML(file, false); else loaded.DeSerializeData(file);
+                    File.AppendAllText("/tmp/isgt_dbg.txt", xml + " " + "loaded" + "\n");
                     var b2 = loaded.Tasks.FindItemByKey(b.Key);
                     var a2 = loaded.Tasks.FindItemByKey(a.Key);
                     Assert.Equal(new[] { "A", "B" }, loaded.Tasks.Select(t => t.Text).OrderBy(s => s));

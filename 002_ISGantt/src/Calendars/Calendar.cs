@@ -397,8 +397,19 @@ namespace IS.Gantt.Calendars
 			{
 				// GetBoolean throws if "Modified" is absent, so a payload written in another state
 				// must not be read with state Other.
-				this.Modified = info.GetBoolean( "Modified" );
+				base.Modified = info.GetBoolean( "Modified" );
 			}
+    }
+
+    /// <summary>
+    /// WorkingDays and Exceptions are complete only once the whole graph is read, so an
+    /// unmodified calendar clears their flags here rather than in the constructor.
+    /// </summary>
+    [OnDeserialized]
+    private void OnDeserialized( StreamingContext context )
+    {
+      if( context.State == StreamingContextStates.Other && !base.Modified )
+        this.Modified = false;
     }
     #endregion  Serialization
 
