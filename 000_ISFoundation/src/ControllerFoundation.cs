@@ -18,6 +18,7 @@ namespace IS.Foundation
 
         #region Properties
 
+        [System.Xml.Serialization.XmlIgnore]
         public Dictionary<Type, ISubController> SubControllers
         {
             get { return m_SubControllers; }

@@ -101,6 +101,7 @@ namespace IS.Gantt
                 SerializationEntry entry = e.Current;
                 switch (entry.Name)
                 {
+                    case "ItemType": m_ItemType = (GanttItemType)entry.Value; break;
                     case "StartDate": m_StartDate = (DateTime)entry.Value; break;
                     case "EndDate": m_EndDate = (DateTime)entry.Value; break;
                     case "ParentItemKey": m_ParentItemKey = entry.Value as string; break;
@@ -700,6 +701,7 @@ namespace IS.Gantt
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
+            info.AddValue("ItemType", m_ItemType);
             info.AddValue("StartDate", m_StartDate);
             info.AddValue("EndDate", m_EndDate);
             info.AddValue("ParentItemKey", ParentItemKey);
