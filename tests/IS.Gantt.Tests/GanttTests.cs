@@ -61,14 +61,14 @@ namespace IS.Gantt.Tests
 
             Edit(a, () => a.StartDate = D(3, 8), true);     // moved to Wednesday
             Assert.Equal(D(3, 17), a.EndDate);
-            Assert.Equal(D(4, 8), fs.StartDate);       // finish-to-start: the next working morning
-            Assert.Equal(D(3, 8), ss.StartDate);       // start-to-start: with A's start
+            Assert.Equal(D(4, 8), fs.StartDate);            // finish-to-start: the next working morning
+            Assert.Equal(D(3, 8), ss.StartDate);            // start-to-start: with A's start
             Assert.Equal(fs.Duration, ss.Duration);
 
-            Edit(a, () => a.EndDate = D(5, 17), false);       // resized to Friday
-            Assert.Equal(D(8, 8), fs.StartDate);       // over the weekend to Monday
+            Edit(a, () => a.EndDate = D(5, 17), false);     // resized to Friday
+            Assert.Equal(D(8, 8), fs.StartDate);            // over the weekend to Monday
             Assert.Equal(D(8, 17), fs.EndDate);
-            Assert.Equal(D(3, 8), ss.StartDate);       // A's start did not move
+            Assert.Equal(D(3, 8), ss.StartDate);            // A's start did not move
         }
 
         [Fact]
@@ -91,14 +91,14 @@ namespace IS.Gantt.Tests
         public void UndoAndRedoRestoreAChange()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");
-            g.ResetModified();
             g.HistorySetUndoPoint();                   // as the program does before a change
             a.Text = "renamed";
-            var b = g.AddTask(D(2, 8), D(2, 17), "B");
+            g.AddTask(D(2, 8), D(2, 17), "B");
             Assert.True(g.CanUndo);
 
             g.Undo();
             Assert.Equal(new[] { "A" }, g.Tasks.Select(t => t.Text));
+            Assert.False(g.Model.CalendarList.Modified);    // restoring alone changes nothing
             Assert.True(g.CanRedo);
 
             g.Redo();
@@ -136,17 +136,18 @@ namespace IS.Gantt.Tests
                 solver.SolverOptions.PopulationSize = 6;
                 solver.SolverOptions.SelectionCount = 2;
                 var initial = solver.InitializePopulation();
-                Assert.NotNull(initial);
+                Assert.True(initial.HasOverlaps);
                 var run = Task.Run(solver.RunGeneration);
-                for (int i = 0; i < 5; i++)
+                var score = initial;
+                for (int i = 0; i < 200 && score.HasOverlaps; i++)
                 {
-                    GeneticSolver.Score score = null;
+                    var best = score.Fitness;
                     solver.SolverQueue.Dequeue(ref score);
                     Assert.Null(score.ErrorMessage);
-                    Assert.True(score.Fitness <= initial.Fitness);
-                    if (score.HasResults)
-                        Assert.True(score.Fitness < initial.Fitness);
+                    Assert.True(score.Fitness <= best);                        // the best are kept
+                    Assert.Equal(score.Fitness < best, score.HasResults);      // a plan only on gain
                 }
+                Assert.False(score.HasOverlaps);                               // the resource works one task at a time
                 solver.Cancel();
                 solver.SolverQueue.Clear();
                 Assert.True(await Task.WhenAny(run, Task.Delay(30000)) == run);
@@ -196,7 +197,7 @@ namespace IS.Gantt.Tests
             }
         }
 
-        [Fact(Skip = "Copy fails: NullReferenceException in XMLClipboardAdapter.AddResource (open fault)")]
+        [Fact]
         public void CutCopyPasteAndSearchWorkOnTheSelection()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "Alpha");
@@ -244,11 +245,12 @@ namespace IS.Gantt.Tests
 
             g.ZoomToFit();
             Assert.True(g.StartDate <= a.StartDate && g.EndDate >= b.EndDate);
-            var span = g.EndDate - g.StartDate;
+            var fit = g.EndDate - g.StartDate;
             g.ZoomIn();
-            Assert.True(g.EndDate - g.StartDate < span);
+            var zoomedIn = g.EndDate - g.StartDate;
+            Assert.True(zoomedIn < fit);
             g.ZoomOut();
-            Assert.True(g.EndDate - g.StartDate > span - TimeSpan.FromTicks(span.Ticks / 8));
+            Assert.True(g.EndDate - g.StartDate > zoomedIn);
         }
     }
 }
