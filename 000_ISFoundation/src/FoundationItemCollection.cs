@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -13,10 +14,11 @@ namespace IS.Foundation
     /// collection's model context; removed ones are cleaned up and disposed when
     /// CleanUpAndDisposeItems is set. While TrackChanges is set, the keys of added and removed items
     /// are recorded until ResetModified. CollectionChanged is held back between SuspendEvents and
-    /// ResumeEvents, which then reports one Reset.
+    /// ResumeEvents, which then reports one Reset. Each change also reports PropertyChanged for
+    /// "Count" and "Item[]", on which the bound grids refresh.
     /// </summary>
     [Serializable]
-    public abstract class FoundationItemCollection<T> : Collection<T>, IFoundationItemCollection where T : FoundationItem
+    public abstract class FoundationItemCollection<T> : Collection<T>, IFoundationItemCollection, INotifyCollectionChanged, INotifyPropertyChanged where T : FoundationItem
     {
         #region Fields
 
@@ -42,6 +44,8 @@ namespace IS.Foundation
 
         [field: NonSerialized]
         public event NotifyCollectionChangedEventHandler CollectionChanged;
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
 
@@ -344,6 +348,11 @@ namespace IS.Foundation
                 }
             }
             CollectionChanged?.Invoke(this, e);
+            if (e.Action != NotifyCollectionChangedAction.Replace && e.Action != NotifyCollectionChangedAction.Move)
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Count"));
+            }
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Item[]"));
         }
 
         public void SetModified()

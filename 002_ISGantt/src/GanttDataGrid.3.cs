@@ -237,6 +237,7 @@ namespace IS.Gantt
                 items.Where(t => t.ItemType != GanttItemType.ProjectBaselineItem)
                     .ForEach((GanttItem item) =>
                      {
+                         InternalDrawRow(item, gfx, Bounds, ganttItemImages, region1, region2, ref treeLinesMaxX, cachedRowIndex, ref centerYCell, ref lastGroupLevel, stackGroups, penTreeLines);
                      });  // each row
 
                 // Draw tree lines

@@ -442,6 +442,9 @@ namespace IS.Gantt
                 if (m_Selected == value)
                     return;
                 m_Selected = value;
+                // The view takes the item into (or out of) its selection, queued while it selects.
+                if (m_ModelContext is ModelClass && m_ModelContext.ControllerStatus != "Loading")
+                    Controller?.CurrentView?.EnqueueItemToSelect(this, value);
                 NotifyPropertyChanged("Selected");
             }
         }

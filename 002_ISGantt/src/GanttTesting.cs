@@ -199,17 +199,19 @@ namespace IS.Gantt
                 GroupItem tg = m_GanttControl.AddGroup("Group " + i.ToString());
                 for (int j = 0; j < rnd.Next(0, maxTaskChildCount); j++)
                 {
-                    // Next(0, Count - 1) never picks the last task or group. Both loop bounds are
-                    // drawn again on every pass.
+                    // Next(0, Count - 1) never picks the last task or group but one alone. Both
+                    // loop bounds are drawn again on every pass.
                     TaskItem t = m_GanttControl.Tasks[rnd.Next(0, m_GanttControl.Tasks.Count - 1)];
                     t.SetGroup(tg);
                 }
                 // Starts at half of maxGroupChildCount, so no nesting happens unless the random
-                // bound is drawn above that.
+                // bound is drawn above that. With tg the only group Next(0, 0) picks tg, which
+                // is not made its own child.
                 for (int j = (maxGroupChildCount / 2); j < rnd.Next(0, maxGroupChildCount); j++)
                 {
                     GroupItem g = m_GanttControl.Groups[rnd.Next(0, m_GanttControl.Groups.Count - 1)];
-                    g.SetGroup(tg);
+                    if (g != tg)
+                        g.SetGroup(tg);
                 }
             }
             m_GanttControl.ResumeItemLayout();

@@ -1,14 +1,10 @@
-using System;
-
 namespace IS.Gantt
 {
     /// <summary>
     /// A span of time with the units (share of a resource) allocated in it.
     /// </summary>
-    public interface IAllocationRange
+    public interface IAllocationRange : IDateRange
     {
-        DateTime StartDate { get; }
-        DateTime EndDate { get; }
         double Units { get; }
     }
 }

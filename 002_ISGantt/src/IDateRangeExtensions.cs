@@ -40,16 +40,8 @@ namespace IS.Gantt
         /// </summary>
         public static int Compare(IAllocationRange r1, IAllocationRange r2)
         {
-            if (ReferenceEquals(r1, r2))
-                return 0;
-            if (r1 == null)
-                return -1;
-            if (r2 == null)
-                return 1;
-            int result = r1.StartDate.CompareTo(r2.StartDate);
-            if (result == 0)
-                result = r1.EndDate.CompareTo(r2.EndDate);
-            if (result == 0)
+            int result = Compare((IDateRange)r1, r2);
+            if (result == 0 && r1 != null && r2 != null)
                 result = r1.Units.CompareTo(r2.Units);
             return result;
         }

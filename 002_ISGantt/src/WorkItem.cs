@@ -96,28 +96,14 @@ namespace IS.Gantt
         public double ProposedWorkHours
         {
             get { return m_ProposedWorkHours < 0 ? m_WorkHours : m_ProposedWorkHours; }
-            set
-            {
-                if (m_ProposedWorkHours != value)
-                {
-                    m_ProposedWorkHours = value;
-                    Modified = true;
-                }
-            }
+            set { SetHours(ref m_ProposedWorkHours, value); }
         }
 
         [DataMember, JsonProperty]
         public double WorkHours
         {
             get { return m_WorkHours; }
-            set
-            {
-                if (m_WorkHours != value)
-                {
-                    m_WorkHours = value;
-                    Modified = true;
-                }
-            }
+            set { SetHours(ref m_WorkHours, value); }
         }
 
         [XmlIgnore]
@@ -277,6 +263,15 @@ namespace IS.Gantt
         public override string ToString()
         {
             return string.Format("{0}: {1}", Skill?.Text ?? SkillKey, WorkHoursDisplayString);
+        }
+
+        private void SetHours(ref double field, double value)
+        {
+            if (field != value)
+            {
+                field = value;
+                Modified = true;
+            }
         }
 
         #endregion

@@ -252,7 +252,11 @@ namespace IS.Gantt.PppClient
         {
             if (userItem != null)
                 UserItem = userItem;
-            FSM.OpenProject(projectKey);
+            // nothing chosen (an empty server): stay connected without a project, so one can be created
+            if (String.IsNullOrEmpty(projectKey))
+                FSM.Cancel();
+            else
+                FSM.OpenProject(projectKey);
         }
 
         public void AddProject(ProjectInfo info)
@@ -581,6 +585,8 @@ namespace IS.Gantt.PppClient
             {
                 Model.EndLoadData(EndLoadDataOptions.FixConsistency | EndLoadDataOptions.RebuildSelectedItemsBack
                     | (resetModified ? EndLoadDataOptions.ResetModifiedState : 0));
+                // the items taken over come without rows (RowIndex is not sent): the chart lays them out again
+                Model.Controller.Do(main => main.LayoutLogicController.PerformRowsUpdate());
             }
         }
 

@@ -28,12 +28,19 @@ namespace IS.Gantt.PppClient.Tests
         private sealed class Session : IObserver<string>, IDisposable
         {
             public readonly MainGanttControllerClass Controller = new MainGanttControllerClass();
+            public readonly GanttControl Gantt;
             public readonly PppClient Client;
             public readonly BlockingCollection<string> Messages = new BlockingCollection<string>();
             public readonly BlockingCollection<Exception> Errors = new BlockingCollection<Exception>();
 
-            public Session(int port, string user, string password)
+            public Session(int port, string user, string password, bool withChart = false)
             {
+                if (withChart)
+                {
+                    // the chart the program shows: its rows come from the layout of the model
+                    Gantt = new GanttControl(Controller) { Width = 800, Height = 400 };
+                    Gantt.CreateControl();
+                }
                 Client = new PppClient(new ClientInfo("Tests", "1.0", Environment.MachineName, null), (ModelClass)Controller.Model)
                 {
                     Server = "127.0.0.1",
@@ -88,6 +95,7 @@ namespace IS.Gantt.PppClient.Tests
             {
                 Client.Dispose();
                 Controller.Dispose();
+                Gantt?.Dispose();
             }
         }
 
@@ -165,6 +173,43 @@ namespace IS.Gantt.PppClient.Tests
             }
         }
 
+        [Fact]
+        public void TasksOneUserAddsAndChangesShowInTheOtherUsersChart()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret", true))
+            using (var root = new Session(m_Server.Port, "root", "rootpw", true))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                anna.Client.AddProject(new ProjectInfo { Name = "House", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                var walls = anna.Gantt.AddTask(new DateTime(2024, 1, 1, 8, 0, 0), new DateTime(2024, 1, 3, 17, 0, 0), "Walls");
+                anna.Gantt.AddTask(new DateTime(2024, 1, 4, 8, 0, 0), new DateTime(2024, 1, 5, 17, 0, 0), "Roof");
+                anna.Client.PromoteChanges();
+                WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+
+                Assert.True(root.Client.Connect());
+                root.WaitFor("Welcome");
+                root.Client.OpenProject(anna.Client.ProjectKey, null);
+                root.WaitFor("OpenProject");
+                root.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.Equal(new[] { "Roof", "Walls" }, root.Model.Tasks.Select(t => t.Text).OrderBy(t => t));
+
+                walls.Text = "Brick walls";
+                anna.Client.PromoteChanges();
+                WaitUntil(() => root.Model.Tasks.FindItemByKey(walls.Key).Text == "Brick walls");
+                WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+                // both charts still show every task on a row of its own
+                foreach (var session in new[] { anna, root })
+                {
+                    Assert.Equal(2, session.Model.Tasks.Select(t => t.RowIndex).Where(row => row >= 0).Distinct().Count());
+                }
+                Assert.Empty(anna.Errors);
+                Assert.Empty(root.Errors);
+            }
+        }
+
         private static void WaitUntil(Func<bool> condition)
         {
             var until = DateTime.UtcNow + Timeout;
@@ -185,6 +230,24 @@ namespace IS.Gantt.PppClient.Tests
                 Assert.False(anna.Client.IsConnected);
                 Assert.Same(PppClientStateMachine.s_Closed, anna.Client.FSM.CurrentState);
                 Assert.Null(anna.Client.UserInfo);
+            }
+        }
+
+        [Fact]
+        public void NothingChosenToOpenKeepsTheSessionForANewProject()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+
+                anna.Client.OpenProject(null, anna.Client.UserItem);
+                Assert.Same(PppClientStateMachine.s_IdleConnected, anna.Client.FSM.CurrentState);
+                Assert.True(anna.Client.IsConnected);
+                anna.Client.AddProject(new ProjectInfo { Name = "Shed", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.Equal("Shed", anna.Model.Project.Text);
             }
         }
 

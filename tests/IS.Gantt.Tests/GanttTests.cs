@@ -90,19 +90,28 @@ namespace IS.Gantt.Tests
         [Fact]
         public void UndoAndRedoRestoreAChange()
         {
-            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            var r = g.AddResource("R", "", 20);
+            var grp = g.AddGroup("G");
+            for (int i = 0; i < 20; i++)               // tasks of a resource, in a group
+            {
+                var t = g.AddTask(D(1, 8), D(1, 17), "T");
+                t.AddOrUpdateResource(r);
+                t.SetGroup(grp);
+            }
             g.HistorySetUndoPoint();                   // as the program does before a change
-            a.Text = "renamed";
+            g.Tasks.First().Text = "renamed";
             g.AddTask(D(2, 8), D(2, 17), "B");
             Assert.True(g.CanUndo);
 
             g.Undo();
-            Assert.Equal(new[] { "A" }, g.Tasks.Select(t => t.Text));
+            Assert.Equal(Enumerable.Repeat("T", 20), g.Tasks.Select(t => t.Text));
             Assert.False(g.Model.CalendarList.Modified);    // restoring alone changes nothing
             Assert.True(g.CanRedo);
 
-            g.Redo();
-            Assert.Equal(new[] { "B", "renamed" }, g.Tasks.Select(t => t.Text).OrderBy(s => s));
+            g.Redo();                                  // with the links to resource and group
+            Assert.Equal(new[] { "B", "renamed" }, g.Tasks.Select(t => t.Text).Where(s => s != "T").OrderBy(s => s));
+            Assert.All(g.Tasks.Where(t => t.Text != "B"), t =>
+                Assert.Equal((g.Resources.Single(), g.Groups.Single()), (t.Resources.Single().Resource, (GroupItem)t.ParentItem)));
         }
 
         [Fact]

@@ -274,8 +274,11 @@ namespace IS.Gantt.Dialogs
                 // example, a 16-day range gives a 2-day bar running from day 7 to day 9.
                 TimeSpan TotalSpan = m_GanttControl.EndDate.Subtract(m_GanttControl.StartDate);
                 double BarDays = TotalSpan.TotalDays / 8;
+                // Inside an edit, as GanttControl.AddTask sets them, so the task gets its duration.
+                ((GanttItem)m_Item).BeginEdit();
                 ((GanttItem)m_Item).StartDate = m_GanttControl.StartDate.AddDays(TotalSpan.TotalDays / 2 - BarDays / 2);
                 ((GanttItem)m_Item).EndDate = m_GanttControl.StartDate.AddDays(TotalSpan.TotalDays / 2 + BarDays / 2);
+                ((GanttItem)m_Item).EndEdit(false);
 
                 // This takes the next colour from the cycler, only when random bar colours are on.
                 if (m_GanttControl.Project.RandomBarColors)

@@ -13,9 +13,8 @@ namespace IS.Gantt.SqlServer.Dialogs
     /// the connection settings with the new database as catalog, so that the next connect offers
     /// it. DatabaseCreated tells the caller whether that worked.
     /// </summary>
-    public class CreateNewDatabaseDialog : Form
+    public class CreateNewDatabaseDialog : SqlServerDialogBase
     {
-        private ucSqlServerConnect ucConnect;
         private TextBox txtLog;
         private FlowLayoutPanel flpButtons;
         private Button cmdOK;
@@ -37,40 +36,10 @@ namespace IS.Gantt.SqlServer.Dialogs
 
         #region Properties
 
-        public bool SavePasswords
-        {
-            get { return this.ucConnect.DBSavePasswords; }
-            set { this.ucConnect.DBSavePasswords = value; }
-        }
-
         /// <summary>
         /// Encrypts the password when the settings are saved; without it no password is saved.
         /// </summary>
         public IPasswordEncryptionService PasswordEncryptionService { get; set; }
-
-        public string Server
-        {
-            get { return this.ucConnect.Server; }
-            set { this.ucConnect.Server = value; }
-        }
-
-        public string Password
-        {
-            get { return this.ucConnect.Password; }
-            set { this.ucConnect.Password = value; }
-        }
-
-        public string UserName
-        {
-            get { return this.ucConnect.UserName; }
-            set { this.ucConnect.UserName = value; }
-        }
-
-        public SQLAuthTypes SQLAuth
-        {
-            get { return this.ucConnect.SQLAuth; }
-            set { this.ucConnect.SQLAuth = value; }
-        }
 
         /// <summary>
         /// The script that creates the tables (sql\CreateDatabase.sql beside the program).
@@ -83,12 +52,6 @@ namespace IS.Gantt.SqlServer.Dialogs
         }
 
         #endregion
-
-        protected override void OnShown(EventArgs e)
-        {
-            base.OnShown(e);
-            this.ucConnect.InitLoad();
-        }
 
         private void cmdOK_Click(object sender, EventArgs e)
         {
@@ -166,37 +129,14 @@ namespace IS.Gantt.SqlServer.Dialogs
             this.txtLog.ScrollBars = ScrollBars.Both;
             this.txtLog.TabStop = false;
             this.txtLog.WordWrap = false;
-            this.flpButtons.Dock = DockStyle.Bottom;
-            this.flpButtons.FlowDirection = FlowDirection.RightToLeft;
-            this.flpButtons.Height = 36;
-            this.flpButtons.Name = "flpButtons";
-            this.flpButtons.Controls.Add(this.cmdCancel);
-            this.flpButtons.Controls.Add(this.cmdOK);
-            this.cmdOK.Name = "cmdOK";
-            this.cmdOK.Size = new Size(88, 26);
-            this.cmdOK.TabIndex = 1;
-            this.cmdOK.Text = "OK";
-            this.cmdOK.UseVisualStyleBackColor = true;
-            this.cmdOK.Click += new EventHandler(this.cmdOK_Click);
-            this.cmdCancel.DialogResult = DialogResult.Cancel;
-            this.cmdCancel.Name = "cmdCancel";
-            this.cmdCancel.Size = new Size(88, 26);
-            this.cmdCancel.TabIndex = 2;
-            this.cmdCancel.Text = "Cancel";
-            this.cmdCancel.UseVisualStyleBackColor = true;
+            DialogLayout.InitButtons(this.flpButtons, this.cmdOK, this.cmdCancel, new EventHandler(this.cmdOK_Click));
             this.AcceptButton = this.cmdOK;
             this.CancelButton = this.cmdCancel;
             this.ClientSize = new Size(350, 440);
             base.Controls.Add(this.ucConnect);
             base.Controls.Add(this.txtLog);
             base.Controls.Add(this.flpButtons);
-            base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "CreateNewDatabaseDialog";
-            base.Padding = new Padding(8);
-            base.ShowInTaskbar = false;
-            base.StartPosition = FormStartPosition.CenterParent;
+            DialogLayout.InitDialog(this, "CreateNewDatabaseDialog");
             this.flpButtons.ResumeLayout(false);
             base.ResumeLayout(false);
         }

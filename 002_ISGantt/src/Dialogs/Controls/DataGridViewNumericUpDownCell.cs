@@ -11,43 +11,13 @@ namespace IS.Gantt.Dialogs.Controls
     /// </summary>
     public class DataGridViewNumericUpDownCell : DataGridViewTextBoxCell
     {
-        private int m_DecimalPlaces;
-        private decimal m_Increment = decimal.One;
-        private decimal m_Minimum = decimal.Zero;
-        private decimal m_Maximum = 100m;
-        private bool m_ThousandsSeparator;
-
         #region Properties
 
-        public int DecimalPlaces
-        {
-            get { return m_DecimalPlaces; }
-            set { m_DecimalPlaces = value; }
-        }
-
-        public decimal Increment
-        {
-            get { return m_Increment; }
-            set { m_Increment = value; }
-        }
-
-        public decimal Minimum
-        {
-            get { return m_Minimum; }
-            set { m_Minimum = value; }
-        }
-
-        public decimal Maximum
-        {
-            get { return m_Maximum; }
-            set { m_Maximum = value; }
-        }
-
-        public bool ThousandsSeparator
-        {
-            get { return m_ThousandsSeparator; }
-            set { m_ThousandsSeparator = value; }
-        }
+        public int DecimalPlaces { get; set; }
+        public decimal Increment { get; set; } = decimal.One;
+        public decimal Minimum { get; set; } = decimal.Zero;
+        public decimal Maximum { get; set; } = 100m;
+        public bool ThousandsSeparator { get; set; }
 
         public override Type EditType
         {
@@ -61,7 +31,7 @@ namespace IS.Gantt.Dialogs.Controls
 
         public override object DefaultNewRowValue
         {
-            get { return m_Minimum; }
+            get { return Minimum; }
         }
 
         #endregion
@@ -75,11 +45,11 @@ namespace IS.Gantt.Dialogs.Controls
             if (nud == null)
                 return;
 
-            nud.DecimalPlaces = m_DecimalPlaces;
-            nud.Increment = m_Increment;
-            nud.Minimum = m_Minimum;
-            nud.Maximum = m_Maximum;
-            nud.ThousandsSeparator = m_ThousandsSeparator;
+            nud.DecimalPlaces = DecimalPlaces;
+            nud.Increment = Increment;
+            nud.Minimum = Minimum;
+            nud.Maximum = Maximum;
+            nud.ThousandsSeparator = ThousandsSeparator;
             nud.Value = Constrain(ToDecimal(GetValue(rowIndex)));
         }
 
@@ -88,7 +58,7 @@ namespace IS.Gantt.Dialogs.Controls
         {
             decimal d;
             if (!decimal.TryParse(formattedValue as string, NumberStyles.Number, CultureInfo.CurrentCulture, out d))
-                d = m_Minimum;
+                d = Minimum;
             d = Constrain(d);
             // The value goes back in the type of the bound column, e.g. int for a counter.
             Type t = Nullable.GetUnderlyingType(ValueType) ?? ValueType;
@@ -100,13 +70,13 @@ namespace IS.Gantt.Dialogs.Controls
         {
             if (value == null || value == DBNull.Value)
                 return string.Empty;
-            string format = (m_ThousandsSeparator ? "N" : "F") + m_DecimalPlaces.ToString(CultureInfo.InvariantCulture);
+            string format = (ThousandsSeparator ? "N" : "F") + DecimalPlaces.ToString(CultureInfo.InvariantCulture);
             return ToDecimal(value).ToString(format, CultureInfo.CurrentCulture);
         }
 
         private decimal Constrain(decimal value)
         {
-            return Math.Max(m_Minimum, Math.Min(m_Maximum, Math.Round(value, m_DecimalPlaces)));
+            return Math.Max(Minimum, Math.Min(Maximum, Math.Round(value, DecimalPlaces)));
         }
 
         private static decimal ToDecimal(object value)
@@ -149,11 +119,11 @@ namespace IS.Gantt.Dialogs.Controls
         public override object Clone()
         {
             DataGridViewNumericUpDownCell cell = (DataGridViewNumericUpDownCell)base.Clone();
-            cell.m_DecimalPlaces = m_DecimalPlaces;
-            cell.m_Increment = m_Increment;
-            cell.m_Minimum = m_Minimum;
-            cell.m_Maximum = m_Maximum;
-            cell.m_ThousandsSeparator = m_ThousandsSeparator;
+            cell.DecimalPlaces = DecimalPlaces;
+            cell.Increment = Increment;
+            cell.Minimum = Minimum;
+            cell.Maximum = Maximum;
+            cell.ThousandsSeparator = ThousandsSeparator;
             return cell;
         }
     }
@@ -163,21 +133,13 @@ namespace IS.Gantt.Dialogs.Controls
     /// </summary>
     public class DataGridViewNumericUpDownEditingControl : NumericUpDown, IDataGridViewEditingControl
     {
-        private DataGridView m_DataGridView;
-        private bool m_ValueChanged;
-        private int m_RowIndex;
-
         public DataGridViewNumericUpDownEditingControl()
         {
             // Tab moves between grid cells, not into the editor.
             TabStop = false;
         }
 
-        public DataGridView EditingControlDataGridView
-        {
-            get { return m_DataGridView; }
-            set { m_DataGridView = value; }
-        }
+        public DataGridView EditingControlDataGridView { get; set; }
 
         public object EditingControlFormattedValue
         {
@@ -185,17 +147,9 @@ namespace IS.Gantt.Dialogs.Controls
             set { Text = value as string; }
         }
 
-        public int EditingControlRowIndex
-        {
-            get { return m_RowIndex; }
-            set { m_RowIndex = value; }
-        }
+        public int EditingControlRowIndex { get; set; }
 
-        public bool EditingControlValueChanged
-        {
-            get { return m_ValueChanged; }
-            set { m_ValueChanged = value; }
-        }
+        public bool EditingControlValueChanged { get; set; }
 
         public Cursor EditingPanelCursor
         {
@@ -246,8 +200,8 @@ namespace IS.Gantt.Dialogs.Controls
 
         private void NotifyChanged()
         {
-            m_ValueChanged = true;
-            m_DataGridView?.NotifyCurrentCellDirty(true);
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
         }
 
         protected override void OnValueChanged(EventArgs e)
