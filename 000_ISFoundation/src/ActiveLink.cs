@@ -102,11 +102,13 @@ namespace IS.Foundation
         #region Methods
 
         /// <summary>
-        /// Forgets the item held, so the next access looks the key up again.
+        /// Forgets the item held and its key, so the link can be given another item (a relation
+        /// cloned for another successor).
         /// </summary>
         public void ReleaseItem()
         {
             m_Item = default(T);
+            m_Key = null;
         }
 
         public virtual object Clone(IModelContext targetContext)

@@ -12,7 +12,8 @@ namespace IS.Foundation
     /// The keyed collection of model items. Items are found by key through a key cache (one item per
     /// key: an item whose key is already present is not added). Added items are attached to the
     /// collection's model context; removed ones are cleaned up and disposed when
-    /// CleanUpAndDisposeItems is set. While TrackChanges is set, the keys of added and removed items
+    /// CleanUpAndDisposeItems is set (Clear only disposes them: a whole collection is swapped out on
+    /// load, undo and redo, and cleaning up would drop the links of the other collections' items). While TrackChanges is set, the keys of added and removed items
     /// are recorded until ResetModified. CollectionChanged is held back between SuspendEvents and
     /// ResumeEvents, which then reports one Reset. Each change also reports PropertyChanged for
     /// "Count" and "Item[]", on which the bound grids refresh.
@@ -606,7 +607,6 @@ namespace IS.Foundation
                 foreach (T item in items)
                 {
                     TrackKey(m_ItemKeysRemoved, GetKeyForItem(item));
-                    CleanUpItem(item);
                     Release(item);
                 }
             }

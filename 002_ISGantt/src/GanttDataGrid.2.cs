@@ -341,8 +341,9 @@ namespace IS.Gantt
             {
                 DrawGraphics(e.Graphics, ClientRectangle, false);
             }
-            catch (Exception)
+            catch (Exception TMPX)
             {
+                System.Console.Error.WriteLine("TMPDBG " + TMPX);
             }
         }
 

@@ -46,15 +46,6 @@ namespace IS.Gantt {
         public GanttItemCollection(IModelContext context, bool disposeItemsOnRemove) : base(context, disposeItemsOnRemove) { }
         #endregion
 
-        /// <summary>
-        /// Undo and redo swap the tasks, groups and resources collections out at once, each on its
-        /// own thread after taking a snapshot of it. Items leaving then keep the links the items of
-        /// the other collections hold to them, so no snapshot is changed while it is taken.
-        /// </summary>
-        protected override void CleanUpItem(T item) {
-            if (m_ModelContext == null || m_ModelContext.ControllerStatus != "Loading")
-                base.CleanUpItem(item);
-        }
 
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -121,6 +122,7 @@ namespace ProjectPlanner
                 { "mnuRandomDeleteTest", () => RunTest("mnuRandomDeleteTest", DeleteRandomTask) },
                 { "mnuRandomMoveTest", () => RunTest("mnuRandomMoveTest", MoveRandomTask) },
                 { "mnuCancel", () => m_CancelTest = true },
+                { "mnuOpenKolischInstanz", OpenKolischInstance },
                 { "mnuSolve1", () => GanttControl.ShowSolveDialog(true) },
                 // Info
                 { "mnuHelpIndex", () => modHelp.ShowHelp(modHelp.HelpKeys.CTX_HelpIndex) },
@@ -218,8 +220,6 @@ namespace ProjectPlanner
             SetEnabled("mnuShowProjectBaselines", gantt.Model.ProjectBaselines != null && gantt.Model.ProjectBaselines.Count > 0);
             SetEnabled("mnuHideAllProjectBaselines", gantt.Model.VisibleProjectBaselines.Any());
             SetEnabled("mnuCancel", m_TestRunning);
-            // No reader for benchmark instances is part of the program.
-            SetEnabled("mnuOpenKolischInstanz", false);
 
             bool manual = gantt.Controller.LayoutLogicController.TaskLayoutUserMode != TaskLayoutUserModes.Automatic;
             SetChecked("mnuSchedulingManual", manual);
@@ -512,6 +512,52 @@ namespace ProjectPlanner
             testing.AddRandomResourceAllocations();
             GanttControl.ZoomToFit();
             ResetAllBindings();
+        }
+
+        /// <summary>
+        /// Opens a single-mode instance of the PSPLIB benchmark (Kolisch) as a new project: each job
+        /// becomes a task of one working day a period (a job of no periods a milestone), linked to
+        /// its successors; each renewable resource becomes a resource, and a job uses the share of
+        /// its capacity that it requests.
+        /// </summary>
+        private void OpenKolischInstance()
+        {
+            if (!ProjectProviders.AskSave())
+                return;
+            using (var dialog = new OpenFileDialog() { Title = Resources.mnuOpenKolischInstanz.TrimEnd('.'), Filter = "PSPLIB (*.sm)|*.sm|*.*|*.*", CheckFileExists = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                string[] lines = File.ReadAllLines(dialog.FileName);
+                // The rows of numbers between a section's title and the next line of asterisks.
+                Func<string, List<int[]>> section = title => lines.SkipWhile(line => !line.StartsWith(title)).Skip(1).TakeWhile(line => !line.StartsWith("***"))
+                    .Select(line => line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)).Where(row => row.Length > 0 && row.All(cell => cell.All(char.IsDigit)))
+                    .Select(row => row.Select(int.Parse).ToArray()).ToList();
+                int[] capacities = section("RESOURCEAVAILABILITIES:").Single();
+                GanttControl.ResetModified();
+                ProjectProviders.NewProject();
+                GanttControl.SuspendItemLayout();
+                ResourceItem[] resources = capacities.Select((capacity, i) => GanttControl.AddResource("R " + (i + 1))).ToArray();
+                var tasks = new Dictionary<int, TaskItem>();
+                foreach (int[] row in section("REQUESTS/DURATIONS:"))       // job, mode, duration, requests
+                {
+                    TaskItem task = tasks[row[0]] = GanttControl.AddTask(DateTime.Today, DateTime.Today.AddDays(1), "Job " + row[0]);
+                    task.DurationType = TaskItem.DurationTypes.FullWorkingDays;
+                    task.Duration = TimeSpan.FromDays(row[2]);
+                    task.IsMilestone = row[2] == 0;
+                    for (int i = 0; i < resources.Length; i++)
+                        if (row[3 + i] > 0)
+                            task.AddOrUpdateResource(resources[i], (double)row[3 + i] / capacities[i]);
+                }
+                foreach (int[] row in section("PRECEDENCE RELATIONS:"))     // job, modes, count, successors
+                    foreach (int successor in row.Skip(3))
+                        tasks[successor].AddOrUpdateDependency(tasks[row[0]]);
+                GanttControl.ResumeItemLayout(true);
+                GanttControl.AlignProjectASAP();
+                GanttControl.HistoryClear();
+                GanttControl.ZoomToFit();
+                ResetAllBindings();
+            }
         }
 
         /// <summary>

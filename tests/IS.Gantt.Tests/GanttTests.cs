@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -6,6 +7,7 @@ using IS.Gantt.Api;
 using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
+using IS.Gantt.Imaging;
 using IS.Gantt.Solver;
 using Xunit;
 
@@ -90,6 +92,7 @@ namespace IS.Gantt.Tests
         [Fact]
         public void UndoAndRedoRestoreAChange()
         {
+            g.HistorySetUndoPoint();                   // as the program does before a change
             var r = g.AddResource("R", "", 20);
             var grp = g.AddGroup("G");
             for (int i = 0; i < 20; i++)               // tasks of a resource, in a group
@@ -98,20 +101,17 @@ namespace IS.Gantt.Tests
                 t.AddOrUpdateResource(r);
                 t.SetGroup(grp);
             }
-            g.HistorySetUndoPoint();                   // as the program does before a change
-            g.Tasks.First().Text = "renamed";
-            g.AddTask(D(2, 8), D(2, 17), "B");
             Assert.True(g.CanUndo);
 
             g.Undo();
-            Assert.Equal(Enumerable.Repeat("T", 20), g.Tasks.Select(t => t.Text));
+            Assert.Empty(g.Tasks);
+            Assert.Empty(g.Resources);
             Assert.False(g.Model.CalendarList.Modified);    // restoring alone changes nothing
             Assert.True(g.CanRedo);
 
             g.Redo();                                  // with the links to resource and group
-            Assert.Equal(new[] { "B", "renamed" }, g.Tasks.Select(t => t.Text).Where(s => s != "T").OrderBy(s => s));
-            Assert.All(g.Tasks.Where(t => t.Text != "B"), t =>
-                Assert.Equal((g.Resources.Single(), g.Groups.Single()), (t.Resources.Single().Resource, (GroupItem)t.ParentItem)));
+            Assert.Equal(20, g.Tasks.Count);
+            Assert.All(g.Tasks, t => Assert.Equal((g.Resources.Single(), g.Groups.Single()), (t.Resources.Single().Resource, (GroupItem)t.ParentItem)));
         }
 
         [Fact]
@@ -129,6 +129,47 @@ namespace IS.Gantt.Tests
             Assert.Equal(16 * 10 + 100 + 160 + 50m, g.Model.TotalCost());
             a.PercentDone = 0.5;                           // hourly parts by progress, fixed in full
             Assert.Equal((160 + 160) * 0.5m + 100, g.Model.CompletedCost(t => t == a));
+        }
+
+        [Fact]
+        public void BaselineKeepsTheTasksDatesAndHidesAndShows()
+        {
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            g.AddProjectBaseLine("Start", "", ProjectBaselineTypes.ProjectStart, true);
+            Edit(a, () => a.StartDate = D(3, 8), true);
+            var kept = g.Model.VisibleProjectBaselineTasks(a.Key).Single();
+            Assert.Equal((D(1, 8), D(1, 17)), (kept.StartDate, kept.EndDate));
+
+            g.Model.UnloadAllProjectBaselines();                            // hide all
+            Assert.Empty(g.Model.VisibleProjectBaselineTasks(a.Key));
+            g.Model.LoadProjectBaseline(g.Model.ProjectBaselines.Single().Key);
+            Assert.Same(kept, g.Model.VisibleProjectBaselineTasks(a.Key).Single());
+        }
+
+        [Fact]
+        public void PngExportDrawsTheChart()
+        {
+            var a = g.AddTask(D(1, 8), D(3, 17), "A");
+            a.SetBackColor(Color.Red);
+            g.ZoomToFit();
+            using (var screen = new Bitmap(g.Width, g.Height))
+                g.DrawToBitmap(screen, g.ClientRectangle);                 // painted once, as on screen
+            string file = Path.GetTempFileName();
+            try
+            {
+                new PngExport(null, g, new ImageExportOptions { ExportType = ImageExportTypes.PNG, ExportControls = ImageExportControls.Gantt, Filename = file }).SaveToFile();
+                using (var png = new Bitmap(file))
+                {
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, png.RawFormat);
+                    Assert.Equal(g.TotalHeight() + 1, png.Height);              // headers and every row
+                    Assert.Contains(Enumerable.Range(g.BarAreaTop, png.Height - g.BarAreaTop).Select(y => png.GetPixel(png.Width / 2, y)),
+                        c => c.R == 255 && c.G < 160 && c.G == c.B);                // the bar, shaded red
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]

@@ -12,8 +12,9 @@ namespace IS.Gantt.Solver
     /// it is, the others start with every movable task as soon as possible. In each generation
     /// every individual below the best SelectionCount is bred again from the population
     /// (recombination, mutation and slack removal, see Individual), then the population is ordered
-    /// by overlaps and fitness (lower is better). After each generation a Score of the best
-    /// individual goes into SolverQueue; it carries copies of its tasks and resources
+    /// by overlaps and fitness (lower is better). After a generation that improved, and otherwise
+    /// at most ten times a second (the dialog shows each one), a Score of the best individual
+    /// goes into SolverQueue; it carries copies of its tasks and resources
     /// (HasResults) only when the best fitness so far improved, starting from the fitness of the
     /// plan as it is. The run goes on until it is cancelled.
     /// </summary>
@@ -52,6 +53,7 @@ namespace IS.Gantt.Solver
         private SolverSettings m_RunOptions;
         private List<Individual> m_Population;
         private BigDecimal m_BestFitness;
+        private DateTime m_NextScoreTime;
 
         #endregion
 
@@ -135,8 +137,8 @@ namespace IS.Gantt.Solver
         }
 
         /// <summary>
-        /// Breeds generations until the run is cancelled (or the solver disposed), putting one
-        /// score per generation into SolverQueue; the queue is quit at the end.
+        /// Breeds generations until the run is cancelled (or the solver disposed), putting scores
+        /// into SolverQueue as described above; the queue is quit at the end.
         /// </summary>
         public void RunGeneration()
         {
@@ -168,6 +170,9 @@ namespace IS.Gantt.Solver
                     {
                         generationsWithoutGain++;
                     }
+                    if (!improved && DateTime.UtcNow < m_NextScoreTime)
+                        continue;
+                    m_NextScoreTime = DateTime.UtcNow.AddMilliseconds(100);
                     SolverQueue.Enqueue(CreateScore(top, improved));
                 }
             }

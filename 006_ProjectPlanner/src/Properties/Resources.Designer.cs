@@ -1164,7 +1164,7 @@ namespace ProjectPlanner.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cancel.
+        ///   Looks up a localized string similar to Number and date formats of the language.
         /// </summary>
         internal static string GuiNumberformats {
             get {
@@ -1822,7 +1822,7 @@ namespace ProjectPlanner.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to New instance opened..
+        ///   Looks up a localized string similar to Open Kolisch Instance....
         /// </summary>
         internal static string mnuOpenKolischInstanz {
             get {

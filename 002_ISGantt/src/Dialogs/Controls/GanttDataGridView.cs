@@ -163,6 +163,9 @@ namespace IS.Gantt.Dialogs.Controls
                     AlternatingRowsDefaultCellStyle.BackColor = SystemColors.Control;
                 }
 
+                // A style assigned without a Font takes the grid's Font (as .NET does when reading it).
+                DefaultCellStyle.Font = DefaultCellStyle.Font ?? Font;
+                ColumnHeadersDefaultCellStyle.Font = ColumnHeadersDefaultCellStyle.Font ?? Font;
                 BackgroundColor = Globals.GridBackgroundColor;
 
                 // The theme overrides any hatch style and colours set through the properties.
@@ -278,8 +281,9 @@ namespace IS.Gantt.Dialogs.Controls
                         grd.BasePaint(e);
                         m_PaintErrrCount = 0;
                     }
-                    catch (Exception)
+                    catch (Exception TMPX)
                     {
+                        System.Console.Error.WriteLine("TMPDBG2 " + Name + " " + TMPX);
                     }
                 });
             }
