@@ -341,9 +341,8 @@ namespace IS.Gantt
             {
                 DrawGraphics(e.Graphics, ClientRectangle, false);
             }
-            catch (Exception TMPX)
+            catch (Exception)
             {
-                System.Console.Error.WriteLine("TMPDBG " + TMPX);
             }
         }
 

@@ -524,7 +524,8 @@ namespace ProjectPlanner
         {
             if (!ProjectProviders.AskSave())
                 return;
-            using (var dialog = new OpenFileDialog() { Title = Resources.mnuOpenKolischInstanz.TrimEnd('.'), Filter = "PSPLIB (*.sm)|*.sm|*.*|*.*", CheckFileExists = true })
+            using (var dialog = new OpenFileDialog() { Title = Resources.mnuOpenKolischInstanz.TrimEnd('.'), Filter = "PSPLIB (*.sm)|*.sm|*.*|*.*",
+                                                       InitialDirectory = Program.DataProjectDir, CheckFileExists = true })
             {
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;

@@ -154,6 +154,7 @@ namespace ProjectPlanner.Tests
             Assert.Equal("Worker", g.Resources.Single().Text);
             Assert.Same(Task("Alpha"), Task("Beta").Predecessors.Single().Predecessor);
             Assert.Same(g.Groups.Single(), Task("Alpha").ParentItem);
+            Assert.Same(g.Resources.Single(), Task("Alpha").Resources.Single().Resource);
         }
 
         #endregion
@@ -173,7 +174,7 @@ namespace ProjectPlanner.Tests
             Ok("mnuOpen", FileName(ppx));
             AssertProject("Alpha", "Beta", "Gamma");
             Ok("mnuNew");
-            Run(menu.Buttons["mnuOpenRecent"].DropDownItems[0]);
+            Assert.Empty(Run(menu.Buttons["mnuOpenRecent"].DropDownItems[0]));
             AssertProject("Alpha", "Beta", "Gamma");
 
             Ok("mnuExportAsXML", FileName(xml));
@@ -228,12 +229,13 @@ namespace ProjectPlanner.Tests
             Ok("mnuInverseSelection");
             Assert.Equal(all - 1, g.SelectedItemsCount);
 
-            Ok("mnuSchedulingManual");
+            var toolManual = (ToolStripButton)form.Controls.OfType<PppToolStrip>().Single().Buttons["mnuSchedulingManual"];
+            Assert.Empty(Run(toolManual));                      // the toolbar button and the menu item agree
             Assert.Equal(TaskLayoutUserModes.Persisted, g.Controller.LayoutLogicController.TaskLayoutUserMode);
-            Assert.True(menu.Buttons["mnuSchedulingManual"].Checked && !menu.Buttons["mnuSchedulingAutomatic"].Checked);
+            Assert.True(toolManual.Checked && menu.Buttons["mnuSchedulingManual"].Checked && !menu.Buttons["mnuSchedulingAutomatic"].Checked);
             Ok("mnuSchedulingAutomatic");
             Assert.Equal(TaskLayoutUserModes.Automatic, g.Controller.LayoutLogicController.TaskLayoutUserMode);
-            Assert.True(!menu.Buttons["mnuSchedulingManual"].Checked && menu.Buttons["mnuSchedulingAutomatic"].Checked);
+            Assert.True(!toolManual.Checked && !menu.Buttons["mnuSchedulingManual"].Checked && menu.Buttons["mnuSchedulingAutomatic"].Checked);
 
             g.SelectNone();
             Ok("mnuFind", dialog =>

@@ -88,19 +88,20 @@ namespace IS.Gantt.Dialogs.Controls
                     // This cast throws when the cell's column is not an image combo column. The
                     // branch is only reached once ImageList came from such a column.
                     DataGridViewColumn col = (DataGridViewImageComboBoxColumn)this.OwningColumn;
-                    Font valueFont = col.InheritedStyle.Font;
+                    // Under Mono the column's InheritedStyle lacks the grid's defaults; the cell's style stands in.
+                    Font valueFont = col.InheritedStyle.Font ?? cellStyle.Font;
 
                     // The icon is centred on the assumption that it is 16 pixels high (half-height
                     // minus 8).
                     il.Draw(graphics, cellBounds.X + 2, cellBounds.Y + cellBounds.Height / 2 - 8, iCurrentImageIndex);
 
                     string cellText = formattedValue.ToString();
-                    Color textColor = col.InheritedStyle.ForeColor;
+                    Color textColor = col.InheritedStyle.ForeColor.IsEmpty ? cellStyle.ForeColor : col.InheritedStyle.ForeColor;
 
                     // selected color selected at
                     if ((cellState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
                     {
-                        textColor = col.InheritedStyle.SelectionForeColor;
+                        textColor = col.InheritedStyle.SelectionForeColor.IsEmpty ? cellStyle.SelectionForeColor : col.InheritedStyle.SelectionForeColor;
                     }
 
                     // padding on left, size-based vertical adjust

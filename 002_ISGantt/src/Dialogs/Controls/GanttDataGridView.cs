@@ -163,9 +163,12 @@ namespace IS.Gantt.Dialogs.Controls
                     AlternatingRowsDefaultCellStyle.BackColor = SystemColors.Control;
                 }
 
-                // A style assigned without a Font takes the grid's Font (as .NET does when reading it).
-                DefaultCellStyle.Font = DefaultCellStyle.Font ?? Font;
-                ColumnHeadersDefaultCellStyle.Font = ColumnHeadersDefaultCellStyle.Font ?? Font;
+                // A style assigned without Font or ForeColor takes the grid's (as .NET does when reading it).
+                foreach (var style in new[] { DefaultCellStyle, ColumnHeadersDefaultCellStyle })
+                {
+                    style.Font = style.Font ?? Font;
+                    style.ForeColor = style.ForeColor.IsEmpty ? SystemColors.ControlText : style.ForeColor;
+                }
                 BackgroundColor = Globals.GridBackgroundColor;
 
                 // The theme overrides any hatch style and colours set through the properties.
@@ -281,9 +284,8 @@ namespace IS.Gantt.Dialogs.Controls
                         grd.BasePaint(e);
                         m_PaintErrrCount = 0;
                     }
-                    catch (Exception TMPX)
+                    catch (Exception)
                     {
-                        System.Console.Error.WriteLine("TMPDBG2 " + Name + " " + TMPX);
                     }
                 });
             }
