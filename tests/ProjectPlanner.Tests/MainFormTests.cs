@@ -364,6 +364,48 @@ namespace ProjectPlanner.Tests
         }
 
         [Fact]
+        public void ContextMenusAndTableTabCommands()
+        {
+            MakeProject();
+            // The chart and the grid ask for the edit commands' context menu on a right click.
+            var contextMenu = (ContextMenuStrip)typeof(MainForm).GetField("m_ContextMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            var rightClick = new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0);
+            Select(Task("Alpha"));
+            g.OnShowContextMenu(Task("Alpha"), rightClick);
+            Assert.True(contextMenu.Visible);
+            Assert.Empty(Run(contextMenu.Items["mnuCopy"]));
+            form.DataGrid.OnShowContextMenu(Task("Alpha"), rightClick);
+            Assert.True(contextMenu.Visible);
+            Assert.Empty(Run(contextMenu.Items["mnuPaste"]));
+            Assert.Single(g.Tasks, task => task.Text == "Copy of Alpha");
+
+            // The Tasks tab's toolbar: New, Edit of the current row, and the export to Excel.
+            form.tabMain.SelectedTab = form.tabMain.tabTasks;
+            ucTasks tasks = form.tabMain.ucTasks1;
+            ToolStripItemCollection buttons = tasks.Controls.OfType<ToolStrip>().Single().Items;
+            Assert.Equal(new[] { "TaskEditDialog" }, Run(buttons[0], EditDialog("Gamma")));
+            Assert.Contains(g.Tasks, task => task.Text == "Gamma");
+            Assert.Contains(tasks.GRD.Rows.Cast<DataGridViewRow>(), row => row.DataBoundItem == Task("Gamma"));
+            tasks.SelectGanttItem(Task("Gamma"));
+            Assert.Equal(new[] { "TaskEditDialog" }, Run(buttons[1], EditDialog("Gamma 2")));
+            Assert.Equal("Gamma 2", ((GanttItem)tasks.GRD.CurrentRow.DataBoundItem).Text);
+
+            string excel = Path.Combine(dir, "excel");
+            Directory.CreateDirectory(excel);
+            Environment.SetEnvironmentVariable("EXCEL_STANDIN_DIR", excel);
+            // The export runs beside the dialog, which closes itself once it is done.
+            Assert.Equal(new[] { "MsExcelExportDialog", "MessageBox: Export of project successful." }, Run(buttons[3], dialog =>
+            {
+                ((EditFormBase)dialog).cmdOK.PerformClick();
+                while (dialog.Visible)
+                    Application.DoEvents();
+            }));
+            string csv = File.ReadAllText(Directory.GetFiles(excel, "*.csv").Single());
+            Assert.Contains("Gamma 2", csv);
+            Assert.Equal(g.Tasks.Count + 1, csv.Trim().Split('\n').Length);   // the header and a row per task
+        }
+
+        [Fact]
         public void TestingCommands()
         {
             Ok("mnuCreateRandomData250");
