@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace IS.Foundation
 {
     public static class BigDecimalExtensions
@@ -13,7 +15,7 @@ namespace IS.Foundation
         /// <summary>Scientific notation with <paramref name="digits"/> digits after the point.</summary>
         public static string Sci(this BigDecimal value, int digits)
         {
-            return ((double)value).Sci(digits);
+            return ((double)value).ToString("E" + digits, CultureInfo.CurrentCulture);
         }
 
         #endregion

@@ -302,12 +302,6 @@ namespace IS.Foundation
             return string.Format("{0}:{1:00}:{2:00}", (long)span.TotalHours, span.Minutes, span.Seconds);
         }
 
-        /// <summary>Scientific notation with <paramref name="digits"/> digits after the decimal point.</summary>
-        public static string Sci(this double self, int digits)
-        {
-            return self.ToString("E" + digits, CultureInfo.CurrentCulture);
-        }
-
         /// <summary>
         /// The text as a JSON string: escaped, and in double quotes when <paramref name="quote"/>
         /// (then null gives null).

@@ -131,15 +131,6 @@ namespace IS.Foundation
             return command;
         }
 
-        /// <summary>
-        /// Text of the INSERT of the current row, with a parameter marker (@column) per value; run it
-        /// through SqlInsertCommandObject, which supplies the values.
-        /// </summary>
-        public string InsertCommand()
-        {
-            return InsertText(false);
-        }
-
         public SqlCommand SqlInsertCommandObject()
         {
             return SqlInsertCommandObject(false);

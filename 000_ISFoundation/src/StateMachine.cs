@@ -63,13 +63,7 @@ namespace IS.Foundation
                 m_PreviousState = current;
                 m_CurrentState = next;
                 next.Enter((TSelf)this, e, current, args);
-                OnStateChanged(current, next);
             }
-        }
-
-        /// <summary>Called after every transition, once the new state has been entered.</summary>
-        protected virtual void OnStateChanged(State previous, State current)
-        {
         }
 
         #endregion

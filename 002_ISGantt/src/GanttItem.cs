@@ -599,11 +599,6 @@ namespace IS.Gantt
             }
         }
 
-        public bool ContainsProperty(string key)
-        {
-            return key != null && Properties.ContainsKey(key);
-        }
-
         #endregion
 
         #region Display styles
@@ -775,11 +770,6 @@ namespace IS.Gantt
             }
             target.Modified = Modified;
             return target;
-        }
-
-        public override object Clone(IModelContext targetContext)
-        {
-            return Clone(targetContext, false);
         }
 
         public virtual object Clone(IModelContext targetContext, bool cloneFormatStyles)

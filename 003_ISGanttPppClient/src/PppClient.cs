@@ -652,9 +652,9 @@ namespace IS.Gantt.PppClient
 
         /// <summary>
         /// The data objects of a command whose DataTypes name is T's class name, as T (the server
-        /// sends them as plain JSON objects).
+        /// sends them as plain JSON objects). The administration dialog reads its lists with it too.
         /// </summary>
-        private static IEnumerable<T> AllDataOf<T>(IGanttCommand cmd) where T : class
+        internal static IEnumerable<T> AllDataOf<T>(IGanttCommand cmd) where T : class
         {
             if (cmd.Data == null || cmd.DataTypes == null)
                 yield break;

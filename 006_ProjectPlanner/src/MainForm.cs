@@ -31,8 +31,7 @@ namespace ProjectPlanner
         private PppMenuStrip m_MenuStrip;
         private PppToolStrip m_ToolStrip;
         private GanttStatusStrip m_StatusStrip;
-        private NotificationContainerPanel m_NotificationPanel;
-        private GanttDataGrid m_DataGrid;
+        private NotificationSideBar m_NotificationBar;
         private Observable<MainControllerMessage>.Observer m_ControllerObserver;
 
         #endregion
@@ -52,12 +51,7 @@ namespace ProjectPlanner
         /// <summary>The grid beside the chart; the split view holds it.</summary>
         public GanttDataGrid DataGrid
         {
-            get
-            {
-                if (m_DataGrid == null)
-                    m_DataGrid = tabMain.ucGantt1.EnumerateDeepChildrenByBaseClass<GanttDataGrid>().FirstOrDefault(grid => grid.GanttControl == GanttControl);
-                return m_DataGrid;
-            }
+            get { return tabMain.ucGantt1.GanttDataGrid; }
         }
 
         private PppServerStorageProvider PppProvider
@@ -102,10 +96,10 @@ namespace ProjectPlanner
             m_ToolStrip = new PppToolStrip();
             tabMain = new PppMainTab();
             m_StatusStrip = new GanttStatusStrip() { Controller = tabMain.Controller };
-            m_NotificationPanel = new NotificationContainerPanel() { Dock = DockStyle.Right, Width = 260, Visible = false };
+            m_NotificationBar = new NotificationSideBar() { Controller = tabMain.Controller, Dock = DockStyle.Right, Width = 260, Visible = false };
             // Docking takes the controls from the last added on, so the tabs fill what is left.
             Controls.Add(tabMain);
-            Controls.Add(m_NotificationPanel);
+            Controls.Add(m_NotificationBar);
             Controls.Add(m_ToolStrip);
             Controls.Add(m_MenuStrip);
             Controls.Add(m_StatusStrip);
@@ -255,10 +249,10 @@ namespace ProjectPlanner
                     continue;
                 // The feed opens with the login and closes when the connection ends.
                 if (note.Name == NotificationFactory.InitNotifications || note.Name == NotificationFactory.EndNotifications)
-                    m_NotificationPanel.Clear();
-                m_NotificationPanel.Visible = note.Name != NotificationFactory.EndNotifications;
-                if (m_NotificationPanel.Visible)
-                    m_NotificationPanel.AddNotification(note);
+                    m_NotificationBar.Panel.Clear();
+                m_NotificationBar.Visible = note.Name != NotificationFactory.EndNotifications;
+                if (m_NotificationBar.Visible)
+                    m_NotificationBar.Panel.AddNotification(note);
             }
         }
 

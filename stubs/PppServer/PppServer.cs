@@ -354,12 +354,10 @@ class PppServer
     {
         var client = DataOf(cmd, "ClientInfo");
         Log("Information", "Welcome {0}: {1} {2} on {3}", s.Login, (string)client?["Name"], (string)client?["Version"], (string)client?["Hostname"]);
-        string slaFile = Path.Combine(m_Store.Folder, "sla.txt");
         var sla = new JObject
         {
-            ["ServiceLevelAgreement"] = File.Exists(slaFile) ? File.ReadAllText(slaFile)
-                : "Stand-in collaboration server for development and tests. No availability, backup or support is promised; the data is kept in " + m_Store.Folder + ".",
-            ["Confirmed"] = false, ["DocDate"] = File.Exists(slaFile) ? File.GetLastWriteTimeUtc(slaFile) : m_Started
+            ["ServiceLevelAgreement"] = "Stand-in collaboration server for development and tests. No availability, backup or support is promised; the data is kept in " + m_Store.Folder + ".",
+            ["Confirmed"] = false, ["DocDate"] = m_Started
         };
         var server = new JObject
         {

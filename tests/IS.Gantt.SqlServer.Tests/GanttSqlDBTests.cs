@@ -6,7 +6,6 @@ using System.Linq;
 using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
-using SqlServer.Tests;
 using Xunit;
 
 namespace IS.Gantt.SqlServer.Tests

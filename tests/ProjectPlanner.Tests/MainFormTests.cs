@@ -91,8 +91,28 @@ namespace ProjectPlanner.Tests
                 else
                     ((Button)item).PerformClick();
                 Application.DoEvents();
+                Settle();
             }
             return shown;
+        }
+
+        /// <summary>
+        /// Pumps until a marker sent after the command has passed the controller's observers: the messages
+        /// the command sent reach the form in order, each through a BeginInvoke, so by then all are posted.
+        /// </summary>
+        private void Settle()
+        {
+            var controller = form.tabMain.Controller;
+            using (var arrived = new System.Threading.ManualResetEventSlim())
+            using (var marker = new IS.Foundation.Observable<IS.Foundation.MainControllerMessage>.Observer(
+                message => { if (message.Subject == "TestMarker") arrived.Set(); }, ex => { }, () => { }))
+            {
+                marker.Subscribe(controller);
+                controller.SendMessage(controller.MessageFactory("TestMarker", null));
+                for (int i = 0; i < 500 && !arrived.Wait(10); i++)
+                    Application.DoEvents();
+                Application.DoEvents();
+            }
         }
 
         /// <summary>Clicks the menu item by its key; every window that opens must be one of the answered ones.</summary>

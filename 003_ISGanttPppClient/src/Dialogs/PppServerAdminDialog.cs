@@ -6,7 +6,6 @@ using IS.Foundation;
 using IS.Gantt.CommandApi;
 using IS.Gantt.PppClient.Dialogs.EditControls;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using WebSocketSharp;
 
 namespace IS.Gantt.PppClient.Dialogs
@@ -132,12 +131,12 @@ namespace IS.Gantt.PppClient.Dialogs
                         case Commands.UpdateUser:
                         case Commands.DeleteUser:
                         case Commands.ClearUsers:
-                            ucPppServerUsers1.FillUsers(DataOf<UserItem>(cmd));
+                            ucPppServerUsers1.FillUsers(PppClient.AllDataOf<UserItem>(cmd).ToArray());
                             break;
                         case Commands.ListProjects:
                         case Commands.DeleteProject:
                         case Commands.ClearProjects:
-                            ucPppServerProjects1.FillProjects(DataOf<ProjectInfo>(cmd));
+                            ucPppServerProjects1.FillProjects(PppClient.AllDataOf<ProjectInfo>(cmd).ToArray());
                             break;
                         case Commands.ServerError:
                             Helpers.ErrMsgBox(cmd.Text + ": " + cmd.ErrMsg);
@@ -149,14 +148,6 @@ namespace IS.Gantt.PppClient.Dialogs
             {
                 Logging.LogError(ex, "Inline");
             }
-        }
-
-        private static T[] DataOf<T>(GanttCommand cmd)
-        {
-            if (cmd.Data == null || cmd.DataTypes == null)
-                return new T[0];
-            return cmd.Data.Where((data, i) => i < cmd.DataTypes.Length && cmd.DataTypes[i] == typeof(T).Name && data is JObject)
-                .Select(data => JsonGanttSerializer.DeserializeFromJsonGantt<T>(data.ToString())).ToArray();
         }
 
         #endregion

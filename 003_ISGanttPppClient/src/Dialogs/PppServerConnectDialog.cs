@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using IS.Gantt.PppClient.Dialogs.EditControls;
@@ -14,56 +13,48 @@ namespace IS.Gantt.PppClient.Dialogs
     {
         #region Properties
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string Server
         {
             get { return ucPppServerConnect1.Server; }
             set { ucPppServerConnect1.Server = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int Port
         {
             get { return ucPppServerConnect1.Port; }
             set { ucPppServerConnect1.Port = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int ConnectionTimeout
         {
             get { return ucPppServerConnect1.ConnectionTimeout; }
             set { ucPppServerConnect1.ConnectionTimeout = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool SavePasswords
         {
             get { return ucPppServerConnect1.DBSavePasswords; }
             set { ucPppServerConnect1.DBSavePasswords = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string Password
         {
             get { return ucPppServerConnect1.Password; }
             set { ucPppServerConnect1.Password = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public string UserName
         {
             get { return ucPppServerConnect1.UserName; }
             set { ucPppServerConnect1.UserName = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool UseDataCompression
         {
             get { return ucPppServerConnect1.UseDataCompression; }
             set { ucPppServerConnect1.UseDataCompression = value; }
         }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public UpdateModes UpdateMode
         {
             get { return ucPppServerConnect1.UpdateMode; }

@@ -24,10 +24,6 @@ namespace IS.Gantt.SqlServer.Dialogs
         public CreateNewDatabaseDialog()
         {
             this.InitializeComponent();
-            if (!base.DesignMode)
-            {
-                base.Font = SystemFonts.IconTitleFont;
-            }
             this.Text = Resources.SQLCreateDatabaseQuestion;
             this.ucConnect.ConnectionMode = ucSqlServerConnect.ConnectionModes.CreateDatabase;
             // The new database does not exist yet, so there is nothing to test against.

@@ -6,7 +6,7 @@ namespace IS.Gantt.SqlServer.Dialogs
 
     /// <summary>
     /// The layout the dialogs of this folder share: the OK / Cancel row at the bottom and the
-    /// fixed, centred dialog frame.
+    /// fixed, centred dialog frame in the icon title font.
     /// </summary>
     internal static class DialogLayout
     {
@@ -34,6 +34,7 @@ namespace IS.Gantt.SqlServer.Dialogs
 
         internal static void InitDialog(Form form, string name)
         {
+            form.Font = SystemFonts.IconTitleFont;
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
             form.MaximizeBox = false;
             form.MinimizeBox = false;

@@ -21,10 +21,6 @@ namespace IS.Gantt.SqlServer.Dialogs
         public DropDatabaseDialog()
         {
             this.InitializeComponent();
-            if (!base.DesignMode)
-            {
-                base.Font = SystemFonts.IconTitleFont;
-            }
             this.Text = Resources.SQLDropDatabaseQuestion;
             this.cmdOK.Text = Resources.SQLDropDatabaseQuestion;
             this.ganttInfoControl1.InfoType = GanttInfoControl.InfoTypes.Question;

@@ -20,10 +20,6 @@ namespace IS.Gantt.SqlServer.Dialogs
         public SqlServerConnectDialog()
         {
             this.InitializeComponent();
-            if (!base.DesignMode)
-            {
-                base.Font = SystemFonts.IconTitleFont;
-            }
             this.Text = Resources.SQLDatabaseServerCaption;
             this.ucConnect.ConnectionMode = ucSqlServerConnect.ConnectionModes.Connect;
         }

@@ -79,15 +79,11 @@ namespace MetroFramework.Controls
 
         private Image GetTabImage(TabPage page)
         {
-            if (ImageList == null)
+            if (ImageList == null || page.ImageIndex < 0 || page.ImageIndex >= ImageList.Images.Count)
             {
                 return null;
             }
-            if (page.ImageIndex >= 0 && page.ImageIndex < ImageList.Images.Count)
-            {
-                return ImageList.Images[page.ImageIndex];
-            }
-            return string.IsNullOrEmpty(page.ImageKey) ? null : ImageList.Images[page.ImageKey];
+            return ImageList.Images[page.ImageIndex];
         }
         #endregion
     }

@@ -15,13 +15,11 @@ namespace MsgPack.Serialization
 
     public enum EnumSerializationMethod
     {
-        ByName,
         ByUnderlyingValue
     }
 
     public enum SerializationMethod
     {
-        Array,
-        Map
+        Array
     }
 }

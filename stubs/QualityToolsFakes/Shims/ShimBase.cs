@@ -14,10 +14,7 @@ namespace Microsoft.QualityTools.Testing.Fakes.Shims
             {
                 throw new ArgumentNullException("type");
             }
-            ShimmedType = type;
         }
-
-        internal Type ShimmedType { get; }
     }
 
     public abstract class ShimBase<T> : ShimBase

@@ -113,11 +113,7 @@ namespace IS.Gantt.Dialogs.Controls
         {
             if (!m_RoundToGranularity || m_GanttControl == null || m_GanttControl.Model == null)
                 return value;
-            switch (m_RoundingMode)
-            {
-                default:
-                    return GranularityHelpers.RoundTimeSpan(value, m_GanttControl.Model.Granularity);
-            }
+            return GranularityHelpers.RoundTimeSpan(value, m_GanttControl.Model.Granularity);
         }
 
         /// <summary>
@@ -133,8 +129,6 @@ namespace IS.Gantt.Dialogs.Controls
             if (m_AutomaticDurationType)
             {
                 string units = Resources.DurationDayHourMinuteCharacterArray;
-                if (units == null || units.Length < 3)
-                    units = "dhm";
                 string s = Text.Trim().ToLowerInvariant();
                 bool hasDayUnit = s.IndexOf(char.ToLowerInvariant(units[0])) >= 0;
                 bool hasOtherUnit = s.IndexOf(char.ToLowerInvariant(units[1])) >= 0 || s.IndexOf(char.ToLowerInvariant(units[2])) >= 0;

@@ -27,13 +27,12 @@ namespace IS.Gantt.PppClient.Dialogs.EditControls
         public ListViewEditBase()
         {
             InitializeComponent();
-            LV.SelectedIndexChanged += (sender, e) => EnableControls();
         }
 
         /// <summary>
-        /// Edit and Delete need a selected row, Clear a row at all.
+        /// Edit and Delete need a selected row, Clear a row at all (the pages call it after a fill).
         /// </summary>
-        public virtual void EnableControls()
+        public void EnableControls()
         {
             cmdEdit.Enabled = LV.SelectedIndices.Count > 0;
             cmdDelete.Enabled = LV.SelectedIndices.Count > 0;

@@ -14,7 +14,6 @@ namespace System.Drawing.PieChart
         private decimal[] m_Values = new decimal[0];
         private Color[] m_Colors = new Color[0];
         private string[] m_Texts;
-        private string[] m_ToolTips;
         private float[] m_SliceRelativeDisplacements;
         private float m_InitialAngle;
         private float m_SliceRelativeHeight;
@@ -23,8 +22,6 @@ namespace System.Drawing.PieChart
         private ShadowStyle m_ShadowStyle = ShadowStyle.NoShadow;
         private EdgeColorType m_EdgeColorType = EdgeColorType.SystemColor;
         private int m_LeftMargin, m_RightMargin, m_TopMargin, m_BottomMargin;
-        private readonly ToolTip m_ToolTip = new ToolTip();
-        private int m_ToolTipSlice = -1;
 
         public PieChartControl()
         {
@@ -59,14 +56,10 @@ namespace System.Drawing.PieChart
         }
 
         /// <summary>
-        /// Texts shown when the mouse rests on a slice; none when null.
+        /// Slice tool tips; the settings page sets none (null), so the pie shows none.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public string[] ToolTips
-        {
-            get { return m_ToolTips; }
-            set { m_ToolTips = value; }
-        }
+        public string[] ToolTips { get; set; }
 
         /// <summary>
         /// How far each slice is pushed out, as a fraction of the radius.
@@ -285,52 +278,6 @@ namespace System.Drawing.PieChart
                 case ShadowStyle.GradualShadow: return ControlPaint.Dark(surface, 0.1f + 0.4f * depthFraction);
                 default: return surface;
             }
-        }
-
-        #endregion
-
-        #region Tool tips
-
-        /// <summary>
-        /// The slice whose top surface contains the point, or -1.
-        /// </summary>
-        private int SliceAt(Point point)
-        {
-            float depth;
-            RectangleF pie = PieBounds(out depth);
-            PointF[] angles = SliceAngles();
-            for (int i = 0; i < angles.Length; i++)
-            {
-                if (angles[i].Y <= 0f)
-                    continue;
-                PointF off = Offset(pie, angles[i].X + angles[i].Y / 2f, Displacement(i));
-                using (GraphicsPath path = new GraphicsPath())
-                {
-                    path.AddPie(pie.X + off.X, pie.Y + off.Y, pie.Width, pie.Height, angles[i].X, angles[i].Y);
-                    if (path.IsVisible(point))
-                        return i;
-                }
-            }
-            return -1;
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            if (m_ToolTips == null)
-                return;
-            int slice = SliceAt(e.Location);
-            if (slice == m_ToolTipSlice)
-                return;
-            m_ToolTipSlice = slice;
-            m_ToolTip.SetToolTip(this, slice >= 0 && slice < m_ToolTips.Length ? m_ToolTips[slice] : null);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                m_ToolTip.Dispose();
-            base.Dispose(disposing);
         }
 
         #endregion

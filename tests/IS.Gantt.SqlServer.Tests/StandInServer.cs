@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-namespace SqlServer.Tests
+namespace IS.Gantt.SqlServer.Tests
 {
     /// <summary>
     /// Starts stubs/SqlServer (the stand-in for SQL Server) on a free loopback port with a fresh database
