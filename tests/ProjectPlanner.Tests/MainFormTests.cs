@@ -7,8 +7,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using IS.Gantt;
 using IS.Gantt.Api;
+using IS.Gantt.CommandApi;
 using IS.Gantt.Controller;
 using IS.Gantt.Dialogs;
+using IS.Gantt.PppClient;
+using IS.Gantt.PppClient.Dialogs.Notifications;
 using Xunit;
 
 namespace ProjectPlanner.Tests
@@ -445,6 +448,23 @@ namespace ProjectPlanner.Tests
             Assert.Equal(new[] { "Job 2", "Job 3" }, Task("Job 4").Predecessors.Select(r => r.Predecessor.Text).OrderBy(t => t));
             Assert.Equal(0.5, Task("Job 2").Resources.Single().Unit);
             Assert.True(Task("Job 4").StartDate >= Task("Job 2").EndDate);
+        }
+
+        [Fact]
+        public void AClickOnANotificationSelectsItsItems()
+        {
+            MakeProject();
+            g.SelectNone();
+            var controller = form.tabMain.Controller;
+            controller.SendMessage(controller.MessageFactory("Notification", Notification.Create(NotificationFactory.TaskModified, "anna", "root",
+                "Task changed", "Alpha", new[] { new NotificationDataItem(Task("Alpha"), NotificationDataItem.ChangeTypes.Modified) })));
+            Settle();
+            NotificationContainerPanel panel = form.Controls.OfType<NotificationSideBar>().Single().Panel;
+            var click = new MouseEventArgs(MouseButtons.Left, 1, 30, 10, 0);         // on the first row
+            foreach (string name in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { click });
+            Settle();
+            Assert.True(Task("Alpha").Selected);
         }
     }
 }
