@@ -1,9 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using IS.Gantt.Tests;
 
 namespace IS.Gantt.PppClient.Tests
 {
@@ -29,7 +29,7 @@ namespace IS.Gantt.PppClient.Tests
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var info = new ProcessStartInfo("dotnet", "\"" + ServerDll() + "\" " + Port + " \"" + usersFile + "\" \"" + Path.Combine(m_Folder, "data") + "\"")
+            var info = new ProcessStartInfo("dotnet", "\"" + StandInOutput.Dll("PppServer") + "\" " + Port + " \"" + usersFile + "\" \"" + Path.Combine(m_Folder, "data") + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -43,25 +43,6 @@ namespace IS.Gantt.PppClient.Tests
                 throw new InvalidOperationException("The collaboration server stand-in did not start.");
             // the rest of its console output is read away so the server never blocks on it
             m_Process.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
-        }
-
-        /// <summary>The stand-in's build output (the solution builds it); built here when missing.</summary>
-        private static string ServerDll()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (dir != null && !File.Exists(Path.Combine(dir, "Planner.sln"))) dir = Path.GetDirectoryName(dir);
-            string project = Path.Combine(dir ?? throw new InvalidOperationException("Planner.sln not found."), "stubs", "PppServer");
-            string Find() => Directory.Exists(Path.Combine(project, "bin"))
-                ? Directory.GetFiles(Path.Combine(project, "bin"), "PppServer.dll", SearchOption.AllDirectories).OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault()
-                : null;
-            if (Find() == null)
-            {
-                using (var build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + project + "\"") { UseShellExecute = false }))
-                {
-                    build.WaitForExit();
-                }
-            }
-            return Find() ?? throw new InvalidOperationException("stubs/PppServer could not be built.");
         }
 
         public void Dispose()

@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
+using IS.Gantt.Tests;
 
 namespace IS.Gantt.SqlServer.Tests
 {
@@ -25,7 +25,7 @@ namespace IS.Gantt.SqlServer.Tests
             Directory.CreateDirectory(m_Folder);
             string adminFile = Path.Combine(m_Folder, "admin.txt");
             File.WriteAllText(adminFile, Login + ":" + Password);
-            var info = new ProcessStartInfo("dotnet", "\"" + ServerDll() + "\" 0 \"" + Path.Combine(m_Folder, "data") + "\" --admin-file \"" + adminFile + "\"")
+            var info = new ProcessStartInfo("dotnet", "\"" + StandInOutput.Dll("SqlServer") + "\" 0 \"" + Path.Combine(m_Folder, "data") + "\" --admin-file \"" + adminFile + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -37,25 +37,6 @@ namespace IS.Gantt.SqlServer.Tests
 
         public string ConnectionString(string database) =>
             "Data Source=127.0.0.1," + Port + ";User ID=" + Login + ";Password=" + Password + ";Initial Catalog=" + database + ";Connect Timeout=15;Pooling=false";
-
-        /// <summary>The stand-in's build output (the solution builds it); built here when missing.</summary>
-        private static string ServerDll()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (dir != null && !File.Exists(Path.Combine(dir, "Planner.sln"))) dir = Path.GetDirectoryName(dir);
-            string project = Path.Combine(dir ?? throw new InvalidOperationException("Planner.sln not found."), "stubs", "SqlServer");
-            string Find() => Directory.Exists(Path.Combine(project, "bin"))
-                ? Directory.GetFiles(Path.Combine(project, "bin"), "SqlServer.dll", SearchOption.AllDirectories).OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault()
-                : null;
-            if (Find() == null)
-            {
-                using (var build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + project + "\"") { UseShellExecute = false }))
-                {
-                    build.WaitForExit();
-                }
-            }
-            return Find() ?? throw new InvalidOperationException("stubs/SqlServer could not be built.");
-        }
 
         public void Dispose()
         {
