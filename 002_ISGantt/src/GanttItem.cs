@@ -643,7 +643,7 @@ namespace IS.Gantt
         /// The wrapper while the item uses a template style as it is (stored by key); null while
         /// the item has a style of its own.
         /// </summary>
-        [XmlIgnore, Browsable(false)]
+        [Browsable(false)]
         public TemplateFormatStyleWrapper FormatStyleTemplate
         {
             get { return m_FormatStyleWrapper != null && m_FormatStyleWrapper.IsTemplate ? m_FormatStyleWrapper as TemplateFormatStyleWrapper : null; }

@@ -486,9 +486,9 @@ namespace IS.Gantt.SqlServer
             sqlProjects.AddValue("ParentItemKey", item.ParentItemKey);
             
             // The stored project range is taken from the control's visible bounds, not from the
-            // project settings.
-            sqlProjects.AddValue("StartDate", GanttControl.MinDate);
-            sqlProjects.AddValue("EndDate", GanttControl.MaxDate);
+            // project settings; bounds not set (no tasks, or none laid out yet) are stored as NULL.
+            sqlProjects.AddValue("StartDate", GanttControl.MinDate.IsDefined() ? (object)GanttControl.MinDate : DBNull.Value);
+            sqlProjects.AddValue("EndDate", GanttControl.MaxDate.IsDefined() ? (object)GanttControl.MaxDate : DBNull.Value);
             
             sqlProjects.AddValue("DefaultTaskType", (int)item.DefaultTaskType);
             sqlProjects.AddValue("DefaultDurationType", (int)item.DefaultDurationType);
@@ -1587,8 +1587,8 @@ namespace IS.Gantt.SqlServer
             sqlResourceAllocations.AddValue("TaskCalendarKey", item.TaskCalendarKey);
             sqlResourceAllocations.AddValue("TaskCalendarCombinationMode", (int)item.TaskCalendarCombinationMode );
             sqlResourceAllocations.AddValue("ProjectKey", this.ProjectKey);            
-            sqlResourceAllocations.AddValue("StartDate", item.StartDate );
-            sqlResourceAllocations.AddValue("EndDate", item.EndDate );
+            sqlResourceAllocations.AddValue("StartDate", item.StartDate.IsDefined() ? (object)item.StartDate : DBNull.Value);
+            sqlResourceAllocations.AddValue("EndDate", item.EndDate.IsDefined() ? (object)item.EndDate : DBNull.Value);
             sqlResourceAllocations.AddValue("Unit", item.Unit );            
             sqlResourceAllocations.AddValue("TaskText", item.TaskText );
             sqlResourceAllocations.AddValue("ProjectText", item.ProjectText);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using IS.Gantt.Calendars;
@@ -84,6 +85,7 @@ namespace IS.Gantt.SqlServer.Tests
             var carry = gantt.AddTask(D(4, 8), D(4, 17), "Carry");
             carry.AddOrUpdateDependency(pack);
             pack.AddOrUpdateResource(alice, 0.5, true);
+            pack.FormatStyleWrapper.BackColor = Color.FromArgb(255, 200, 40, 40);
             gantt.AddProjectBaseLine("Plan", "first plan", ProjectBaselineTypes.Planning, true);
             return gantt;
         }
@@ -134,6 +136,7 @@ namespace IS.Gantt.SqlServer.Tests
                 TaskItem back = read.Tasks.FindItemByKey(task.Key);
                 Assert.Equal(task.StartDate, back.StartDate);
                 Assert.Equal(task.EndDate, back.EndDate);
+                Assert.Equal(task.FormatStyleWrapper.BackColor.ToArgb(), back.FormatStyleWrapper.BackColor.ToArgb());
             }
             TaskItem pack = read.Tasks.Single(t => t.Text == "Pack");
             Assert.Equal(pack.Key, read.Tasks.Single(t => t.Text == "Carry").Dependencies.Single().PredecessorKey);
@@ -157,6 +160,14 @@ namespace IS.Gantt.SqlServer.Tests
             Assert.Equal("Plan", baseline.Text);
             Assert.Equal(ProjectBaselineTypes.Planning, baseline.BaselineType);
             Assert.Equal(saved.Tasks.Select(t => t.Key).OrderBy(k => k), baseline.Items.Keys.OrderBy(k => k));
+        }
+
+        [Fact]
+        public void ProjectWithoutTasksIsSaved()
+        {
+            var gantt = NewGantt();
+            gantt.Project.Text = "Empty";
+            Assert.Equal("Empty", Read(Save(gantt).Project.Key).Project.Text);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
@@ -82,22 +83,50 @@ namespace IS.Gantt.FormatStyles
 
         public bool IsTemplate => m_OwnStyle == null;
 
+        /// <summary>
+        /// The colours are stored as strings (Xml*) under their own names: the XML serializer
+        /// writes a Color as an empty element.
+        /// </summary>
+        [XmlIgnore] // Replaced with XmlBackColor
         public Color BackColor
         {
             get { return m_BackColor; }
             set { Set(ref m_BackColor, value); }
         }
 
+        [XmlElement("BackColor"), Browsable(false)]
+        public string XmlBackColor
+        {
+            get { return XmlHelpers.SerializeColor(m_BackColor); }
+            set { BackColor = XmlHelpers.DeserializeColor(value); }
+        }
+
+        [XmlIgnore] // Replaced with XmlForeColor
         public Color ForeColor
         {
             get { return m_ForeColor; }
             set { Set(ref m_ForeColor, value); }
         }
 
+        [XmlElement("ForeColor"), Browsable(false)]
+        public string XmlForeColor
+        {
+            get { return XmlHelpers.SerializeColor(m_ForeColor); }
+            set { ForeColor = XmlHelpers.DeserializeColor(value); }
+        }
+
+        [XmlIgnore] // Replaced with XmlColorEffect
         public Color ColorEffect
         {
             get { return m_ColorEffect; }
             set { Set(ref m_ColorEffect, value); }
+        }
+
+        [XmlElement("ColorEffect"), Browsable(false)]
+        public string XmlColorEffect
+        {
+            get { return XmlHelpers.SerializeColor(m_ColorEffect); }
+            set { ColorEffect = XmlHelpers.DeserializeColor(value); }
         }
 
         public TriStateValue Hatch

@@ -433,6 +433,7 @@ namespace ProjectPlanner.ProjectProvider
                 SqlDB.SaveSettings();
                 Program.fMainForm.GanttControl.ClearData();
             }
+            Program.fMainForm.ShowDBConnectionStatus();
             Program.fMainForm.UpdateMenu();
         }
 
