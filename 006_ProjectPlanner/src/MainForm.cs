@@ -223,8 +223,9 @@ namespace ProjectPlanner
                     UpdateMenu();
                     break;
                 case "HistoryChanged":
-                    // A store that takes changes as they happen (the collaboration server) gets them now.
-                    if (ProjectProviders.CurrentProvider.RealTimeUpdatesEnabled)
+                    // A store that takes changes as they happen (the collaboration server) gets them now;
+                    // that is saving too, which the demo version does not.
+                    if (ProjectProviders.CurrentProvider.RealTimeUpdatesEnabled && Program.IsLicensed)
                         ProjectProviders.CurrentProvider.SaveRealTime();
                     UpdateMenu();
                     break;

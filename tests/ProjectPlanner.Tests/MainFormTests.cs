@@ -187,6 +187,11 @@ namespace ProjectPlanner.Tests
         {
             MakeProject();
             string ppx = Path.Combine(dir, "plan.ppx"), xml = Path.Combine(dir, "plan.ppxml"), png = Path.Combine(dir, "plan.png");
+            // Started with no licence key: the demo refuses to save and says so.
+            Assert.EndsWith("(Demo)", form.Text);
+            Assert.StartsWith("MessageBox: ", Ok("mnuSaveAs", Answer(DialogResult.Cancel)).Single());
+            Assert.False(File.Exists(ppx));
+            SetProgram("IsLicensed", true);                     // the test's own licence, for what lies behind it
             Ok("mnuSaveAs", FileName(ppx));
             Assert.True(File.Exists(ppx));
             Assert.False(g.Modified);
@@ -442,7 +447,7 @@ namespace ProjectPlanner.Tests
             string instance = Path.Combine(dir, "j1.sm");
             File.WriteAllText(instance, "PRECEDENCE RELATIONS:\njobnr. #modes #successors successors\n 1 1 2 2 3\n 2 1 1 4\n 3 1 1 4\n 4 1 0\n" +
                 "****\nREQUESTS/DURATIONS:\njobnr. mode duration R 1\n----\n 1 1 0 0\n 2 1 3 2\n 3 1 2 4\n 4 1 0 0\n****\nRESOURCEAVAILABILITIES:\n R 1\n 4\n****\n");
-            Ok("mnuOpenKolischInstanz", Answer(DialogResult.No), FileName(instance));
+            Ok("mnuOpenKolischInstanz", FileName(instance));        // the demo asks to save nothing
             Assert.Equal(4, g.Tasks.Count);
             Assert.True(Task("Job 1").IsMilestone && !Task("Job 2").IsMilestone);
             Assert.Equal(new[] { "Job 2", "Job 3" }, Task("Job 4").Predecessors.Select(r => r.Predecessor.Text).OrderBy(t => t));
