@@ -4,8 +4,9 @@ using System.Threading;
 namespace IS.Foundation
 {
     /// <summary>
-    /// A background thread that runs one piece of work whenever it is pulsed and, between pulses,
-    /// every interval milliseconds. Wait blocks until the work asked for so far has run.
+    /// A background thread that runs one piece of work whenever it is pulsed; between pulses it
+    /// looks every interval milliseconds whether it was disposed. Wait blocks until the work
+    /// asked for so far has run.
     /// </summary>
     public class PulsedWorkerThread : DisposableObject
     {
@@ -63,7 +64,10 @@ namespace IS.Foundation
         {
             while (!IsDisposed)
             {
-                m_Pulse.WaitOne(m_Interval);
+                if (!m_Pulse.WaitOne(m_Interval))
+                {
+                    continue;
+                }
                 if (IsDisposed)
                 {
                     break;

@@ -264,12 +264,13 @@ namespace IS.Gantt
         }
 
         /// <summary>
-        /// Sets the start without the rules of the setter; rounds to the granularity when asked.
+        /// Sets the start without the rules of the setter; when asked, rounds it down to the
+        /// granularity (and an end up), so that no working time is cut off.
         /// </summary>
         protected internal virtual void SetStartDateDirect(DateTime value, bool RoundDate)
         {
             if (RoundDate && value.IsDefined())
-                value = GranularityHelpers.RoundDate(value, Granularity);
+                value = GranularityHelpers.FloorDate(value, Granularity);
             if (m_StartDate == value)
                 return;
             m_StartDate = value;
@@ -281,7 +282,7 @@ namespace IS.Gantt
         protected internal virtual void SetEndDateDirect(DateTime value, bool RoundDate)
         {
             if (RoundDate && value.IsDefined())
-                value = GranularityHelpers.RoundDate(value, Granularity);
+                value = GranularityHelpers.CeilDate(value, Granularity);
             if (m_EndDate == value)
                 return;
             m_EndDate = value;

@@ -252,7 +252,7 @@ namespace IS.Gantt.Controller
         public override bool IsItemVisibleAndFiltered(GanttItem item)
         {
             if (m_TaskItemFilter == null)
-                return item.Visible;
+                return true;
 
             switch (item.ItemType)
             {

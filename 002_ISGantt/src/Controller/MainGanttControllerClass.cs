@@ -127,8 +127,8 @@ namespace IS.Gantt.Controller
 			AddSubcontroller(new SuspensionControllerClass());
 			AddSubcontroller(new GanttSettingsController());
 
-			// Sets an undo point every 8000 units of the pulser's interval; the pulser runs from
-			// construction until CleanupManagedResources disposes it.
+			// Sets an undo point each time it is pulsed; the pulser runs from construction until
+			// CleanupManagedResources disposes it.
 			HistoryPulser = new PulsedWorkerThread(() =>
 			{
 				Model.HistorySetUndoPoint();
