@@ -134,6 +134,10 @@ namespace ProjectPlanner
             m_ControllerObserver.Subscribe(tabMain.Controller);
             UserIdleStateMachine.Instance.StatusChanged += UserIdle_StatusChanged;
             tabMain.SelectedIndexChanged += tabMain_SelectedIndexChanged;
+            // The width of the Schedule tab's right-hand panel is kept as the user sets it; at exit
+            // the panel may be hidden and squeezed. ucSchedule reads it back when it is created.
+            SplitContainer split = tabMain.ucSchedule1.splitContainer1;
+            split.SplitterMoved += (sender, e) => Program.SaveMySetting(Program.SettingsSections.Window, "ScheduleSplitterWidth", split.Width - split.SplitterDistance);
 
             LoadWindowPlacement();
             LoadGanttSettings();
@@ -432,10 +436,6 @@ namespace ProjectPlanner
             Program.SaveMySetting(Program.SettingsSections.Window, "Width", bounds.Width);
             Program.SaveMySetting(Program.SettingsSections.Window, "Height", bounds.Height);
             Program.SaveMySetting(Program.SettingsSections.Window, "Maximized", WindowState == FormWindowState.Maximized);
-            // ucSchedule reads the width of its right-hand panel back when it is created.
-            SplitContainer split = tabMain.ucSchedule1.splitContainer1;
-            if (tabMain.ucSchedule1.IsHandleCreated)
-                Program.SaveMySetting(Program.SettingsSections.Window, "ScheduleSplitterWidth", split.Width - split.SplitterDistance);
         }
 
         /// <summary>Every message box and dialog shows the program's title, with " (Demo)" while unlicensed.</summary>

@@ -496,9 +496,9 @@ namespace ProjectPlanner
                 fSplash = new frmSplash();
                 fSplash.ShowInTaskbar = false;
                 fSplash.Show();
-                // Forces the splash to paint now, because the MainForm constructor below blocks
-                // the UI thread.
-                fSplash.Update();
+                // Lets the splash paint once now, because the MainForm constructor below blocks
+                // the UI thread (under Mono, Update alone paints nothing before that).
+                Application.DoEvents();
             }
 
             //Start the Application Form

@@ -63,7 +63,7 @@ namespace ProjectPlanner.ProjectProvider
                 if (LogClient == null)
                 {
                     LogClient = new PppLogClient(CreateClientInfo());
-                    LogClient.SetUpPasswordEncryption("<password-encryption-key>");
+                    LogClient.SetUpPasswordEncryption(Program.EncryptionEntropySource);
                     LogClient.Server = PppClient.Server;
                     LogClient.Port = PppClient.Port;
                     LogClient.ConnectionTimeout = PppClient.ConnectionTimeout;
@@ -169,7 +169,7 @@ namespace ProjectPlanner.ProjectProvider
             if (PppClient == null)
             {
                 PppClient = new PppClient(CreateClientInfo(), Model);
-                PppClient.SetUpPasswordEncryption("<password-encryption-key>");
+                PppClient.SetUpPasswordEncryption(Program.EncryptionEntropySource);
                 Subscribe(PppClient);
             }
             PppServerConnectDialog dlgConnect = new PppServerConnectDialog();

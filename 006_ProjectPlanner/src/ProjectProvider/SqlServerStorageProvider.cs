@@ -96,7 +96,7 @@ namespace ProjectPlanner.ProjectProvider
             if (SqlDB == null)
             {
                 SqlDB = new GanttSqlDB();
-                SqlDB.SetUpPasswordEncryption("PASSWORD_ENCRYPTION_KEY_PLACEHOLDER");
+                SqlDB.SetUpPasswordEncryption(Program.EncryptionEntropySource);
                 SqlDB.SqlCreateScriptPath = Strings.ApplicationPath(false) + @"\sql\CreateDatabase.sql";
                 SqlDB.SqlUpdateScriptPath = Strings.ApplicationPath(false) + @"\sql\UpdateDatabase.sql";
             }
@@ -382,11 +382,11 @@ namespace ProjectPlanner.ProjectProvider
                 return; // Failure disconnecting from Existing database
 
             var dlg = new CreateNewDatabaseDialog();
-            dlg.SetUpPasswordEncryption("PASSWORD_ENCRYPTION_KEY_PLACEHOLDER");
+            dlg.SetUpPasswordEncryption(Program.EncryptionEntropySource);
             if (SqlDB == null)
             {
                 SqlDB = new GanttSqlDB();
-                SqlDB.SetUpPasswordEncryption("PASSWORD_ENCRYPTION_KEY_PLACEHOLDER");
+                SqlDB.SetUpPasswordEncryption(Program.EncryptionEntropySource);
                 SqlDB.SqlCreateScriptPath = Strings.ApplicationPath(false) + @"\sql\CreateDatabase.sql";
                 SqlDB.SqlUpdateScriptPath = Strings.ApplicationPath(false) + @"\sql\UpdateDatabase.sql";
             }
