@@ -8,7 +8,7 @@ namespace IS.ErrorHandler
     /// <summary>
     /// Shows an unhandled error and lets the user send it as a report. The report goes as the form
     /// field "report" by HTTP POST to the address in the appSettings key "ErrorReportUrl" of the
-    /// program's .config file (default: stubs/ErrorReports on this machine).
+    /// program's .config file (default: DefaultReportUrl).
     /// </summary>
     public class GlobalErrorHandlerForm : Form
     {

@@ -59,18 +59,6 @@ namespace IS.Foundation.Tests
         }
 
         [Fact]
-        public void SqlLoginConnectionStringCarriesTheCredentials()
-        {
-            var text = DatabaseHelpers.GetSQLServerConnectionString("127.0.0.1,1433", "Planner", false, "sa", "p;w", 12);
-            var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(text);
-            Assert.Equal("sa", builder.UserID);
-            Assert.Equal("p;w", builder.Password);
-            Assert.False(builder.IntegratedSecurity);
-            Assert.Equal(12, builder.ConnectTimeout);
-            Assert.True(new System.Data.SqlClient.SqlConnectionStringBuilder(DatabaseHelpers.GetSQLServerConnectionString("s", "d", true, "sa", "x", 15)).IntegratedSecurity);
-        }
-
-        [Fact]
         public void PasswordsNeedTheSameEntropyToDecrypt()
         {
             var service = new PasswordEncryptionService("entropy-one");

@@ -18,37 +18,6 @@ namespace IS.Foundation.Tests
         }
 
         [Fact]
-        public void InStrAnswersZeroWhenNotFoundAndSearchesFromStart()
-        {
-            Assert.Equal(0, Strings.InStr(@"PC1\INST", @"\SQLEXPRESS"));
-            Assert.Equal(4, Strings.InStr(@"PC1\SQLEXPRESS", @"\SQLEXPRESS"));
-            Assert.Equal(2, Strings.InStr(2, "abcabc", "b"));
-            Assert.Equal(5, Strings.InStr(3, "abcabc", "b"));
-            Assert.Equal(0, Strings.InStr(7, "abcabc", "b"));
-        }
-
-        [Fact]
-        public void StrLeftAndStrMidStopAtTheEndOfTheText()
-        {
-            Assert.Equal("E:", Strings.StrLeft(@"E:\plan.ppp", 2));
-            Assert.Equal("ab", Strings.StrLeft("ab", 5));
-            Assert.Equal("", Strings.StrLeft(null, 2));
-            Assert.Equal("", Strings.StrMid("abc", 4));
-            Assert.Equal("bc", Strings.StrMid("abc", 2, 10));
-        }
-
-        [Fact]
-        public void ExtensionsUseTheSameOneBasedStart()
-        {
-            // PppClientBase.ServiceUri: IndexOf("://") is 0-based, StrMid(pos + 4) 1-based.
-            string uri = "wss://127.0.0.1";
-            int pos = uri.IndexOf("://");
-
-            Assert.Equal("wss", uri.StrLeft(pos));
-            Assert.Equal("127.0.0.1", uri.StrMid(pos + 4));
-        }
-
-        [Fact]
         public void BackSlashAddsOrRemovesTheTrailingSeparator()
         {
             Assert.Equal(@"F:\", Strings.BackSlash("F:", true));

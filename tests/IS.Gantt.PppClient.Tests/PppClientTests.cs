@@ -142,38 +142,6 @@ namespace IS.Gantt.PppClient.Tests
         }
 
         [Fact]
-        public void SavedChangesReachTheOtherClientsOfTheProject()
-        {
-            using (var anna = new Session(m_Server.Port, "anna", "secret"))
-            using (var root = new Session(m_Server.Port, "root", "rootpw"))
-            {
-                Assert.True(anna.Client.Connect());
-                anna.WaitFor("Welcome");
-                anna.Client.AddProject(new ProjectInfo { Name = "Tunnel", Manager = "anna" });
-                anna.WaitFor("OpenProject");
-                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
-                Assert.True(root.Client.Connect());
-                root.WaitFor("Welcome");
-                root.Client.OpenProject(anna.Client.ProjectKey, null);
-                root.WaitFor("OpenProject");
-                root.WaitForState(PppClientStateMachine.s_IdleConnected);
-
-                var task = new TaskItem(anna.Model) { Text = "Dig" };
-                anna.Model.Tasks.Add(task);
-                Assert.True(anna.Model.Modified);
-                anna.Client.PromoteChanges();
-
-                // the author's answer takes the change as saved; the other client takes it over
-                WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
-                WaitUntil(() => root.Model.Tasks.FindItemByKey(task.Key) != null);
-                Assert.Equal("Dig", root.Model.Tasks.FindItemByKey(task.Key).Text);
-                Assert.False(root.Model.Modified);
-                Assert.Empty(anna.Errors);
-                Assert.Empty(root.Errors);
-            }
-        }
-
-        [Fact]
         public void TasksOneUserAddsAndChangesShowInTheOtherUsersChart()
         {
             using (var anna = new Session(m_Server.Port, "anna", "secret", true))
@@ -199,6 +167,7 @@ namespace IS.Gantt.PppClient.Tests
                 walls.Text = "Brick walls";
                 anna.Client.PromoteChanges();
                 WaitUntil(() => root.Model.Tasks.FindItemByKey(walls.Key).Text == "Brick walls");
+                Assert.False(root.Model.Modified);
                 WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
                 // both charts still show every task on a row of its own
                 foreach (var session in new[] { anna, root })

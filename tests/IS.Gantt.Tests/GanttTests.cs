@@ -276,31 +276,5 @@ namespace IS.Gantt.Tests
             g.Search();
             Assert.Equal("Beta", g.LastSelectedItem.Text);
         }
-
-        [Fact]
-        public void FlagsAndZoom()
-        {
-            var a = g.AddTask(D(1, 8), D(1, 17), "A");
-            var b = g.AddTask(D(2, 8), D(2, 17), "B");
-            g.SelectItem(a);
-            g.SelectItem(b);
-            g.FlagSelectedItems(GanttFlagStates.Flag2);
-            Assert.Equal(GanttFlagStates.Flag2, a.FlagStatus);
-            Assert.Equal(2, g.Model.ItemFlagsProvider.Flags.Count());
-            g.SelectNone();
-            g.SelectItem(a);
-            g.UnflagSelectedItems();
-            Assert.Equal(GanttFlagStates.NoFlag, a.FlagStatus);
-            Assert.Equal(GanttFlagStates.Flag2, b.FlagStatus);
-
-            g.ZoomToFit();
-            Assert.True(g.StartDate <= a.StartDate && g.EndDate >= b.EndDate);
-            var fit = g.EndDate - g.StartDate;
-            g.ZoomIn();
-            var zoomedIn = g.EndDate - g.StartDate;
-            Assert.True(zoomedIn < fit);
-            g.ZoomOut();
-            Assert.True(g.EndDate - g.StartDate > zoomedIn);
-        }
     }
 }

@@ -63,10 +63,14 @@ namespace IS.VectorIconProvider.ImageProcessing
 
                 DumpBitmap(bmFinal, "bmFinal 1");
 
-                // MakeTransparent replaces the bitmap's image, so no Graphics may be open on it:
-                // an open one draws into freed memory under Mono, and on Windows its drawing never
-                // reaches bmFinal. The glyph's shape comes from the alpha mask below.
+                // White is made transparent before drawing, so the white areas of the
+                // flattened source let the stencil image show through.
                 bmFinal.MakeTransparent(Color.White);
+                using (Graphics gr = Graphics.FromImage(bmFinal))
+                {
+                    ImageProcessing.SetHighQuality(gr);
+                    gr.DrawImageUnscaled(bitmap, Point.Empty);
+                }
 
                 DumpBitmap(bmFinal, "bmFinal 2");
 
