@@ -104,17 +104,17 @@ namespace IS.Gantt.PppClient
         }
 
         /// <summary>
-        /// The server keeps the undo history of the project (ModelStateInfo); the step is taken back
-        /// in the model first, so the state machine finds it modified.
+        /// The server keeps the undo history of the project (ModelStateInfo); it takes the step back
+        /// and its broadcast brings the change to the model.
         /// </summary>
         public bool CanUndo
         {
-            get { return IsConnected && !String.IsNullOrEmpty(ProjectKey) && m_CanUndo && Model != null && Model.CanUndo; }
+            get { return IsConnected && !String.IsNullOrEmpty(ProjectKey) && m_CanUndo; }
         }
 
         public bool CanRedo
         {
-            get { return IsConnected && !String.IsNullOrEmpty(ProjectKey) && m_CanRedo && Model != null && Model.CanRedo; }
+            get { return IsConnected && !String.IsNullOrEmpty(ProjectKey) && m_CanRedo; }
         }
 
         #endregion
@@ -165,6 +165,8 @@ namespace IS.Gantt.PppClient
 
         /// <summary>
         /// Only a session that was open reports its end; a refused connect leaves the chart alone.
+        /// Disconnect closes it normally; any other end (a lost connection) is reported as an error,
+        /// which the observers show before they clear the chart.
         /// </summary>
         protected override void Socket_OnClose(object sender, CloseEventArgs e)
         {
@@ -175,7 +177,10 @@ namespace IS.Gantt.PppClient
                 return;
             }
             FSM.OnClose();
-            m_Observable.InvokeSendMessage("ConnectionClosed");
+            if (e.Code != (ushort)CloseStatusCode.Normal)
+                ReportError(new Exception(e.Reason));
+            else
+                m_Observable.InvokeSendMessage("ConnectionClosed");
         }
 
         protected override void Socket_OnError(object sender, ErrorEventArgs e)
@@ -297,13 +302,11 @@ namespace IS.Gantt.PppClient
 
         public void Undo()
         {
-            Model.Undo();
             FSM.Undo();
         }
 
         public void Redo()
         {
-            Model.Redo();
             FSM.Redo();
         }
 

@@ -269,9 +269,8 @@ namespace IS.Gantt.PppClient
                 return; // not connected
             }
 
-            // don't capture outside events or we'll end up in OnCreate and the close event triggers again.
+            // don't capture outside events; the close event stays, so the end of the session is reported.
             Socket.OnOpen -= Socket_OnOpen;
-            Socket.OnClose -= Socket_OnClose;
             Socket.OnError -= Socket_OnError;
             Socket.OnMessage -= Socket_OnMessage;
 

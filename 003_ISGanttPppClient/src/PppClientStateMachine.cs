@@ -272,13 +272,14 @@ namespace IS.Gantt.PppClient
         public static State s_Undo = new State(Properties.Resources.StatusUndo,
             (m, e, state, args) =>
             {
-                // Proceeds only when a model exists, has changes and is in "Requesting", which
-                // s_IdleConnected's exit action sets. Otherwise it logs and sends nothing, and the
-                // machine stays in this state until a broadcast, error or disconnect.
-                if (m.Client.Model == null || !m.Client.Model.Modified || m.Client.Model.Controller.ControllerStatus != "Requesting")
+                // Proceeds only when a model exists and is in "Requesting", which s_IdleConnected's
+                // exit action sets (the server takes the step back; the model need not be modified).
+                // Otherwise it logs and sends nothing, and the machine stays in this state until a
+                // broadcast, error or disconnect.
+                if (m.Client.Model == null || m.Client.Model.Controller.ControllerStatus != "Requesting")
                 {
                     var model = m.Client.Model;
-                    Logging.LogWarning(m, "Leaving Undo {null} {not-modified} {controller-status}", model == null, model != null && !model.Modified, model != null ? model.Controller.ControllerStatus : null);
+                    Logging.LogWarning(m, "Leaving Undo {null} {controller-status}", model == null, model != null ? model.Controller.ControllerStatus : null);
                     return;
                 }
                 IGanttCommand cmd = Commands.CreateCommand("Undo", m.Client.ProjectKey);
@@ -293,10 +294,10 @@ namespace IS.Gantt.PppClient
         public static State s_Redo = new State(Properties.Resources.StatusRedo,
             (m, e, state, args) =>
             {
-                if (m.Client.Model == null || !m.Client.Model.Modified || m.Client.Model.Controller.ControllerStatus != "Requesting")
+                if (m.Client.Model == null || m.Client.Model.Controller.ControllerStatus != "Requesting")
                 {
                     var model = m.Client.Model;
-                    Logging.LogWarning(m, "Leaving Redo {null} {not-modified} {controller-status}", model == null, model != null && !model.Modified, model != null ? model.Controller.ControllerStatus : null);
+                    Logging.LogWarning(m, "Leaving Redo {null} {controller-status}", model == null, model != null ? model.Controller.ControllerStatus : null);
                     return;
                 }
                 IGanttCommand cmd = Commands.CreateCommand("Redo", m.Client.ProjectKey);

@@ -211,7 +211,7 @@ namespace ProjectPlanner
             SetEnabled("mnuPppServerNewProject", ppp.PppConnected);
             SetEnabled("mnuPppServerOpenProject", ppp.PppConnected);
             SetEnabled("mnuPppServerDropProject", ppp.CanDeleteCurrentProject);
-            SetEnabled("mnuPppServerAdmin", ppp.IsAdmin);
+            SetEnabled("mnuPppServerAdmin", ppp.PppConnected && ppp.IsAdmin);
             SetEnabled("mnuSqlServerConnect", !sql.SqlDBConnected);
             SetEnabled("mnuSqlServerDisconnect", sql.SqlDBConnected);
             SetEnabled("mnuSqlServerDeleteProject", sql.SqlDBConnected);

@@ -267,5 +267,33 @@ namespace IS.Gantt.PppClient.Tests
                 Assert.Contains("OpenProject", error.Message);
             }
         }
+
+        [Fact]
+        public void UndoAndRedoGoThroughTheServerAndDisconnectEndsTheSession()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                anna.Client.AddProject(new ProjectInfo { Name = "Barn", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                var task = new TaskItem(anna.Model) { Text = "Fence" };
+                anna.Model.Tasks.Add(task);
+                anna.Client.PromoteChanges();
+                WaitUntil(() => !anna.Model.Modified && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+
+                Assert.True(anna.Client.CanUndo);
+                anna.Client.Undo();
+                WaitUntil(() => anna.Model.Tasks.FindItemByKey(task.Key) == null && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+                Assert.True(anna.Client.CanRedo);
+                anna.Client.Redo();
+                WaitUntil(() => anna.Model.Tasks.FindItemByKey(task.Key) != null && anna.Client.FSM.CurrentState == PppClientStateMachine.s_IdleConnected);
+
+                anna.Client.Disconnect();
+                anna.WaitFor("ConnectionClosed");
+                Assert.Empty(anna.Errors);
+            }
+        }
     }
 }

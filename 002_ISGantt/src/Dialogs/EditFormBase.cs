@@ -428,6 +428,8 @@ namespace IS.Gantt.Dialogs
                 // The isolated section is closed on every OK that reaches here with a chart,
                 // whether or not Apply was used.
                 m_GanttControl.Model.HistoryClearIsolated();
+                // an OK is a history change: a store that takes changes at once (collaboration) gets them now
+                m_GanttControl.Controller.OnHistoryChanged();
             }
         }
 

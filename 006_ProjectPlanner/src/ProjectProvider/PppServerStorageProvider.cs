@@ -355,6 +355,7 @@ namespace ProjectPlanner.ProjectProvider
                 return bOkay;
             ProjectSettings settings = new ProjectSettings();
             settings.ResetNew();
+            settings.Manager = PppClient.LogIn;
 
             using (ProjectNameDialog dlgNew = new ProjectNameDialog(settings))
             {
@@ -669,9 +670,9 @@ namespace ProjectPlanner.ProjectProvider
         {
             base.OnError(e);
             Logging.LogError(e, "Inline");
-            // A frame-header error from the socket means the connection was lost, so a plainer
-            // message is shown instead.
-            if (e.Message.StartsWith("The header part of a frame cannot"))
+            // A receive failure of the socket (the close reason the client reports) means the
+            // connection was lost, so a plainer message is shown instead.
+            if (e.Message.StartsWith("An exception has occurred while receiving"))
             {
                 e = new Exception("Connection to PppServer lost.");
             }
