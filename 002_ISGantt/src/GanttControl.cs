@@ -1305,6 +1305,14 @@ namespace IS.Gantt
                             );
                         break;
 
+                    case "Invalidate":
+                        this.SafeBeginInvoke((gantt) =>
+                        {
+                            gantt.Invalidate();
+                        }
+                            );
+                        break;
+
                     case "AfterDelete":
                         this.SafeBeginInvoke((gantt) =>
                         {

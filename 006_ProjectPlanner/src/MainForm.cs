@@ -143,6 +143,8 @@ namespace ProjectPlanner
             // The controller starts as Initializing; the set-up is done, so it becomes interactive.
             if (tabMain.Controller.ControllerStatus == ControllerStati.Initializing)
                 tabMain.Controller.RestoreControllerStatus();
+            // The program starts with a new project, as File > New makes it (state Planning).
+            GanttControl.Project.ResetNew();
             GanttControl.ResetModified();
             ResetAllBindings();
             UpdateMenu();
@@ -196,8 +198,10 @@ namespace ProjectPlanner
             GanttControl.DiagramType = usage ? GanttControl.DiagramTypes.ResourcePlan : GanttControl.DiagramTypes.Gantt;
             if (!usage)
                 LoadGanttSettings();
-            // The view models of the new diagram type are made empty; they are filled here.
+            // The view models of the new diagram type are made empty; they are filled here, and
+            // take the selection from the items, or a selected bar is drawn by neither pass.
             GanttControl.Controller.CurrentView.ResetItems(true);
+            GanttControl.Controller.CurrentView.RebuildSelectedItems();
             GanttControl.Controller.RaiseItemsChanged();
             GanttControl.Invalidate();
             UpdateMenu();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using IS.Foundation;
 using IS.Gantt.Api;
@@ -40,6 +41,16 @@ namespace IS.Gantt.Tests
                 Assert.True(worker.Wait(5000));
                 Assert.Equal(1, Volatile.Read(ref runs));
             }
+        }
+
+        [Fact]
+        public void UndoneDeletionIsBackInTheRows()
+        {
+            var t = g.AddTask(new DateTime(2024, 1, 1, 8, 0, 0), new DateTime(2024, 1, 1, 17, 0, 0), "T");
+            g.HistorySetUndoPoint();                            // as Delete does
+            g.DeleteItem(t);
+            g.Undo();
+            Assert.Same(g.Model.Tasks.Single(), g.ItemByRowIndex(0));
         }
 
         [Fact]

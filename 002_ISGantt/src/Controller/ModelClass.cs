@@ -736,6 +736,8 @@ namespace IS.Gantt.Controller
 				                            {
                                                 main.RestoreControllerStatus();
                                                 main.EndCriticalSection(false);
+                                                // The rows and bars are rebuilt from the collections just loaded or restored.
+                                                main.LayoutLogicController.NeedsRowsUpdate();
                                                 main.SuspensionController.ResumeItemLayout();
 				                            });
                 }
