@@ -105,6 +105,14 @@ namespace IS.Foundation
         }
 
         /// <summary>
+        /// The display text, which lists such as an asset's skill list show for the item.
+        /// </summary>
+        public override string ToString()
+        {
+            return m_Text;
+        }
+
+        /// <summary>
         /// Writes a warning about this item to the log; the format's {0}, {1}... take the args.
         /// </summary>
         public void LogWarning(string format, params object[] args)

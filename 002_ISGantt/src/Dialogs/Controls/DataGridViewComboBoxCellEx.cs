@@ -1,10 +1,14 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace IS.Gantt.Dialogs.Controls
 {
     /// <summary>
     /// Combo cell that lets the column pick the editor's DropDownStyle, for example DropDownList to
-    /// block free text.
+    /// block free text. It also maps a stored value to its display text and a chosen text back to
+    /// its value through DisplayMember and ValueMember, which Mono's combo cell leaves undone.
     /// </summary>
     public class DataGridViewComboBoxCellEx : DataGridViewComboBoxCell
     {
@@ -22,6 +26,38 @@ namespace IS.Gantt.Dialogs.Controls
             // again on every edit.
             DataGridViewComboBoxEditingControl ctl = this.DataGridView.EditingControl as DataGridViewComboBoxEditingControl;
             ctl.DropDownStyle = m_DropDownStyle;
+            // Mono selects nothing for a bound list, so the entry showing the cell's text is
+            // selected here.
+            ctl.SelectedIndex = ctl.FindStringExact(Convert.ToString(initialFormattedValue));
+        }
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            foreach (object item in ListItems())
+                if (Equals(MemberOf(item, ValueMember), value))
+                    return Convert.ToString(MemberOf(item, DisplayMember));
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            foreach (object item in ListItems())
+                if (Equals(Convert.ToString(MemberOf(item, DisplayMember)), formattedValue))
+                    return MemberOf(item, ValueMember);
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        private IEnumerable ListItems()
+        {
+            return (DataSource as IEnumerable) ?? Items;
+        }
+
+        private static object MemberOf(object item, string member)
+        {
+            if (string.IsNullOrEmpty(member))
+                return item;
+            PropertyDescriptor property = TypeDescriptor.GetProperties(item)[member];
+            return property == null ? item : property.GetValue(item);
         }
 
         /// <summary>

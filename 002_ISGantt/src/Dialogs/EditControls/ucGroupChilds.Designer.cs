@@ -68,7 +68,8 @@ namespace IS.Gantt.Dialogs.EditControls
             GRD.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             BindGridToTable();
 
-            var childItemColumn = new DataGridViewComboBoxColumn();
+            var childItemColumn = new IS.Gantt.Dialogs.Controls.DataGridViewComboBoxColumnEx();
+            childItemColumn.DropDownStyle = ComboBoxStyle.DropDownList;
             childItemColumn.Name = "ChildItem";
             childItemColumn.DataPropertyName = "ChildItem";
             childItemColumn.HeaderText = Properties.Resources.ColumnHeader_ChildItem;

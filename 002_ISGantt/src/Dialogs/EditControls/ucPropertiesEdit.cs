@@ -56,6 +56,11 @@ namespace IS.Gantt.Dialogs.EditControls
 
 					if (!cbColumn.Items.Contains(e.FormattedValue))
 					{
+						// Mono's combo cell looks the editor's selection up again when an item is
+						// added and fails while nothing is selected, so the key is selected first.
+						var cbEdit = GRD.EditingControl as ComboBox;
+						if (cbEdit != null)
+							cbEdit.SelectedIndex = cbEdit.Items.Add(e.FormattedValue);
 						cbColumn.Items.Add(e.FormattedValue);
 						GRD.CurrentCell.Value = e.FormattedValue;
 					}

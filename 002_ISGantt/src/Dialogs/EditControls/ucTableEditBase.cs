@@ -119,6 +119,8 @@ namespace IS.Gantt.Dialogs.EditControls
             e.Cancel = false;
             // Resetting the bindings makes the grid show the source values again after a
             // conversion or commit failure. This happens instead of the default error dialog.
+            // The failing edit is cancelled first, since the reset would commit it again.
+            GRD.CancelEdit();
             if (m_BindingSource != null)
                 m_BindingSource.ResetBindings(false);
         }
@@ -187,6 +189,10 @@ namespace IS.Gantt.Dialogs.EditControls
             // Forces a repaint so pending visual state is flushed before the dialog accepts the
             // values. Validation itself always succeeds here.
             GRD.Update();
+            // Mono's grid does not commit the row being added when the focus leaves it, so the
+            // open edit and that row are committed here.
+            GRD.EndEdit();
+            m_BindingSource.EndEdit();
             return true;
         }
 

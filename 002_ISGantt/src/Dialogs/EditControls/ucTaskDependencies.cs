@@ -146,7 +146,8 @@ namespace IS.Gantt.Dialogs.EditControls
             BindGridToTable();
 
             // 1st Column = DependingTask
-            DataGridViewComboBoxColumn colDependingTask = new DataGridViewComboBoxColumn();
+            DataGridViewComboBoxColumnEx colDependingTask = new DataGridViewComboBoxColumnEx();
+            colDependingTask.DropDownStyle = ComboBoxStyle.DropDownList;
             colDependingTask.Name = "DependingTask";
             colDependingTask.DataPropertyName = KeyColumnName;
             colDependingTask.HeaderText = Properties.Resources.ColumnHeader_DependingTask;
@@ -178,7 +179,8 @@ namespace IS.Gantt.Dialogs.EditControls
             GRD.Columns.Add(colDependingTask);
 
             // 2nd Column = TaskRelationMode
-            DataGridViewComboBoxColumn colTaskRelationMode = new DataGridViewComboBoxColumn();
+            DataGridViewComboBoxColumnEx colTaskRelationMode = new DataGridViewComboBoxColumnEx();
+            colTaskRelationMode.DropDownStyle = ComboBoxStyle.DropDownList;
             colTaskRelationMode.Name = "TaskRelationMode";
             colTaskRelationMode.DataPropertyName = "TaskRelationMode";
             colTaskRelationMode.HeaderText = Properties.Resources.ColumnHeader_TaskRelationMode;
@@ -192,7 +194,8 @@ namespace IS.Gantt.Dialogs.EditControls
             colTaskRelationMode.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
             // 3rd Column = TaskRelationType
-            DataGridViewComboBoxColumn colTaskRelationType = new DataGridViewComboBoxColumn();
+            DataGridViewComboBoxColumnEx colTaskRelationType = new DataGridViewComboBoxColumnEx();
+            colTaskRelationType.DropDownStyle = ComboBoxStyle.DropDownList;
             colTaskRelationType.Name = "TaskRelationType";
             colTaskRelationType.DataPropertyName = "TaskRelationType";
             colTaskRelationType.HeaderText = Properties.Resources.ColumnHeader_TaskRelationType;
@@ -215,7 +218,8 @@ namespace IS.Gantt.Dialogs.EditControls
             colDelayDays.MinimumWidth = 60;
             GRD.Columns.Add(colDelayDays);
 
-            DataGridViewComboBoxColumn colDirection = new DataGridViewComboBoxColumn();
+            DataGridViewComboBoxColumnEx colDirection = new DataGridViewComboBoxColumnEx();
+            colDirection.DropDownStyle = ComboBoxStyle.DropDownList;
             colDirection.Name = "Direction";
             colDirection.DataPropertyName = "Direction";
             colDirection.HeaderText = Properties.Resources.TaskRelationDirection;

@@ -68,7 +68,8 @@ namespace IS.Gantt.Dialogs.EditControls
             BindGridToTable();
 
             // 1st Column = Resource
-            DataGridViewComboBoxColumn colResource = new DataGridViewComboBoxColumn();
+            DataGridViewComboBoxColumnEx colResource = new DataGridViewComboBoxColumnEx();
+            colResource.DropDownStyle = ComboBoxStyle.DropDownList;
             colResource.Name = "Resource";
             colResource.DataPropertyName = KeyColumnName;
             colResource.HeaderText = Properties.Resources.ColumnHeader_Resource;

@@ -155,7 +155,8 @@ namespace IS.Gantt.Dialogs.EditControls
             // Column: Skills
             // ------------------------------------------------------------
 
-            DataGridViewComboBoxColumn dgvcSkillsColumn = new DataGridViewComboBoxColumn();
+            Controls.DataGridViewComboBoxColumnEx dgvcSkillsColumn = new Controls.DataGridViewComboBoxColumnEx();
+            dgvcSkillsColumn.DropDownStyle = ComboBoxStyle.DropDownList;
             dgvcSkillsColumn.Name = "Skill";
             dgvcSkillsColumn.DataPropertyName = "Skill";
             dgvcSkillsColumn.MinimumWidth = 80;
