@@ -212,7 +212,7 @@ namespace IS.Gantt
         /// <summary>
         /// The calendar span from start to end; setting it moves the end date.
         /// </summary>
-        [XmlIgnore, Browsable(false)]
+        [XmlIgnore]
         public virtual TimeSpan Duration
         {
             get { return EndDate - StartDate; }

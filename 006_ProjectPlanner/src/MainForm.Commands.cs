@@ -117,7 +117,7 @@ namespace ProjectPlanner
                 { "mnuCreateRandomData250", () => CreateRandomData(250) },
                 { "mnuCreateRandomData500", () => CreateRandomData(500) },
                 { "mnuCreateRandomData1000", () => CreateRandomData(1000) },
-                { "mnuCreateRandomDataRepeated", () => RunTest("mnuCreateRandomDataRepeated", () => { GanttControl.ClearData(); CreateRandomData(250); return true; }) },
+                { "mnuCreateRandomDataRepeated", () => { int times = 0; RunTest("mnuCreateRandomDataRepeated", () => { GanttControl.ClearData(); CreateRandomData(500); return ++times < 10; }); } },
                 { "mnuTestUndoRedoStopwatch", TestUndoRedo },
                 { "mnuRandomDeleteTest", () => RunTest("mnuRandomDeleteTest", DeleteRandomTask) },
                 { "mnuRandomMoveTest", () => RunTest("mnuRandomMoveTest", MoveRandomTask) },

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 using IS.Gantt;
+using IS.Gantt.Dialogs;
 using IS.Gantt.Dialogs.Controls;
 using ProjectPlanner.GridViewExport;
 using ProjectPlanner.Properties;
@@ -12,7 +14,8 @@ namespace ProjectPlanner
     /// <summary>
     /// Base of the table tabs (tasks, phases, assets, skills): a grid bound to one item collection
     /// of the Gantt control, with a small toolbar for New, Edit and the export to Excel. The
-    /// derived views set up their columns in InitData and handle New and Edit.
+    /// derived views set up their columns in InitData and name their edit dialog, or handle New
+    /// and Edit themselves.
     /// </summary>
     public class ucGridView : UserControl
     {
@@ -44,6 +47,14 @@ namespace ProjectPlanner
             mnuExportExcel = new ToolStripButton(Resources.MsExcelExportCaption);
 
             SuspendLayout();
+            AutoScaleMode = AutoScaleMode.Font;
+            BackColor = SystemColors.Window;
+            GRD.AutoGenerateColumns = false;
+            // New items come only from the edit dialogs, never from a blank grid row, and a row
+            // goes only with its item (the Delete key would take the row alone).
+            GRD.AllowUserToAddRows = false;
+            GRD.AllowUserToDeleteRows = false;
+            GRD.AllowUserToResizeRows = false;
             tsGrid.GripStyle = ToolStripGripStyle.Hidden;
             tsGrid.Items.AddRange(new ToolStripItem[] { mnuNew, mnuEdit, new ToolStripSeparator(), mnuExportExcel });
             GRD.Dock = DockStyle.Fill;
@@ -73,6 +84,7 @@ namespace ProjectPlanner
             get { return bindingSource1.DataSource; }
             set
             {
+                LeaveEditMode();
                 bindingSource1.SuspendBinding();
                 if (m_BoundCollection != null)
                     m_BoundCollection.PropertyChanged -= BoundCollection_PropertyChanged;
@@ -99,6 +111,11 @@ namespace ProjectPlanner
                 }
             }
         }
+
+        /// <summary>
+        /// Makes the dialog that New and Edit open; null in the views that handle them themselves.
+        /// </summary>
+        protected virtual Func<EditFormBase> EditDialog => null;
 
         #endregion
 
@@ -148,6 +165,18 @@ namespace ProjectPlanner
             }
         }
 
+        /// <summary>
+        /// Before the grid rebinds it starts again as at first: under Mono a cell left in edit
+        /// mode is committed into whatever row then stands there, and the mode that opens each
+        /// current cell (set by a click) would open one on the new rows. Typed values were
+        /// committed before (MainForm.EndEdit).
+        /// </summary>
+        private void LeaveEditMode()
+        {
+            GRD.CancelEdit();
+            GRD.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+        }
+
         /// <summary>Makes the row of the item current, e.g. after it was edited.</summary>
         public void SelectGanttItem(GanttItem gitem)
         {
@@ -173,7 +202,10 @@ namespace ProjectPlanner
         private void BoundCollection_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "Count")
+            {
+                LeaveEditMode();
                 bindingSource1.ResetBindings(false);
+            }
         }
 
         /// <summary>
@@ -192,11 +224,30 @@ namespace ProjectPlanner
         protected virtual void mnuNew_Click(object sender, EventArgs e)
         {
             GRD.EndEdit();
+
+            if (m_GanttControl != null && EditDialog != null)
+            {
+                Program.CursorWait();
+                // Passing null as the item opens the dialog for a new item.
+                using (EditFormBase dlg = EditDialog())
+                {
+                    dlg.Edit(m_GanttControl, null);
+                    dlg.ShowDialog(this);
+                }
+            }
         }
 
         protected virtual void mnuEdit_Click(object sender, EventArgs e)
         {
             GRD.EndEdit();
+
+            GanttItem gitem;
+            if (EditDialog != null && m_GanttControl != null && GRD.CurrentRow != null && (gitem = GRD.CurrentRow.DataBoundItem as GanttItem) != null)
+            {
+                Program.CursorWait();
+                m_GanttControl.EditItem(gitem);
+                this.SelectGanttItem(gitem);
+            }
         }
 
         private void mnuExportExcel_Click(object sender, EventArgs e)

@@ -228,6 +228,7 @@ namespace ProjectPlanner
 			// Binds to the percent form of the value. The editor takes whole numbers from 0 to 100
 			// in steps of 5.
 			clmNumber.DataPropertyName = "PercentDonePercent";
+			clmNumber.ValueType = typeof(double);
 			clmNumber.HeaderText = Properties.Resources.ColumnHeader_PercentDone;
 			clmNumber.SortMode = DataGridViewColumnSortMode.NotSortable;
 			clmNumber.ReadOnly = false;
@@ -260,6 +261,7 @@ namespace ProjectPlanner
 			IS.Gantt.Dialogs.Controls.DataGridViewDurationTextBoxColumn clmDuration = new IS.Gantt.Dialogs.Controls.DataGridViewDurationTextBoxColumn();
 			clmDuration.Name = "Duration";
 			clmDuration.DataPropertyName = "Duration";
+			clmDuration.ValueType = typeof(TimeSpan);
 			clmDuration.HeaderText = Properties.Resources.ColumnHeader_Duration;
 			clmDuration.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 			GRD.Columns.Add(clmDuration);

@@ -43,7 +43,9 @@ namespace ProjectPlanner.GridViewExport
             this.cmdAll.Click += this.cmdAll_Click;
             this.cmdNone.Click += this.cmdNone_Click;
             this.cmdCancel.Click += this.cmdCancel_Click;
-            this.cmdOK.Click += this.cmdOK_Click;
+            // OK of the base starts the export through SaveValues before it sets DialogResult, so
+            // that OnFormClosing already sees the export running.
+            this.m_IsNew = true;
         }
         private void flowLayoutPanel1_Layout(object sender, LayoutEventArgs e)
         {
@@ -203,11 +205,6 @@ namespace ProjectPlanner.GridViewExport
             }
         }
 
-        private void cmdOK_Click(object sender, EventArgs e)
-        {
-            this.SaveValues(FinalSave: true);
-        }
-
         /// <summary>
         /// Returns true once the export has been started, not once it is done. The export finishes
         /// later in FinalizeExcelExport, which closes the dialog.
@@ -331,7 +328,9 @@ namespace ProjectPlanner.GridViewExport
                 // The spreadsheet application is driven by late binding through its ProgID, so no
                 // interop assembly is referenced. A null object means the application is not
                 // installed.
-                object tXl = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
+                object tXl = null;
+                try { tXl = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application"); }
+                catch (Exception) { /*not installed*/ }
 
                 if (tXl == null)
                     throw new Exception(ProjectPlanner.Properties.Resources.MsExcelNotFound);

@@ -26,7 +26,7 @@ namespace IS.Gantt.Dialogs.Controls
 
         public override Type ValueType
         {
-            get { return base.ValueType ?? typeof(decimal); }
+            get { return OwningColumn?.ValueType ?? base.ValueType ?? typeof(decimal); }
         }
 
         public override object DefaultNewRowValue
