@@ -237,9 +237,13 @@ namespace ProjectPlanner
                         ProjectProviders.CurrentProvider.SaveRealTime();
                     UpdateMenu();
                     break;
+                case "UndoRedoCalled":
+                    // Undo and redo put new item collections in place; the table tabs bind to them.
+                    ResetAllBindings();
+                    UpdateMenu();
+                    break;
                 case "SelectionChanged":
                 case "ItemsChanged":
-                case "UndoRedoCalled":
                 case "ViewModeChanged":
                 case "TaskLayoutUserModeChanged":
                 case "SplitViewChanged":

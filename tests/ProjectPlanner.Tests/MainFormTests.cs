@@ -230,10 +230,13 @@ namespace ProjectPlanner.Tests
             Assert.Contains(g.Groups, group => group.Text == "Phase 2");
             Assert.Contains(g.Resources, resource => resource.Text == "Helper");
 
+            Func<object[]> tasksTab = () => form.tabMain.ucTasks1.GRD.Rows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToArray();
             Ok("mnuUndo");
             Assert.DoesNotContain(g.Resources, resource => resource.Text == "Helper");
+            Assert.Equal(g.Tasks, tasksTab());                 // the table tabs show the restored items
             Ok("mnuRedo");
             Assert.Contains(g.Resources, resource => resource.Text == "Helper");
+            Assert.Equal(g.Tasks, tasksTab());
 
             Select(Task("Alpha"));
             Ok("mnuCopy");
