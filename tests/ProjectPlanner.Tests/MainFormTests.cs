@@ -436,6 +436,27 @@ namespace ProjectPlanner.Tests
             Assert.Equal(g.Tasks.Count + 1, csv.Trim().Split('\n').Length);   // the header and a row per task
         }
 
+        /// <summary>The Tasks tab shows a task's duration and takes a % Done typed into its cell.</summary>
+        [Fact]
+        public void TasksTabShowsTheDurationAndTakesPercentDone()
+        {
+            form.tabMain.SelectedTab = form.tabMain.tabTasks;
+            TaskItem task = g.AddTask(Monday.AddHours(8), Monday.AddHours(12), "Alpha");
+            Application.DoEvents();
+            var grid = form.tabMain.ucTasks1.GRD;
+            Assert.Equal(task.Duration, grid.Rows[0].Cells["Duration"].Value);
+
+            string error = null;
+            grid.DataError += (sender, e) => { error = e.Exception.Message; e.Cancel = true; };
+            grid.CurrentCell = grid.Rows[0].Cells["PercentDone"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "50";
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            Assert.Null(error);
+            Assert.Equal(50, task.PercentDonePercent);
+        }
+
         [Fact]
         public void TestingCommands()
         {
