@@ -173,31 +173,47 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
-        public async Task SolverKeepsOrImprovesFitness()
+        public async Task SolverTakesOverOnlyPlansThatKeepTheLinks()
         {
-            var r = g.AddResource("R", "", 50);
-            for (int i = 0; i < 4; i++)
+            using (var empty = new GeneticSolver(g))
+                Assert.Equal(TimeSpan.Zero, empty.InitializePopulation().Duration);   // not MinValue - MaxValue
+            var rs = new[] { g.AddResource("R1", "", 50), g.AddResource("R2", "", 60) };
+            var phases = new[] { g.AddGroup("P1"), g.AddGroup("P2") };
+            var start = DateTime.Today.AddHours(8);
+            g.SuspendItemLayout();
+            var ts = Enumerable.Range(0, 6).Select(i => g.AddTask(start, start.AddHours(33), "T" + i, TaskItem.TaskTypes.FixedUnits)).ToArray();
+            for (int i = 0; i < 6; i++)
             {
-                var t = g.AddTask(D(1, 8), D(2, 17), "T" + i);
-                t.AddOrUpdateResource(r);                  // four tasks on one resource at once
+                ts[i].AddOrUpdateResource(rs[i % 2]);          // three tasks on each resource at once
+                ts[i].SetGroup(phases[i / 3]);
             }
+            foreach (var i in new[] { 1, 2, 3, 5 })            // T0 > T1 > T2 > T3, T4 > T5
+                ts[i].AddOrUpdateDependency(ts[i - 1]);
+            g.ResumeItemLayout(true);
+            TimeSpan length = g.Tasks.TotalTimeSpan;
             using (var solver = new GeneticSolver(g))
             {
-                solver.SolverOptions.PopulationSize = 6;
-                solver.SolverOptions.SelectionCount = 2;
-                var initial = solver.InitializePopulation();
-                Assert.True(initial.HasOverlaps);
+                var score = solver.InitializePopulation();
+                Assert.True(score.HasOverlaps);
                 var run = Task.Run(solver.RunGeneration);
-                var score = initial;
-                for (int i = 0; i < 200 && score.HasOverlaps; i++)
+                var initial = score.Fitness;
+                var taken = initial;
+                for (int n = 0; n < 100; n++)
                 {
-                    var best = score.Fitness;
+                    var last = score.Fitness;
                     solver.SolverQueue.Dequeue(ref score);
                     Assert.Null(score.ErrorMessage);
-                    Assert.True(score.Fitness <= best);                        // the best are kept
-                    Assert.Equal(score.Fitness < best, score.HasResults);      // a plan only on gain
+                    Assert.True(score.Fitness <= last);                    // the best are kept
+                    if (!score.HasResults)
+                        continue;
+                    Assert.True(score.Fitness < taken);                    // a plan only on gain
+                    taken = score.Fitness;
+                    var k = score.Tasks.ToDictionary(t => t.Key);
+                    Assert.All(k.Values, t => Assert.True(t.StartDate >= start && t.EndDate > t.StartDate));
+                    Assert.All(k.Values.SelectMany(t => t.Predecessors), l => Assert.True(k[l.SuccessorKey].StartDate >= k[l.PredecessorKey].EndDate));
+                    Assert.True(k.Values.Max(t => t.EndDate) - k.Values.Min(t => t.StartDate) <= length);
                 }
-                Assert.False(score.HasOverlaps);                               // the resource works one task at a time
+                Assert.True(taken < initial);
                 solver.Cancel();
                 solver.SolverQueue.Clear();
                 Assert.True(await Task.WhenAny(run, Task.Delay(30000)) == run);

@@ -16,7 +16,8 @@ namespace IS.Gantt.Solver
     /// at most ten times a second (the dialog shows each one), a Score of the best individual
     /// goes into SolverQueue; it carries copies of its tasks and resources
     /// (HasResults) only when the best fitness so far improved, starting from the fitness of the
-    /// plan as it is. The run goes on until it is cancelled.
+    /// plan as it is, and the plan is no longer than the plan as it is. The run goes on until it
+    /// is cancelled.
     /// </summary>
     public class GeneticSolver : DisposableObject
     {
@@ -53,6 +54,7 @@ namespace IS.Gantt.Solver
         private SolverSettings m_RunOptions;
         private List<Individual> m_Population;
         private BigDecimal m_BestFitness;
+        private TimeSpan m_StartDuration;
         private DateTime m_NextScoreTime;
 
         #endregion
@@ -125,6 +127,7 @@ namespace IS.Gantt.Solver
 
                 Individual original = m_Population[0];
                 m_BestFitness = original.Fitness;
+                m_StartDuration = model.Tasks.TotalTimeSpan;
                 SortPopulation();
                 SolverQueue.Start();
                 return CreateScore(original, false);
@@ -160,7 +163,7 @@ namespace IS.Gantt.Solver
 
                     SortPopulation();
                     Individual top = m_Population[0];
-                    bool improved = !top.HasErrors && top.Fitness < m_BestFitness;
+                    bool improved = !top.HasErrors && top.Fitness < m_BestFitness && top.Duration <= m_StartDuration;
                     if (improved)
                     {
                         m_BestFitness = top.Fitness;

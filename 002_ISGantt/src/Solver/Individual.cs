@@ -249,8 +249,7 @@ namespace IS.Gantt.Solver
             RecombinationRate = 1;
 
             IsQueerFellow = false;
-            // By default the recombination partner is the individual itself, so Mutate indexes its
-            // own tasks.
+            // By default the recombination partner is the individual itself.
             OtherIndividual = this;
             Population = null;
             SolverOptions = new SolverSettings();
@@ -694,16 +693,15 @@ namespace IS.Gantt.Solver
                 int i = 0;
                 // The loop limit is one less than the task count because i is incremented before
                 // indexing. It therefore visits indices 1..loopCount and never index 0, and it
-                // never passes the end of OtherIndividual.Tasks. The limit is capped at 16.
-                int loopCount = Math.Min(OtherIndividual.Tasks.Count - 1, 16);
+                // never passes the end of Tasks. The limit is capped at 16.
+                int loopCount = Math.Min(Tasks.Count - 1, 16);
                 while (mcount < mutationCount && i < loopCount) // have a limit on the loopcount see #429
                 {
                     i++;
 
-                    // Tasks are taken from OtherIndividual but positionally, so this relies on
-                    // Tasks being a clone with the same order. After Recombinate, OtherIndividual
-                    // may be a different individual. Otherwise it is this instance.
-                    var t = OtherIndividual.Tasks[i];
+                    // The individual's own task: after Recombinate OtherIndividual is a parent,
+                    // whose tasks must not be moved.
+                    var t = Tasks[i];
                     if (t == null)
                         continue;
 
@@ -1255,7 +1253,7 @@ namespace IS.Gantt.Solver
                 else
                     Tasks.CalcMinMaxDate();
 
-                Duration = Tasks.MaxDate - Tasks.MinDate;
+                Duration = Tasks.TotalTimeSpan;
 
                 BigDecimal fitnessOverlap = 0;
 

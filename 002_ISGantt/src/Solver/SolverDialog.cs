@@ -393,11 +393,13 @@ namespace IS.Gantt.Solver
                 if ((TopScore == null) || m_Solver == null || m_Solver.IsDisposed || m_Solver.TokenSource.Token.IsCancellationRequested)
                     break;
                 double dCostPct = 0.0;
-                // If the initial cost is zero the percentage stays 0, which avoids division by
-                // zero. For example, 750 against 1000 gives 75.0%.
+                // If the initial cost or duration is zero the percentage stays 0, which avoids
+                // division by zero. For example, 750 against 1000 gives 75.0%.
                 if (InitialScore.Cost > 0)
                     dCostPct = (double)TopScore.Cost * 100 / (double)InitialScore.Cost;
-                double dDurationPct = TopScore.Duration.TotalHours * 100 / initialDuration.TotalHours;
+                double dDurationPct = 0.0;
+                if (initialDuration > TimeSpan.Zero)
+                    dDurationPct = TopScore.Duration.TotalHours * 100 / initialDuration.TotalHours;
                 dt = DateTime.Now;
                 // The 0.1 s added to elapsed time keeps the first pass from dividing by zero. For
                 // example, 50 passes in 9.9 s gives 50 / 10.0 = 5.00.
