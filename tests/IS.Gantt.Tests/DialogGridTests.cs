@@ -27,8 +27,8 @@ namespace IS.Gantt.Tests
                 Application.DoEvents();
         }
 
-        // Opens the task's dialog on its Resources page and chooses the resource in a new row.
-        private TaskEditDialog ChooseResource(TaskItem task, string text)
+        // Opens the task's dialog on its Resources page and chooses each resource in a new row.
+        private TaskEditDialog ChooseResources(TaskItem task, params string[] texts)
         {
             var dialog = new TaskEditDialog();
             dialog.Edit(g, task);
@@ -37,11 +37,14 @@ namespace IS.Gantt.Tests
             Pump();
             DataGridView grid = dialog.ucTaskResources1.GRD;
             grid.Focus();
-            grid.CurrentCell = grid[0, grid.NewRowIndex];
-            grid.BeginEdit(true);
-            var combo = (ComboBox)grid.EditingControl;
-            combo.SelectedIndex = combo.FindStringExact(text);
-            Pump();
+            foreach (string text in texts)
+            {
+                grid.CurrentCell = grid[0, grid.NewRowIndex];
+                grid.BeginEdit(true);
+                var combo = (ComboBox)grid.EditingControl;
+                combo.SelectedIndex = combo.FindStringExact(text);
+                Pump();
+            }
             return dialog;
         }
 
@@ -52,9 +55,22 @@ namespace IS.Gantt.Tests
             g.AddResource("Alice", "", 20);
             TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
 
-            using (TaskEditDialog dialog = ChooseResource(task, "Alice"))
+            using (TaskEditDialog dialog = ChooseResources(task, "Alice"))
                 dialog.cmdOK.PerformClick();
             Assert.Equal("Alice", task.Resources.Cast<ResourceRelation>().Single().Resource.Text);
+        }
+
+        [Fact]
+        public void TwoChosenResourcesAreAssigned()
+        {
+            g.CreateControl();
+            g.AddResource("Alice", "", 20);
+            g.AddResource("Bob", "", 20);
+            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
+
+            using (TaskEditDialog dialog = ChooseResources(task, "Alice", "Bob"))
+                dialog.cmdOK.PerformClick();
+            Assert.Equal(new[] { "Alice", "Bob" }, task.Resources.Cast<ResourceRelation>().Select(r => r.Resource.Text).OrderBy(t => t));
         }
     }
 }

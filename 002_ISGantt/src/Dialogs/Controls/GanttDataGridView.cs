@@ -375,6 +375,16 @@ namespace IS.Gantt.Dialogs.Controls
             this.SafeBeginInvoke(grd => grd.MoveToRowIndexCore(RowIndex));
         }
 
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            // Mono removes the new-row placeholder here while the current cell is on it; moving
+            // off the removed row cancels the new row and adds it once more, which leaves an
+            // empty row behind. So the placeholder is left first, and the grid then moves onto
+            // the added row.
+            base.SetCurrentCellAddressCore(-1, -1, true, false, false);
+            base.OnUserAddedRow(e);
+        }
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress,
               bool validateCurrentCell, bool throughMouseClick)
         {

@@ -110,7 +110,25 @@ namespace IS.Gantt.Dialogs.EditControls
             cmdClear.Click += new System.EventHandler(cmdClear_Click);
 
             GRD.DataError += new DataGridViewDataErrorEventHandler(GRD_DataError);
-            m_BindingSource = new BindingSource();
+            m_BindingSource = new TableBindingSource();
+        }
+
+        /// <summary>
+        /// A DataView reports ItemAdded again when its new row is committed. Mono's grid takes
+        /// that for one more row without a list item, and the next entry fails with "The value
+        /// cannot be taken", so the event is passed on only when the list has grown.
+        /// </summary>
+        private class TableBindingSource : BindingSource
+        {
+            private int m_Count;
+
+            protected override void OnListChanged(ListChangedEventArgs e)
+            {
+                if (e.ListChangedType == ListChangedType.ItemAdded && Count == m_Count)
+                    return;
+                m_Count = Count;
+                base.OnListChanged(e);
+            }
         }
         private void GRD_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
@@ -189,10 +207,29 @@ namespace IS.Gantt.Dialogs.EditControls
             // Forces a repaint so pending visual state is flushed before the dialog accepts the
             // values. Validation itself always succeeds here.
             GRD.Update();
-            // Mono's grid does not commit the row being added when the focus leaves it, so the
-            // open edit and that row are committed here.
+            // The open edit is committed. Mono's grid starts a new row after each entry, also on
+            // pages never visited; added rows left at their defaults are dropped, since their
+            // empty key would collide, and the others are committed.
             GRD.EndEdit();
+            // An edit open in the new row is cancelled and the cell left, so that Mono's grid does
+            // not commit it into a row dropped below.
+            if (GRD.CurrentRow != null && GRD.CurrentRow.IsNewRow)
+                GRD.CancelEdit();
+            GRD.CurrentCell = null;
+            for (int i = m_DataTable == null ? -1 : m_DataTable.DefaultView.Count - 1; i >= 0; i--)
+                if (IsEmptyRow(m_DataTable.DefaultView[i].Row))
+                    m_DataTable.DefaultView[i].Delete();
             m_BindingSource.EndEdit();
+            return true;
+        }
+
+        private static bool IsEmptyRow(DataRow row)
+        {
+            if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Detached)
+                return false;
+            foreach (DataColumn column in row.Table.Columns)
+                if (!Equals(row[column], column.DefaultValue) && !Equals(row[column], ""))
+                    return false;
             return true;
         }
 
@@ -228,8 +265,13 @@ namespace IS.Gantt.Dialogs.EditControls
             GRD.CancelEdit();
             if (m_DataTable != null)
             {
+                // The grid hears of the rows only when all are gone; under Mono it would move
+                // onto the next row after each deletion and commit its cell into a deleted row.
+                m_BindingSource.RaiseListChangedEvents = false;
                 m_DataTable.ClearWithTracking();
                 m_DataTable.ClearWithTracking();
+                m_BindingSource.RaiseListChangedEvents = true;
+                m_BindingSource.ResetBindings(false);
             }
             OnRowCountChanged();
             SetModified();
