@@ -8,8 +8,8 @@ using Xunit;
 namespace IS.Gantt.Tests
 {
     /// <summary>
-    /// The task dialog's Resources page as a user fills it: the row chosen in the grid's combo
-    /// cell reaches the task when OK is pressed.
+    /// The task dialog's Resources page as a user fills it: the rows chosen in the grid's combo
+    /// cells reach the task when OK is pressed.
     /// </summary>
     public class DialogGridTests : IDisposable
     {
@@ -46,18 +46,6 @@ namespace IS.Gantt.Tests
                 Pump();
             }
             return dialog;
-        }
-
-        [Fact]
-        public void ChosenResourceIsAssigned()
-        {
-            g.CreateControl();
-            g.AddResource("Alice", "", 20);
-            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
-
-            using (TaskEditDialog dialog = ChooseResources(task, "Alice"))
-                dialog.cmdOK.PerformClick();
-            Assert.Equal("Alice", task.Resources.Cast<ResourceRelation>().Single().Resource.Text);
         }
 
         [Fact]
