@@ -126,8 +126,14 @@ namespace IS.Gantt.SqlServer.Tests
         [Fact]
         public void SavedProjectIsReadBack()
         {
-            var saved = Save(SmallProject("Office move"));
-            var read = Read(saved.Project.Key);
+            var saved = SmallProject("Office move");
+            // Carry gets an own style as the Format page's "Individual style" saves it.
+            TaskItem carry = saved.Tasks.Single(t => t.Text == "Carry");
+            var own = (BarFormatStyle)carry.FormatStyle.Clone();
+            own.TemplateAttributes = null;
+            own.BackgroundStyle.Color = Color.Chartreuse;
+            carry.FormatStyle = own;
+            var read = Read(Save(saved).Project.Key);
 
             Assert.Equal("Office move", read.Project.Text);
             Assert.Equal(new[] { "Carry", "Pack" }, read.Tasks.Select(t => t.Text).OrderBy(t => t));
@@ -138,6 +144,7 @@ namespace IS.Gantt.SqlServer.Tests
                 Assert.Equal(task.EndDate, back.EndDate);
                 Assert.Equal(task.FormatStyleWrapper.BackColor.ToArgb(), back.FormatStyleWrapper.BackColor.ToArgb());
             }
+            Assert.Equal(Color.Chartreuse.ToArgb(), read.Tasks.FindItemByKey(carry.Key).GetBackColor(255).ToArgb());
             TaskItem pack = read.Tasks.Single(t => t.Text == "Pack");
             Assert.Equal(pack.Key, read.Tasks.Single(t => t.Text == "Carry").Dependencies.Single().PredecessorKey);
 

@@ -65,6 +65,12 @@ namespace IS.Gantt.FormatStyles
                 else
                 {
                     m_OwnStyle = value;
+                    // An own style is drawn as it is: the colours laid over the template go.
+                    if (value != null)
+                    {
+                        m_BackColor = m_ForeColor = m_ColorEffect = Color.Empty;
+                        m_Hatch = TriStateValue.NotSet;
+                    }
                 }
                 m_Modified = true;
             }
