@@ -232,9 +232,14 @@ namespace ProjectPlanner
                     break;
                 case "HistoryChanged":
                     // A store that takes changes as they happen (the collaboration server) gets them now;
-                    // that is saving too, which the demo version does not.
-                    if (ProjectProviders.CurrentProvider.RealTimeUpdatesEnabled && Program.IsLicensed)
-                        ProjectProviders.CurrentProvider.SaveRealTime();
+                    // that is saving too, which the demo version refuses, as it refuses Save, once there is a change.
+                    if (ProjectProviders.CurrentProvider.RealTimeUpdatesEnabled)
+                    {
+                        if (Program.IsLicensed)
+                            ProjectProviders.CurrentProvider.SaveRealTime();
+                        else if (GanttControl.Modified)
+                            ShowDemoVersionDialog();
+                    }
                     UpdateMenu();
                     break;
                 case "UndoRedoCalled":

@@ -220,6 +220,15 @@ namespace ProjectPlanner.Tests
         }
 
         [Fact]
+        public void TheDemoRefusesToSendChangesAsTheyAreMade()
+        {
+            MakeProject();
+            Settle();
+            form.ProjectProviders.CurrentProvider.RealTimeUpdatesEnabled = true;   // as the server connection "At once"
+            Assert.StartsWith("MessageBox: ", Ok("mnuAddTask", EditDialog("Delta"), Answer(DialogResult.Cancel))[1]);
+        }
+
+        [Fact]
         public void EditCommands()
         {
             MakeProject();
