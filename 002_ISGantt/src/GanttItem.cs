@@ -84,7 +84,9 @@ namespace IS.Gantt
         protected GanttItem(IModelContext context)
             : base(context)
         {
-            InitCtor();
+            // An item made without a model (as the database reader makes it) takes the style it is read with;
+            // one read without a style gets its default when its style is first asked for.
+            InitCtor(context != null);
         }
 
         protected GanttItem(SerializationInfo info, StreamingContext context)
@@ -142,12 +144,12 @@ namespace IS.Gantt
             }
         }
 
-        private void InitCtor()
+        private void InitCtor(bool defaultTemplate = true)
         {
             m_Observable = new Observable<FoundationMessage>();
             m_Observer = new Observable<FoundationMessage>.Observer(OnNext, OnError, OnCompleted);
             Icons = new List<Image>();
-            if (DefaultTemplateStyle != DefaultFormatStyles.Undefined)
+            if (defaultTemplate && DefaultTemplateStyle != DefaultFormatStyles.Undefined)
             {
                 this.SetTemplateFormatStyle(DefaultTemplateStyle);
             }
@@ -628,7 +630,12 @@ namespace IS.Gantt
         [XmlIgnore, Browsable(false)]
         public IFormatStyleWrapper FormatStyleWrapper
         {
-            get { return m_FormatStyleWrapper; }
+            get
+            {
+                if (m_FormatStyleWrapper == null && DefaultTemplateStyle != DefaultFormatStyles.Undefined)
+                    this.SetTemplateFormatStyle(DefaultTemplateStyle);
+                return m_FormatStyleWrapper;
+            }
             set
             {
                 if (ReferenceEquals(m_FormatStyleWrapper, value))
@@ -654,7 +661,7 @@ namespace IS.Gantt
         [XmlIgnore, Browsable(false)]
         public BarFormatStyle FormatStyle
         {
-            get { return m_FormatStyleWrapper?.FormatStyle as BarFormatStyle; }
+            get { return FormatStyleWrapper?.FormatStyle as BarFormatStyle; }
             set
             {
                 if (m_FormatStyleWrapper == null)

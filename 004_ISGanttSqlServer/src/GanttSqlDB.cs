@@ -2348,7 +2348,7 @@ namespace IS.Gantt.SqlServer
 
                         try
                         {
-                            if ((dr["FormatStyleTemplate"].IsNull()) && (!dr["FormatStyle"].IsNull()))
+                            if ((resultGroup.FormatStyleTemplate == null) && (!dr["FormatStyle"].IsNull()))
                             {
                                 resultGroup.FormatStyle = (BarFormatStyle)XmlObjectHelpers.DeserializeFromXml<BarFormatStyle>(dr["FormatStyle"].SafeString());
                             }
@@ -2459,7 +2459,7 @@ namespace IS.Gantt.SqlServer
 
                         try
                         {
-                            if ((dr["FormatStyleTemplate"].IsNull()) && (!dr["FormatStyle"].IsNull()))
+                            if ((resultTask.FormatStyleTemplate == null) && (!dr["FormatStyle"].IsNull()))
                             {
                                 resultTask.FormatStyle = (BarFormatStyle)XmlObjectHelpers.DeserializeFromXml<BarFormatStyle>(dr["FormatStyle"].SafeString());
                             }
