@@ -442,10 +442,15 @@ namespace IS.Gantt
             {
                 if (m_Selected == value)
                     return;
-                m_Selected = value;
                 // The view takes the item into (or out of) its selection, queued while it selects.
+                // Outside a selection the view selects at once and sets this property itself, so
+                // the children a group selects with it join that one selection and do not each
+                // become the last selected item.
                 if (m_ModelContext is ModelClass && m_ModelContext.ControllerStatus != "Loading")
                     Controller?.CurrentView?.EnqueueItemToSelect(this, value);
+                if (m_Selected == value)
+                    return;
+                m_Selected = value;
                 NotifyPropertyChanged("Selected");
             }
         }

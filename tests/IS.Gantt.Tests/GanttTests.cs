@@ -292,5 +292,21 @@ namespace IS.Gantt.Tests
             g.Search();
             Assert.Equal("Beta", g.LastSelectedItem.Text);
         }
+
+        [Fact]
+        public void PhasesMadeOneAfterAnotherDoNotNestIntoThemselves()
+        {
+            foreach (string name in new[] { "P1", "P2", "P3" })
+                using (var dialog = new Dialogs.GroupEditDialog())
+                {
+                    dialog.Edit(g, null);               // New, with the phase made before selected
+                    dialog.Show();
+                    dialog.txtTitle.Text = name;
+                    // the parent page offers none of the items the child items page takes
+                    Assert.DoesNotContain(dialog.ucParentGroup1.ParentGroupKey, g.SelectedItems.Select(i => i.Key));
+                    dialog.cmdOK.PerformClick();
+                }
+            Assert.Equal(new[] { "P1", "P2", "P3" }, g.Groups.Select(p => p.Text).OrderBy(s => s));
+        }
     }
 }
