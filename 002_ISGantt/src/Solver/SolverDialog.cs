@@ -298,8 +298,8 @@ namespace IS.Gantt.Solver
                 }
                 m_Running = false;
                 // m_Running is already false here, so FormClosing takes the branch that restores
-                // sleep, the units rule and AllowEdit.
-                Close();
+                // sleep, the units rule and AllowEdit. The dialog closes once this click is over.
+                BeginInvoke(new Action(Close));
             }
             else
             {
