@@ -180,10 +180,13 @@ namespace ProjectPlanner
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            return !KeepsTextKey(keyData) && base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        internal bool KeepsTextKey(Keys keyData)
+        {
             Keys[] textKeys = { Keys.Delete, Keys.Control | Keys.X, Keys.Control | Keys.C, Keys.Control | Keys.V, Keys.Control | Keys.A, Keys.Control | Keys.Z, Keys.Control | Keys.Y };
-            if (textKeys.Contains(keyData) && this.EnumerateDeepChildrenByBaseClass<TextBoxBase>().Any(box => box.Focused))
-                return false;
-            return base.ProcessCmdKey(ref msg, keyData);
+            return textKeys.Contains(keyData) && this.EnumerateDeepChildrenByBaseClass<TextBoxBase>().Any(box => box.Focused);
         }
 
         /// <summary>

@@ -195,6 +195,15 @@ namespace ProjectPlanner
             }
         }
 
+        /// <summary>
+        /// Under Mono a user control hands a key to the menu shortcuts before its form sees it, so
+        /// the edit keys the form keeps for a focused text box (a cell being edited) stay here too.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return !(ParentForm is MainForm form && form.KeepsTextKey(keyData)) && base.ProcessCmdKey(ref msg, keyData);
+        }
+
         #endregion
 
         #region Event handlers
