@@ -544,11 +544,15 @@ namespace ProjectPlanner
                 {
                     TaskItem task = tasks[row[0]] = GanttControl.AddTask(DateTime.Today, DateTime.Today.AddDays(1), "Job " + row[0]);
                     task.DurationType = TaskItem.DurationTypes.FullWorkingDays;
-                    task.Duration = TimeSpan.FromDays(row[2]);
-                    task.IsMilestone = row[2] == 0;
                     for (int i = 0; i < resources.Length; i++)
                         if (row[3 + i] > 0)
                             task.AddOrUpdateResource(resources[i], (double)row[3 + i] / capacities[i]);
+                    // After the resources, as the task dialog sets it (in an edit, whose end fits the
+                    // work to it): a further resource of a fixed-units task shortens the task.
+                    task.BeginEdit();
+                    task.Duration = TimeSpan.FromDays(row[2]);
+                    task.EndEdit();
+                    task.IsMilestone = row[2] == 0;
                 }
                 foreach (int[] row in section("PRECEDENCE RELATIONS:"))     // job, modes, count, successors
                     foreach (int successor in row.Skip(3))

@@ -467,15 +467,16 @@ namespace ProjectPlanner.Tests
             Ok("mnuRandomDeleteTest");
             Assert.Empty(g.Tasks);
 
-            // A PSPLIB instance: jobs 2 and 3 follow the start job 1 and precede the end job 4.
+            // A PSPLIB instance: jobs 2 and 3 follow the start job 1 and precede the end job 4; job 3 uses both resources.
             string instance = Path.Combine(dir, "j1.sm");
             File.WriteAllText(instance, "PRECEDENCE RELATIONS:\njobnr. #modes #successors successors\n 1 1 2 2 3\n 2 1 1 4\n 3 1 1 4\n 4 1 0\n" +
-                "****\nREQUESTS/DURATIONS:\njobnr. mode duration R 1\n----\n 1 1 0 0\n 2 1 3 2\n 3 1 2 4\n 4 1 0 0\n****\nRESOURCEAVAILABILITIES:\n R 1\n 4\n****\n");
+                "****\nREQUESTS/DURATIONS:\njobnr. mode duration R 1 R 2\n----\n 1 1 0 0 0\n 2 1 3 2 0\n 3 1 2 4 2\n 4 1 0 0 0\n****\nRESOURCEAVAILABILITIES:\n R 1 R 2\n 4 4\n****\n");
             Ok("mnuOpenKolischInstanz", FileName(instance));        // the demo asks to save nothing
             Assert.Equal(4, g.Tasks.Count);
             Assert.True(Task("Job 1").IsMilestone && !Task("Job 2").IsMilestone);
             Assert.Equal(new[] { "Job 2", "Job 3" }, Task("Job 4").Predecessors.Select(r => r.Predecessor.Text).OrderBy(t => t));
             Assert.Equal(0.5, Task("Job 2").Resources.Single().Unit);
+            Assert.Equal(new[] { 3.0, 2.0 }, new[] { Task("Job 2").Duration.TotalDays, Task("Job 3").Duration.TotalDays });  // n periods, n days
             Assert.True(Task("Job 4").StartDate >= Task("Job 2").EndDate);
         }
 
