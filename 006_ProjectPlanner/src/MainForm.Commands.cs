@@ -585,6 +585,8 @@ namespace ProjectPlanner
                 m_TestRunning = false;
                 ShowStatus();
                 UpdateMenu();
+                // The steps change items without a repaint of the chart.
+                GanttControl.Invalidate();
             }
         }
 
