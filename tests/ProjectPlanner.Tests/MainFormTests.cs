@@ -425,7 +425,7 @@ namespace ProjectPlanner.Tests
             Directory.CreateDirectory(excel);
             Environment.SetEnvironmentVariable("EXCEL_STANDIN_DIR", excel);
             // The export runs beside the dialog, which closes itself once it is done.
-            Assert.Equal(new[] { "MsExcelExportDialog", "MessageBox: Export of project successful." }, Run(buttons[3], dialog =>
+            Assert.Equal(new[] { "MsExcelExportDialog", $"MessageBox: Export of project successful ({g.Tasks.Count} lines)." }, Run(buttons[3], dialog =>
             {
                 ((EditFormBase)dialog).cmdOK.PerformClick();
                 while (dialog.Visible)

@@ -822,7 +822,7 @@ namespace ProjectPlanner.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Export of project successful..
+        ///   Looks up a localized string similar to Export of project successful ({0} lines)..
         /// </summary>
         internal static string CSVExportSuccess {
             get {
