@@ -228,8 +228,12 @@ namespace IS.Gantt.Dialogs.EditControls
             if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Detached)
                 return false;
             foreach (DataColumn column in row.Table.Columns)
-                if (!Equals(row[column], column.DefaultValue) && !Equals(row[column], ""))
+            {
+                // An enum column holds its underlying number, while its default stays the enum.
+                object value = column.DataType.IsEnum && row[column] != DBNull.Value ? Enum.ToObject(column.DataType, row[column]) : row[column];
+                if (!Equals(value, column.DefaultValue) && !Equals(value, ""))
                     return false;
+            }
             return true;
         }
 
