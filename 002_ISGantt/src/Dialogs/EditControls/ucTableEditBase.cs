@@ -244,10 +244,14 @@ namespace IS.Gantt.Dialogs.EditControls
                 foreach (DataGridViewRow dr in GRD.SelectedRows)
                 {
                     // The placeholder row can be selected along with real rows, and it is skipped
-                    // here.
+                    // here. Mono's Rows.Remove drops only the grid row, so the bound row is
+                    // removed from the list.
                     if (dr != null && dr.IsNewRow == false)
-                        GRD.Rows.Remove(dr);
+                        m_BindingSource.Remove(dr.DataBoundItem);
                 }
+                // Mono opens the editor on the next row while the deleted row still answers for
+                // it, so the editor is empty and OK would commit that; it takes the row's value.
+                GRD.RefreshEdit();
 
             }
             if (GRD.CurrentRow != null && GRD.CurrentRow.IsNewRow)
