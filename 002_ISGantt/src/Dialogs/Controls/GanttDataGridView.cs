@@ -385,6 +385,9 @@ namespace IS.Gantt.Dialogs.Controls
             base.OnUserAddedRow(e);
         }
 
+        private static readonly System.Reflection.FieldInfo m_NewRowEditing = typeof(DataGridView).GetField("new_row_editing",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress,
               bool validateCurrentCell, bool throughMouseClick)
         {
@@ -407,6 +410,12 @@ namespace IS.Gantt.Dialogs.Controls
                 }
                 return true;
             }
+            // Mono still takes a row added before for the one being added once the new-row line is
+            // below it again; entering the line then adds no list item and each entry in it fails
+            // ("Object reference not set"). The flag is cleared, so that the line adds its row.
+            if (m_NewRowEditing != null && rowIndex >= 0 && rowIndex == NewRowIndex && rowIndex != CurrentCellAddress.Y
+                && DataSource != null && Rows[rowIndex].DataBoundItem == null)
+                m_NewRowEditing.SetValue(this, false);
             try
             {
                 return base.SetCurrentCellAddressCore(columnIndex, rowIndex,
