@@ -27,8 +27,11 @@ namespace IS.Gantt.Dialogs.Controls
             DataGridViewComboBoxEditingControl ctl = this.DataGridView.EditingControl as DataGridViewComboBoxEditingControl;
             ctl.DropDownStyle = m_DropDownStyle;
             // Mono selects nothing for a bound list, so the entry showing the cell's text is
-            // selected here.
-            ctl.SelectedIndex = ctl.FindStringExact(Convert.ToString(initialFormattedValue));
+            // selected here. For an empty cell Mono moves the list to its first entry and selects
+            // that, which a second setting no longer does.
+            int index = ctl.FindStringExact(Convert.ToString(initialFormattedValue));
+            ctl.SelectedIndex = index;
+            ctl.SelectedIndex = index;
         }
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
