@@ -205,7 +205,7 @@ namespace IS.Gantt.Dialogs.EditControls
         public override bool IsValid()
         {
             // Forces a repaint so pending visual state is flushed before the dialog accepts the
-            // values. Validation itself always succeeds here.
+            // values. Validation fails only for a row that breaks the table's key.
             GRD.Update();
             // The open edit is committed. Mono's grid starts a new row after each entry, also on
             // pages never visited; added rows left at their defaults are dropped, since their
@@ -219,7 +219,17 @@ namespace IS.Gantt.Dialogs.EditControls
             for (int i = m_DataTable == null ? -1 : m_DataTable.DefaultView.Count - 1; i >= 0; i--)
                 if (IsEmptyRow(m_DataTable.DefaultView[i].Row))
                     m_DataTable.DefaultView[i].Delete();
-            m_BindingSource.EndEdit();
+            try
+            {
+                m_BindingSource.EndEdit();
+            }
+            catch (Exception ex)
+            {
+                // A row that breaks the table's key, such as an entry chosen twice, takes the
+                // grid's data-error path, as when the row is left, and the dialog stays open.
+                GRD.RaiseDataError(false, new DataGridViewDataErrorEventArgs(ex, 0, m_BindingSource.Position, DataGridViewDataErrorContexts.Commit));
+                return false;
+            }
             return true;
         }
 
