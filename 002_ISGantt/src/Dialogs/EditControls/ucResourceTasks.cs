@@ -55,7 +55,8 @@ namespace IS.Gantt.Dialogs.EditControls
 			GRD.Columns.Clear();
 			BindGridToTable();
 
-			DataGridViewComboBoxColumn cbCol = new DataGridViewComboBoxColumn();
+			DataGridViewComboBoxColumnEx cbCol = new DataGridViewComboBoxColumnEx();
+			cbCol.DropDownStyle = ComboBoxStyle.DropDownList;
 			cbCol.Name = "Task";
 			cbCol.DataPropertyName = KeyColumnName;
 			cbCol.HeaderText = Properties.Resources.ColumnHeader_Task;
