@@ -75,9 +75,19 @@ namespace IS.Gantt.Dialogs
             // ResumeItemLayout, including the early failure return.
             this.m_GanttControl.SuspendItemLayout();
 
-            if (!base.SaveValues(FinalSave)) {
+            try
+            {
+                if (!base.SaveValues(FinalSave)) {
+                    this.m_GanttControl.ResumeItemLayout(false);
+                    return false;
+                }
+            }
+            catch
+            {
+                // A page that throws would leave the layout suspended, and new items would no
+                // longer show for the rest of the session.
                 this.m_GanttControl.ResumeItemLayout(false);
-                return false;
+                throw;
             }
 
 			// update the group item

@@ -172,10 +172,20 @@ namespace IS.Gantt.Dialogs
             // call ResumeItemLayout, as the failure branch does.
             m_GanttControl.SuspendItemLayout();
 
-            if (!base.SaveValues(FinalSave))
+            try
             {
+                if (!base.SaveValues(FinalSave))
+                {
+                    m_GanttControl.ResumeItemLayout(false);
+                    return false;
+                }
+            }
+            catch
+            {
+                // A page that throws would leave the layout suspended, and new items would no
+                // longer show for the rest of the session.
                 m_GanttControl.ResumeItemLayout(false);
-                return false;
+                throw;
             }
 
             ResourceItem resourceItem = (ResourceItem)m_Item;

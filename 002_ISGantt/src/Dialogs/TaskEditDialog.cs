@@ -463,11 +463,22 @@ namespace IS.Gantt.Dialogs
 
             // If the base save fails, the edit is cancelled and nothing from this dialog is
             // applied.
-            if (!base.SaveValues(FinalSave))
+            try
             {
+                if (!base.SaveValues(FinalSave))
+                {
+                    xTask.CancelEdit();
+                    this.m_GanttControl.ResumeItemLayout(false);
+                    return false;
+                }
+            }
+            catch
+            {
+                // A page that throws would leave the layout suspended, and new items would no
+                // longer show for the rest of the session.
                 xTask.CancelEdit();
                 this.m_GanttControl.ResumeItemLayout(false);
-                return false;
+                throw;
             }
 
             if (m_GanttControl.DiagramType != GanttControl.DiagramTypes.ResourcePlan)

@@ -161,7 +161,8 @@ namespace IS.Gantt.Dialogs.EditControls
             dataGridViewTextBoxColumn2.MinimumWidth = dataGridViewTextBoxColumn.Width;
             this.GRD.Columns.Add(dataGridViewTextBoxColumn2);
             dataGridViewTextBoxColumn2.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            DataGridViewComboBoxColumn dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn();
+            IS.Gantt.Dialogs.Controls.DataGridViewComboBoxColumnEx dataGridViewComboBoxColumn = new IS.Gantt.Dialogs.Controls.DataGridViewComboBoxColumnEx();
+            dataGridViewComboBoxColumn.DropDownStyle = ComboBoxStyle.DropDownList;
             dataGridViewComboBoxColumn.Name = "AvailabilityMode";
             dataGridViewComboBoxColumn.DataPropertyName = "AvailabilityMode";
             dataGridViewComboBoxColumn.HeaderText = Properties.Resources.ColumnHeader_Mode;
