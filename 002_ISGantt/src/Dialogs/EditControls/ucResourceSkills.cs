@@ -135,9 +135,11 @@ namespace IS.Gantt.Dialogs.EditControls
 
 		private void cmdCheckNone_Click(object sender, EventArgs e)
 		{
-			foreach (int checkedIndex in clbSkills.CheckedIndices)
+			// Under Mono CheckedIndices is the live list, which each unticking changes, so every
+			// item is unticked as Check all ticks them.
+			for (int i = 0; i < clbSkills.Items.Count; i++)
 			{
-				clbSkills.SetItemChecked(checkedIndex, false);
+				clbSkills.SetItemChecked(i, false);
 			}
 			SetModified();
 			EnableControls();
