@@ -375,8 +375,17 @@ namespace IS.Gantt.Dialogs.Controls
             this.SafeBeginInvoke(grd => grd.MoveToRowIndexCore(RowIndex));
         }
 
+        // The row a move of the current cell goes to, while the move runs.
+        private int m_MoveDepth;
+        private int m_MoveTargetRow = -1;
+
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
+            // Mono also passes over the new-row line after an entry in the row being added, while
+            // the move goes to another cell; a row added then is committed empty and collides with
+            // the next one. A row is added only when the move goes to the line.
+            if (m_MoveDepth > 0 && m_MoveTargetRow != e.Row.Index)
+                return;
             // Mono removes the new-row placeholder here while the current cell is on it; moving
             // off the removed row cancels the new row and adds it once more, which leaves an
             // empty row behind. So the placeholder is left first, and the grid then moves onto
@@ -416,6 +425,8 @@ namespace IS.Gantt.Dialogs.Controls
             if (m_NewRowEditing != null && rowIndex >= 0 && rowIndex == NewRowIndex && rowIndex != CurrentCellAddress.Y
                 && DataSource != null && Rows[rowIndex].DataBoundItem == null)
                 m_NewRowEditing.SetValue(this, false);
+            if (m_MoveDepth++ == 0)
+                m_MoveTargetRow = rowIndex;
             try
             {
                 return base.SetCurrentCellAddressCore(columnIndex, rowIndex,
@@ -424,6 +435,10 @@ namespace IS.Gantt.Dialogs.Controls
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                m_MoveDepth--;
             }
         }
 
