@@ -8,8 +8,8 @@ using Xunit;
 namespace IS.Gantt.Tests
 {
     /// <summary>
-    /// The task dialog's Resources page as a user fills it: the rows chosen in the grid's combo
-    /// cells reach the task when OK is pressed.
+    /// The task dialog's Dependencies page as a user fills it: the entry chosen in the combo cell
+    /// of the new-row line, the move on to the relation type, the next new-row line, then OK.
     /// </summary>
     public class DialogGridTests : IDisposable
     {
@@ -27,38 +27,45 @@ namespace IS.Gantt.Tests
                 Application.DoEvents();
         }
 
-        // Opens the task's dialog on its Resources page and chooses each resource in a new row.
-        private TaskEditDialog ChooseResources(TaskItem task, params string[] texts)
+        // Chooses the entry in the current cell's drop-down.
+        private static void Choose(DataGridView grid, Func<ComboBox, int> index)
         {
-            var dialog = new TaskEditDialog();
-            dialog.Edit(g, task);
-            dialog.Show();
-            dialog.tabMain.SelectedTab = (TabPage)dialog.ucTaskResources1.Parent;
+            grid.BeginEdit(true);
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = index(combo);
             Pump();
-            DataGridView grid = dialog.ucTaskResources1.GRD;
-            grid.Focus();
-            foreach (string text in texts)
-            {
-                grid.CurrentCell = grid[0, grid.NewRowIndex];
-                grid.BeginEdit(true);
-                var combo = (ComboBox)grid.EditingControl;
-                combo.SelectedIndex = combo.FindStringExact(text);
-                Pump();
-            }
-            return dialog;
         }
 
         [Fact]
-        public void TwoChosenResourcesAreAssigned()
+        public void ChosenPredecessorsAndRelationTypeAreKept()
         {
             g.CreateControl();
-            g.AddResource("Alice", "", 20);
-            g.AddResource("Bob", "", 20);
-            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
+            DateTime start = new DateTime(2024, 1, 2, 8, 0, 0), end = start.AddHours(9);
+            g.AddTask(start, end, "Beta");
+            g.AddTask(start, end, "Gamma");
+            TaskItem alpha = g.AddTask(start, end, "Alpha");
 
-            using (TaskEditDialog dialog = ChooseResources(task, "Alice", "Bob"))
+            using (var dialog = new TaskEditDialog())
+            {
+                dialog.Edit(g, alpha);
+                dialog.Show();
+                dialog.tabMain.SelectedTab = (TabPage)dialog.ucTaskDependencies1.Parent;
+                Pump();
+                DataGridView grid = dialog.ucTaskDependencies1.GRD;
+                grid.Focus();
+                foreach (string text in new[] { "Beta", "Gamma" })
+                {
+                    grid.CurrentCell = grid[0, grid.NewRowIndex];
+                    Choose(grid, combo => combo.FindStringExact(text));
+                    // On to the relation type, which Gamma's row changes to start-start.
+                    grid.CurrentCell = grid[2, grid.CurrentCell.RowIndex];
+                    Pump();
+                }
+                Choose(grid, combo => (int)TaskRelationTypes.StartStart);
                 dialog.cmdOK.PerformClick();
-            Assert.Equal(new[] { "Alice", "Bob" }, task.Resources.Cast<ResourceRelation>().Select(r => r.Resource.Text).OrderBy(t => t));
+            }
+            Assert.Equal(new[] { "Beta:EndStart", "Gamma:StartStart" },
+                alpha.Dependencies.Select(r => r.Predecessor.Text + ":" + r.TaskRelationType).OrderBy(t => t));
         }
     }
 }
