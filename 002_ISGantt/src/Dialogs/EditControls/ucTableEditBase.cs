@@ -205,7 +205,7 @@ namespace IS.Gantt.Dialogs.EditControls
         public override bool IsValid()
         {
             // Forces a repaint so pending visual state is flushed before the dialog accepts the
-            // values. Validation itself always succeeds here.
+            // values. Validation fails only for a row that breaks the table's key.
             GRD.Update();
             // The open edit is committed. Mono's grid starts a new row after each entry, also on
             // pages never visited; added rows left at their defaults are dropped, since their
@@ -219,7 +219,17 @@ namespace IS.Gantt.Dialogs.EditControls
             for (int i = m_DataTable == null ? -1 : m_DataTable.DefaultView.Count - 1; i >= 0; i--)
                 if (IsEmptyRow(m_DataTable.DefaultView[i].Row))
                     m_DataTable.DefaultView[i].Delete();
-            m_BindingSource.EndEdit();
+            try
+            {
+                m_BindingSource.EndEdit();
+            }
+            catch (Exception ex)
+            {
+                // A row that breaks the table's key, such as an entry chosen twice, takes the
+                // grid's data-error path, as when the row is left, and the dialog stays open.
+                GRD.RaiseDataError(false, new DataGridViewDataErrorEventArgs(ex, 0, m_BindingSource.Position, DataGridViewDataErrorContexts.Commit));
+                return false;
+            }
             return true;
         }
 
@@ -228,8 +238,12 @@ namespace IS.Gantt.Dialogs.EditControls
             if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Detached)
                 return false;
             foreach (DataColumn column in row.Table.Columns)
-                if (!Equals(row[column], column.DefaultValue) && !Equals(row[column], ""))
+            {
+                // An enum column holds its underlying number, while its default stays the enum.
+                object value = column.DataType.IsEnum && row[column] != DBNull.Value ? Enum.ToObject(column.DataType, row[column]) : row[column];
+                if (!Equals(value, column.DefaultValue) && !Equals(value, ""))
                     return false;
+            }
             return true;
         }
 
@@ -240,10 +254,14 @@ namespace IS.Gantt.Dialogs.EditControls
                 foreach (DataGridViewRow dr in GRD.SelectedRows)
                 {
                     // The placeholder row can be selected along with real rows, and it is skipped
-                    // here.
+                    // here. Mono's Rows.Remove drops only the grid row, so the bound row is
+                    // removed from the list.
                     if (dr != null && dr.IsNewRow == false)
-                        GRD.Rows.Remove(dr);
+                        m_BindingSource.Remove(dr.DataBoundItem);
                 }
+                // Mono opens the editor on the next row while the deleted row still answers for
+                // it, so the editor is empty and OK would commit that; it takes the row's value.
+                GRD.RefreshEdit();
 
             }
             if (GRD.CurrentRow != null && GRD.CurrentRow.IsNewRow)
