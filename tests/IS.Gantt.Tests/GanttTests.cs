@@ -307,6 +307,22 @@ namespace IS.Gantt.Tests
                     dialog.cmdOK.PerformClick();
                 }
             Assert.Equal(new[] { "P1", "P2", "P3" }, g.Groups.Select(p => p.Text).OrderBy(s => s));
+
+            // Insert group with the top-level phase clicked: a top-level phase that holds it
+            g.Controller.LayoutLogicController.PerformRowsUpdate();
+            var top = g.Groups.Single(p => p.ParentItem == null);
+            g.SelectNone();
+            g.SelectItem(top);
+            using (var dialog = new Dialogs.GroupEditDialog())
+            {
+                dialog.Edit(g, null);
+                dialog.Show();
+                dialog.txtTitle.Text = "Outer";
+                Assert.Equal("", dialog.ucParentGroup1.ParentGroupKey);
+                dialog.cmdOK.PerformClick();
+            }
+            Assert.Equal("Outer", ((GroupItem)top.ParentItem).Text);
+            Assert.Null(top.ParentItem.ParentItem);
         }
     }
 }

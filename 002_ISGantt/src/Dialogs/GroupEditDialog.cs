@@ -59,9 +59,10 @@ namespace IS.Gantt.Dialogs
 			base.GetValues();
 
 			this.ucWrappedBarFormatStyle1.FormatStyle = group.FormatStyle;
-			// With no parent group, ParentGroupKey keeps its designer value.
-			if (this.ucGroupChilds1.ParentGroup != null) {
-				this.ucParentGroup1.ParentGroupKey = this.ucGroupChilds1.ParentGroup.Key;
+			// A new group that takes the selected items as children goes where they are: into their
+			// parent group, or to the top level.
+			if (m_IsNew && this.ucGroupChilds1.HasRows) {
+				this.ucParentGroup1.ParentGroupKey = this.ucGroupChilds1.ParentGroup?.Key;
 			}
 		}
 
