@@ -663,7 +663,10 @@ namespace IS.Gantt
             set { FormatStyleWrapper = value; }
         }
 
-        [XmlIgnore, Browsable(false)]
+        /// <summary>
+        /// The item's style; the XML file keeps it while the item has a style of its own.
+        /// </summary>
+        [Browsable(false)]
         public BarFormatStyle FormatStyle
         {
             get { return FormatStyleWrapper?.FormatStyle as BarFormatStyle; }
@@ -674,6 +677,8 @@ namespace IS.Gantt
                 m_FormatStyleWrapper.FormatStyle = value;
             }
         }
+
+        public bool ShouldSerializeFormatStyle() => FormatStyleTemplate == null;
 
         #endregion
 

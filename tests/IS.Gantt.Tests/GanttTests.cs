@@ -235,6 +235,12 @@ namespace IS.Gantt.Tests
             g.CalendarList.Add(holidays);
             a.CalendarKey = holidays.Key;
             b.SetGroup(g.AddGroup("G"));
+            // A gets an own style as the Format page's "Individual style" saves it, B a template colour.
+            var own = (BarFormatStyle)a.FormatStyle.Clone();
+            own.TemplateAttributes = null;
+            own.BackgroundStyle.Color = Color.Chartreuse;
+            a.FormatStyle = own;
+            b.FormatStyleWrapper.BackColor = Color.Brown;
 
             string file = Path.GetTempFileName();
             try
@@ -254,6 +260,8 @@ namespace IS.Gantt.Tests
                     Assert.Equal("G", ((GroupItem)b2.ParentItem).Text);
                     Assert.False(loaded.CalendarList.FindItemByKey(a2.CalendarKey).IsWorkingDay(D(10, 9)));
                     Assert.Equal(g.Model.TotalCost(), loaded.Model.TotalCost());
+                    Assert.Equal(Color.Chartreuse.ToArgb(), a2.GetBackColor(255).ToArgb());
+                    Assert.Equal(Color.Brown.ToArgb(), b2.GetBackColor(255).ToArgb());
                     loaded.Controller.Dispose();
                 }
             }
