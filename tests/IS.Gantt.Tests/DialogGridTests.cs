@@ -8,8 +8,8 @@ using Xunit;
 namespace IS.Gantt.Tests
 {
     /// <summary>
-    /// The task dialog's Dependencies page as a user fills it: the entry chosen in the combo cell
-    /// of the new-row line, the move on to the relation type, the next new-row line, then OK.
+    /// The task dialog's grids as a user fills them: the entry chosen in the combo cell of the
+    /// new-row line, the move on to the next cell, then OK.
     /// </summary>
     public class DialogGridTests : IDisposable
     {
@@ -66,6 +66,36 @@ namespace IS.Gantt.Tests
             }
             Assert.Equal(new[] { "Beta:EndStart", "Gamma:StartStart" },
                 alpha.Dependencies.Select(r => r.Predecessor.Text + ":" + r.TaskRelationType).OrderBy(t => t));
+        }
+
+        [Fact]
+        public void ResourceChosenTwiceIsDiscardedOnOkAndTheNextOkSaves()
+        {
+            g.CreateControl();
+            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
+            task.AddOrUpdateResource(g.AddResource("Res1", "", 20));
+            task.AddOrUpdateResource(g.AddResource("Res2", "", 20));
+
+            using (var dialog = new TaskEditDialog())
+            {
+                dialog.Edit(g, task);
+                dialog.Show();
+                dialog.tabMain.SelectedTab = (TabPage)dialog.ucTaskResources1.Parent;
+                Pump();
+                DataGridView grid = dialog.ucTaskResources1.GRD;
+                // Answers "Discard the entry?" with Yes: a handler after the page's own cancels.
+                grid.DataError += (s, e) => e.Cancel = true;
+                grid.Focus();
+                grid.CurrentCell = grid[0, grid.NewRowIndex];
+                Choose(grid, combo => combo.FindStringExact("Res1"));
+                grid.CurrentCell = grid[1, grid.CurrentCell.RowIndex];
+                Pump();
+                dialog.cmdOK.PerformClick();
+                Assert.False(dialog.OkPressed);
+                dialog.cmdOK.PerformClick();
+                Assert.True(dialog.OkPressed);
+            }
+            Assert.Equal(new[] { "Res1", "Res2" }, task.Resources.Cast<ResourceRelation>().Select(r => r.Resource.Text).OrderBy(t => t));
         }
     }
 }

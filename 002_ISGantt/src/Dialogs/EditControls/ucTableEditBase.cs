@@ -226,8 +226,16 @@ namespace IS.Gantt.Dialogs.EditControls
             catch (Exception ex)
             {
                 // A row that breaks the table's key, such as an entry chosen twice, takes the
-                // grid's data-error path, as when the row is left, and the dialog stays open.
-                GRD.RaiseDataError(false, new DataGridViewDataErrorEventArgs(ex, 0, m_BindingSource.Position, DataGridViewDataErrorContexts.Commit));
+                // grid's data-error path, as when the row is left, and the dialog stays open. The
+                // row is no longer the grid's own edit, so a discard (Yes) closes the editor the
+                // reset of the bindings opened and cancels the row in the binding source.
+                var args = new DataGridViewDataErrorEventArgs(ex, 0, m_BindingSource.Position, DataGridViewDataErrorContexts.Commit);
+                GRD.RaiseDataError(false, args);
+                if (args.Cancel)
+                {
+                    GRD.CancelEdit();
+                    m_BindingSource.CancelEdit();
+                }
                 return false;
             }
             return true;
