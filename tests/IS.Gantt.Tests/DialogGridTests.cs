@@ -36,6 +36,18 @@ namespace IS.Gantt.Tests
             Pump();
         }
 
+        // Opens the dialog on the item and shows the page's grid, focused, as a click on its tab does.
+        private DataGridView ShowPage(TaskEditDialog dialog, TaskItem item, Func<TaskEditDialog, Dialogs.EditControls.ucTableEditBase> page)
+        {
+            dialog.Edit(g, item);
+            dialog.Show();
+            dialog.tabMain.SelectedTab = (TabPage)page(dialog).Parent;
+            Pump();
+            DataGridView grid = page(dialog).GRD;
+            grid.Focus();
+            return grid;
+        }
+
         [Fact]
         public void ChosenPredecessorsAndRelationTypeAreKept()
         {
@@ -47,12 +59,7 @@ namespace IS.Gantt.Tests
 
             using (var dialog = new TaskEditDialog())
             {
-                dialog.Edit(g, alpha);
-                dialog.Show();
-                dialog.tabMain.SelectedTab = (TabPage)dialog.ucTaskDependencies1.Parent;
-                Pump();
-                DataGridView grid = dialog.ucTaskDependencies1.GRD;
-                grid.Focus();
+                DataGridView grid = ShowPage(dialog, alpha, d => d.ucTaskDependencies1);
                 foreach (string text in new[] { "Beta", "Gamma" })
                 {
                     grid.CurrentCell = grid[0, grid.NewRowIndex];
@@ -78,14 +85,9 @@ namespace IS.Gantt.Tests
 
             using (var dialog = new TaskEditDialog())
             {
-                dialog.Edit(g, task);
-                dialog.Show();
-                dialog.tabMain.SelectedTab = (TabPage)dialog.ucTaskResources1.Parent;
-                Pump();
-                DataGridView grid = dialog.ucTaskResources1.GRD;
+                DataGridView grid = ShowPage(dialog, task, d => d.ucTaskResources1);
                 // Answers "Discard the entry?" with Yes: a handler after the page's own cancels.
                 grid.DataError += (s, e) => e.Cancel = true;
-                grid.Focus();
                 grid.CurrentCell = grid[0, grid.NewRowIndex];
                 Choose(grid, combo => combo.FindStringExact("Res1"));
                 grid.CurrentCell = grid[1, grid.CurrentCell.RowIndex];
