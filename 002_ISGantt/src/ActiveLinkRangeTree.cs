@@ -60,8 +60,8 @@ namespace IS.Gantt
             {
                 lock (SyncObject)
                 {
-                    // The query is deferred, so the lock covers only building it, not enumeration.
-                    return m_Dict.Values.Where(v => v != null && v.Item != null).Select(v => v.Item).Cast<T>();
+                    // The result is copied inside the lock, so enumeration does not touch the dictionary.
+                    return m_Dict.Values.Where(v => v != null && v.Item != null).Select(v => v.Item).Cast<T>().ToList();
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace IS.Gantt
         {
             lock (SyncObject)
             {
-                return m_Dict.Values.Where(v => v != null && v.Item != null).Select(v => v.Item).Cast<T>().OrderBy(s => s, comparer);
+                return m_Dict.Values.Where(v => v != null && v.Item != null).Select(v => v.Item).Cast<T>().OrderBy(s => s, comparer).ToList();
             }
         }
         #endregion
