@@ -29,9 +29,10 @@ namespace IS.Gantt.Api
             var baseline = coll.FindItemByKey(key);
             if (baseline == null)
             {
-                // A new baseline is created in the collection's model context and added before its
-                // fields are set.
+                // A new baseline is created in the collection's model context, given the key, and
+                // added before its other fields are set.
                 baseline = new ProjectBaseline(coll.ModelContext);
+                baseline.Key = key;
                 coll.Add(baseline);
             }
             // Every call overwrites all four fields. Updating only the text therefore also resets
