@@ -468,8 +468,8 @@ namespace IS.Gantt
 		#region Format Style
 		/// <summary>
 		/// The image and custom blends are shared by reference, not duplicated; the source and the
-		/// target refer to the same Image, so disposing one style disposes the image used by the
-		/// other.
+		/// target refer to the same Image, so disposing one style leaves the image used by the
+		/// other intact.
 		/// </summary>
 		public override object CopyTo(FoundationItem retval, IModelContext targetContext)
 		{
@@ -493,9 +493,9 @@ namespace IS.Gantt
 
 		protected override void CleanupManagedResources()
 		{
-			// Disposes the image even when it is shared with a copy made by CopyTo or was supplied
-			// by the caller.
-			if (m_Image != null) {m_Image.Dispose(); }
+			// Only releases the reference; the image may be shared with a copy made by CopyTo or
+			// be supplied by the caller, so it is not disposed here.
+			m_Image = null;
 			base.CleanupManagedResources ();
 		}
 		#endregion
