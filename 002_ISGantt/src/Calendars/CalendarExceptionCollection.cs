@@ -109,12 +109,16 @@ namespace IS.Gantt.Calendars
     protected override void InsertItem(int index, CalendarException item)
     {
       // Enforces one exception per date: an existing entry for this date is dropped before the new
-      // item goes in. IndexOf looks up the incoming item, not the cached one, so the list entry
-      // removed depends on how CalendarException compares equal.
+      // item goes in.
       if (DateCache.ContainsKey(item.Date))
       {
+        int existingIndex = IndexOf(DateCache[item.Date]);
         this.RemoveItemFromCache(item);
-        this.RemoveItem(IndexOf(item));
+        this.RemoveItem(existingIndex);
+        if (existingIndex < index)
+        {
+          index--;
+        }
       }
       // The cache is updated before the base insert so that lookups made during change
       // notifications already see the item.
