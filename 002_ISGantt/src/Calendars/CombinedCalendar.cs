@@ -378,12 +378,12 @@ namespace IS.Gantt.Calendars
             for (int j = c2searchedfrom; j < c2.Count; j++)
             {
               WorkingHour w2 = c2[j];
-              // w1 lies inside w2: the whole of w1 is kept. w2 may still overlap the next w1, but
-              // the search moves past it.
+              // w1 lies inside w2: the whole of w1 is kept. w2 may still overlap the next w1, so
+              // the search resumes from it.
               if (w1.StartHour >= w2.StartHour && w1.EndHour <= w2.EndHour)
               {
                 result.Add(new WorkingHour(w1.StartHour, w1.EndHour));
-                c2searchedfrom = j + 1;
+                c2searchedfrom = j;
                 break;
               }
               else if (w1.StartHour <= w2.StartHour && w1.EndHour >= w2.EndHour)
@@ -399,7 +399,7 @@ namespace IS.Gantt.Calendars
               else if (w2.StartHour < w1.EndHour && w2.EndHour >= w1.EndHour)
               {
                 result.Add(new WorkingHour(w2.StartHour, w1.EndHour));
-                c2searchedfrom = j + 1;
+                c2searchedfrom = j;
                 break;
               }
             }
