@@ -179,8 +179,8 @@ namespace IS.Gantt.Calendars
 
 				WorkingHourCollection retVal = new WorkingHourCollection();
 				// if the unavailability covers the whole day, track it as an unavailable date...
-				if (!lstUnavailableAllocations.IsNullOrEmpty() && lstUnavailableAllocations.First().StartDate <= dtStart
-					&& lstUnavailableAllocations.Last().EndDate >= dtEnd)
+				if (!lstUnavailableAllocations.IsNullOrEmpty()
+					&& lstUnavailableAllocations.Any(u => u.StartDate <= dtStart && u.EndDate >= dtEnd))
 					return retVal;
 
 				// The base hours are added with AddRangeCloned so that the trimming below works on
@@ -231,7 +231,7 @@ namespace IS.Gantt.Calendars
 								else if (a.StartDate > hStart && a.StartDate < hEnd)
 								{
 									h.StartHour = KsFoundationExtensions.Max(a.StartDate, hStart).TimeOfDay.TotalHours;
-									h.EndHour = KsFoundationExtensions.Min(a.EndDate, hEnd).TimeOfDay.TotalHours;
+									h.EndHour = (KsFoundationExtensions.Min(a.EndDate, hEnd) - dtStart).TotalHours;
 									bDirty = true;
 									break;
 								}
