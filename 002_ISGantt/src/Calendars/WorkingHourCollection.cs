@@ -117,7 +117,8 @@ namespace IS.Gantt.Calendars
         /// <returns></returns>
         public double TotalHours()
         {
-            // The cached sum is returned until an insert, remove, set or clear marks it dirty.
+            // The cached sum is returned until an insert, remove, set, clear or hour change marks
+            // it dirty.
             if (!TotalHoursCacheDirty)
                 return TotalHoursCache;
 
@@ -144,6 +145,28 @@ namespace IS.Gantt.Calendars
             // deserialization.
             TotalHoursCacheDirty = true;
         }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            foreach (WorkingHour item in this)
+                WatchItem(item, true);
+        }
+
+        /// <summary>
+        /// Starts or stops listening to hour changes of an item so the cached total is marked dirty.
+        /// </summary>
+        private void WatchItem(WorkingHour item, bool watch)
+        {
+            item.PropertyChanged -= Item_PropertyChanged;
+            if (watch)
+                item.PropertyChanged += Item_PropertyChanged;
+        }
+
+        private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            TotalHoursCacheDirty = true;
+        }
         #endregion
 
         #region Overrides
@@ -159,6 +182,7 @@ namespace IS.Gantt.Calendars
             // The item is inserted first so CheckOverlaps can compare it with the others.
             // CheckOverlaps may then remove it again if an existing interval already covers it.
             base.InsertItem(index, item);
+            WatchItem(item, true);
             CheckOverlaps(item);
             // Set after merging, because merging changes the item's hours and removes other items.
             TotalHoursCacheDirty = true;
@@ -166,18 +190,23 @@ namespace IS.Gantt.Calendars
 
         protected override void RemoveItem(int index)
         {
+            WatchItem(this[index], false);
             base.RemoveItem(index);
             TotalHoursCacheDirty = true;
         }
 
         protected override void SetItem(int index, WorkingHour item)
         {
+            WatchItem(this[index], false);
             base.SetItem(index, item);
+            WatchItem(item, true);
             TotalHoursCacheDirty = true;
         }
 
         protected override void ClearItems()
         {
+            foreach (WorkingHour item in this)
+                WatchItem(item, false);
             base.ClearItems();
             TotalHoursCacheDirty = true;
         }
