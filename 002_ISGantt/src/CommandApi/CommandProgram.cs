@@ -131,6 +131,8 @@ namespace IS.Gantt.CommandApi
                 }
 
             }
+            if (!this.m_BreakFlag)
+                this.m_IsRunning = false;
             Console.WriteLine("Program end.");
             this.OnAfterRun();
 
