@@ -48,7 +48,7 @@ namespace IS.Gantt.CommandApi
                 {
                     return UserConnectionStatus.Offline;
                 }
-                else if (!this.m_LastActivity.IsDefined() || (DateTime.Now - this.m_LastActivity).TotalMinutes > 5d)
+                else if (!this.m_LastActivity.IsDefined() || (DateTime.UtcNow - this.m_LastActivity).TotalMinutes > 5d)
                 {
                     return UserConnectionStatus.Away;
                 }
@@ -604,7 +604,7 @@ namespace IS.Gantt.CommandApi
 
             str.Append("}");
 
-            return str.ToString(0, str.Length - 1);
+            return str.ToString();
         }
     }
 }
