@@ -116,17 +116,19 @@ namespace IS.Gantt.Controller
         public void PerformUpdate()
         {
             // An items update also rebuilds rows, so a rows update only runs when no items update
-            // is pending. Both counters are cleared afterwards.
-            if (this.iNeedsItemsUpdate > 0)
+            // is pending. Both counters are cleared first, so a request deferred by the update is kept.
+            bool needsItems = this.iNeedsItemsUpdate > 0;
+            bool needsRows = this.iNeedsRowsUpdate > 0;
+            this.iNeedsItemsUpdate = 0;
+            this.iNeedsRowsUpdate = 0;
+            if (needsItems)
             {
                 this.PerformItemsAndRowsUpdate(null);
             }
-            else if (this.iNeedsRowsUpdate > 0)
+            else if (needsRows)
             {
                 this.PerformRowsUpdate();
             }
-            this.iNeedsItemsUpdate = 0;
-            this.iNeedsRowsUpdate = 0;
         }
 
         /// <summary>
