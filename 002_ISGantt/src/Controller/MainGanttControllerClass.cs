@@ -113,7 +113,6 @@ namespace IS.Gantt.Controller
 				: base(model)
 		{
 			ControllerStatus = "Initializing";
-			m_GanttControl = gantt;
 			// A model passed in is not added here as a subcontroller; only a model created here is
 			// registered.
 			if (model == null)
@@ -126,6 +125,7 @@ namespace IS.Gantt.Controller
 			AddSubcontroller(new MetricsControllerClass());
 			AddSubcontroller(new SuspensionControllerClass());
 			AddSubcontroller(new GanttSettingsController());
+			GanttControl = gantt;
 
 			// Sets an undo point each time it is pulsed; the pulser runs from construction until
 			// CleanupManagedResources disposes it.
