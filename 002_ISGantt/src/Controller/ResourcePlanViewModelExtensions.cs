@@ -52,6 +52,7 @@ namespace IS.Gantt.Controller
           foreach (TaskItem ti in ri.ChildItems)
           {
             ti.SubRowIndex = 0;
+            ti.SetRuleErrors();
           }
 
           // The tree yields tasks ordered by start date; the early break below relies on that
