@@ -172,9 +172,14 @@ namespace IS.Gantt.Controller
                 {
 
                     // The pending layout is performed while list events are still suspended.
-                    this.LayoutLogicController.PerformUpdate();
-                    
-                    this.ResumeListEvents();
+                    try
+                    {
+                        this.LayoutLogicController.PerformUpdate();
+                    }
+                    finally
+                    {
+                        this.ResumeListEvents();
+                    }
                 }
 
             }
