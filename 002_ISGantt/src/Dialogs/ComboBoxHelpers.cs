@@ -210,9 +210,9 @@ namespace IS.Gantt.Dialogs
 
             c.BeginUpdate();
             c.SuspendLayout();
-            c.Items.Clear();
             // DataSource is cleared so the Items list can be dropped and a new source bound.
             c.DataSource = null;
+            c.Items.Clear();
 
             var lst = new List<ComboPair>();
             int i = 0;
