@@ -12,7 +12,7 @@ namespace IS.Gantt.Dialogs.Controls
     /// </summary>
     public class DataGridViewComboBoxCellEx : DataGridViewComboBoxCell
     {
-        private ComboBoxStyle m_DropDownStyle;
+        private ComboBoxStyle m_DropDownStyle = ComboBoxStyle.DropDown;
         public ComboBoxStyle DropDownStyle
         {
             get { return m_DropDownStyle; }
@@ -65,7 +65,7 @@ namespace IS.Gantt.Dialogs.Controls
 
         /// <summary>
         /// The style has to be copied by hand, otherwise rows cloned from the template fall back to
-        /// the enum default, Simple.
+        /// the default, DropDown.
         /// </summary>
         public override object Clone()
         {
