@@ -168,6 +168,14 @@ namespace IS.Gantt.Dialogs.Controls
             this.CellTemplate = new DataGridViewImageTextCell();
         }
 
+        public override object Clone()
+        {
+            DataGridViewImageTextColumn col = (DataGridViewImageTextColumn)base.Clone();
+            col.ImageList = this.m_ImageList;
+            col.DefaultImageIndex = this.m_DefaultImageIndex;
+            return col;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
