@@ -25,7 +25,8 @@ namespace IS.Gantt.Dialogs.Controls {
                     if (m_AddEmptyItem)
                         Items.Add(new KeyValuePair<string, Image>(null, BuiltIn.Icons[BuiltInIcons.Empty].ToBitmap()));
 
-                    m_FastImageList.Keys.ForEach(key => Items.Add(new KeyValuePair<string, Image>(key, m_FastImageList[key])));
+                    if (m_FastImageList != null)
+                        m_FastImageList.Keys.ForEach(key => Items.Add(new KeyValuePair<string, Image>(key, m_FastImageList[key])));
                 }
             }
         }
