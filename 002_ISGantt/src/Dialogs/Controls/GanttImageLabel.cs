@@ -70,12 +70,12 @@ namespace IS.Gantt.Dialogs.Controls
                     // Text starts at least 10 px in, even when the image is narrower.
                     int imageWidth = Math.Max(Image.Width, 10);
                     // Centred vertically against the full control height.
-                    e.Graphics.DrawImage(Image, e.ClipRectangle.Left + 1,
-                        e.ClipRectangle.Top + (Height - Image.Height) / 2);
+                    e.Graphics.DrawImage(Image, ClientRectangle.Left + 1,
+                        ClientRectangle.Top + (Height - Image.Height) / 2);
 
                     // Text begins after the image width plus left padding, and is inset by the
                     // padding on the other sides.
-                    e.Graphics.DrawString(Text, Font, b, new Rectangle(e.ClipRectangle.Left + imageWidth + Padding.Left, e.ClipRectangle.Top + Padding.Top, e.ClipRectangle.Width - imageWidth - Padding.Left - Padding.Right + 1, e.ClipRectangle.Height - Padding.Top - Padding.Bottom + 1), sf);
+                    e.Graphics.DrawString(Text, Font, b, new Rectangle(ClientRectangle.Left + imageWidth + Padding.Left, ClientRectangle.Top + Padding.Top, ClientRectangle.Width - imageWidth - Padding.Left - Padding.Right + 1, ClientRectangle.Height - Padding.Top - Padding.Bottom + 1), sf);
                 }
             }
         }
