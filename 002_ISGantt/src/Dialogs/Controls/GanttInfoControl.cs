@@ -114,6 +114,7 @@ namespace IS.Gantt.Dialogs.Controls
                 if (m_Image != value)
                 {
                     m_Image = value;
+                    m_IsCustomImage = value != null;
                     SetHeight();
                     Invalidate();
                 }
@@ -201,8 +202,9 @@ namespace IS.Gantt.Dialogs.Controls
         protected virtual Image GetImage()
         {
             // Any size other than 16 or 24 uses the 32 px set.
-            if (m_Image == null || m_ImageDirtyFlag)
+            if (m_Image == null || (m_ImageDirtyFlag && !m_IsCustomImage))
             {
+                m_ImageDirtyFlag = false;
                 if (m_InfoSize == InfoSizes.Size16)
                 {
                     switch (m_InfoType)
