@@ -446,7 +446,7 @@ namespace IS.Gantt.Dialogs.Controls
                             if (m_StatusStack.Count > 0)
                             {
                                 WaitCursor = m_StatusStack.Peek().WaitCursor;
-                                Status = m_StatusStack.Pop().Status;
+                                Status = m_StatusStack.Peek().Status;
                             }
                             else
                                 WaitCursor = false;
@@ -459,7 +459,7 @@ namespace IS.Gantt.Dialogs.Controls
                 }
 
                 // An empty text is always replaced by the ready text before display.
-                if (!hasStatus)
+                if (string.IsNullOrEmpty(Status))
                     Status = Resources.StatusBarReady;
 
                 // always set the Text because the status bar does not show the correct text is several cases
