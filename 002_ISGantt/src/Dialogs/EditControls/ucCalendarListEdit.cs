@@ -148,6 +148,8 @@ namespace IS.Gantt.Dialogs.EditControls
                     m_GanttControl.CalendarList.Remove(CalendarItem);
                 }
             }
+            AddedCalendarKeys.Clear();
+            DeletedCalendarKeys.Clear();
 
             return true;
         }
