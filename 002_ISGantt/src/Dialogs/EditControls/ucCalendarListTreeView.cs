@@ -289,9 +289,14 @@ namespace IS.Gantt.Dialogs.EditControls
                 // The selected node was just removed from the tree, so this may be null or a
                 // detached node; ShowData then rebuilds every node and reselects the root.
                 TreeNode SelNode = TV.SelectedNode;
+                string SelKey = (SelNode == null) ? null : SelNode.Name;
                 ShowData();
-                SelNode.EnsureVisible();
-                TV.SelectedNode = SelNode;
+                SelNode = string.IsNullOrEmpty(SelKey) ? null : FindNode(SelKey);
+                if (SelNode != null)
+                {
+                    SelNode.EnsureVisible();
+                    TV.SelectedNode = SelNode;
+                }
             }
             SetModified();
             if (CalendarDeleted != null)
