@@ -255,6 +255,7 @@ namespace IS.Gantt.Dialogs.EditControls
 			ganttSettings.ItemTextDisplay = (GanttControl.ItemTextDisplayModes)cboItemTextDisplay.SelectedValue;
 			ganttSettings.MouseWheelMode = (GanttControl.MouseWheelModes)cboMouseWheelMode.SelectedValue;
 			ganttSettings.MaxZoomLevel = (GanttControl.ZoomLevels)cboMaxZoomLevel.SelectedValue;
+			ganttSettings.ResourceViewFilter = (GanttControl.ResourceViewFilters)cboResourceViewFilter.SelectedValue;
 			ganttSettings.PathDimming = chkPathDimming.Checked;
 			ganttSettings.ShowWeekHeader = chkShowWeeks.Checked;
 			ganttSettings.UnscaledBarHeight = (int)txtBarHeight.Value;
