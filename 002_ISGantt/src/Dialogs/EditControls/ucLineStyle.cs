@@ -40,10 +40,7 @@ namespace IS.Gantt.Dialogs.EditControls
                 this.SuspendModifiedEvents();
                 // initialize components
                 this.cboColor.SelectedColor = ((LineStyle)this.FormatStyle).Color;
-                if (!this.txtColorOpacity.ReadOnly)
-                {
-                    this.txtColorOpacity.Value = ((LineStyle)this.FormatStyle).Color.A;
-                }
+                this.txtColorOpacity.Value = ((LineStyle)this.FormatStyle).Color.A;
                 // The cast drops any fraction, so a width of 2.5 shows as 2. The value must lie
                 // within 0..10, the box's range.
                 this.txtLineWidth.Value = (int)((LineStyle)this.FormatStyle).LineWidth;
