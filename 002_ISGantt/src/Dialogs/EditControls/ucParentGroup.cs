@@ -127,6 +127,7 @@ namespace IS.Gantt.Dialogs.EditControls
         {
           if (!IsNew)
           {
+            cboGroups.SelectedIndex = 0;
             return;
           }
           if (m_GanttControl.DiagramType == GanttControl.DiagramTypes.ResourcePlan)
