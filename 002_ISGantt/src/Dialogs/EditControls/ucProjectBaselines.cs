@@ -108,7 +108,7 @@ namespace IS.Gantt.Dialogs.EditControls
             //add text and values
             ComboBoxHelpers.FillFromEnumEx(col2,typeof( ProjectBaselineTypes ), m_ImlBaselineTypes);
             col2.DataPropertyName = "BaselineType";
-            colSnapshotDate.ValueType = typeof(ProjectBaselineTypes);
+            col2.ValueType = typeof(ProjectBaselineTypes);
             col2.HeaderText = Resources.ColumnHeader_Type;
             col2.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             
