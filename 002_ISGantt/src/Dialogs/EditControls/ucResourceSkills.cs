@@ -47,9 +47,9 @@ namespace IS.Gantt.Dialogs.EditControls
 		}
 
 		/// <summary>
-		/// Rebuilds the list from all skills. An entry is checked if the resource has it, if its
-		/// text equals NewSelectedSkill, or if its key is in skills. Clearing the list drops every
-		/// check mark, so callers pass the ones to keep.
+		/// Rebuilds the list from all skills. An entry is checked if the resource has it (only when
+		/// skills is null), if its text equals NewSelectedSkill, or if its key is in skills.
+		/// Clearing the list drops every check mark, so callers pass the ones to keep.
 		/// </summary>
 		private void FillSkills(String NewSelectedSkill, SkillItemCollection skills)
 		{
@@ -59,7 +59,7 @@ namespace IS.Gantt.Dialogs.EditControls
 
 			foreach (SkillItem s in m_GanttControl.Skills)
 			{
-				clbSkills.Items.Add(s, (((ResourceItem)m_Item).ContainsSkill(s.Key) || NewSelectedSkill == s.Text || (skills?.ContainsKey(s.Key) == true)));
+				clbSkills.Items.Add(s, ((skills == null && ((ResourceItem)m_Item).ContainsSkill(s.Key)) || NewSelectedSkill == s.Text || (skills?.ContainsKey(s.Key) == true)));
 			}
 			clbSkills.EndUpdate();
 		}
