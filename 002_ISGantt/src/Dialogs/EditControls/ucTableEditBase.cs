@@ -275,11 +275,6 @@ namespace IS.Gantt.Dialogs.EditControls
             if (GRD.CurrentRow != null && GRD.CurrentRow.IsNewRow)
             {
                 GRD.CancelEdit();
-                if (m_DataTable != null)
-                {
-                    m_DataTable.ClearWithTracking();
-                    m_DataTable.ClearWithTracking();
-                }
             }
 
             OnRowCountChanged();
@@ -320,9 +315,9 @@ namespace IS.Gantt.Dialogs.EditControls
 
             // Delete is disabled when nothing is selected, or when the only selected row is the
             // new-row placeholder, which cannot be removed.
-            cmdDeleteItem.Enabled = GRD.SelectedRows.Count > 0 && !(GRD.SelectedRows.Count == 1 && GRD.SelectedRows[0].IsNewRow);
+            cmdDeleteItem.Enabled = !m_ReadOnly && GRD.SelectedRows.Count > 0 && !(GRD.SelectedRows.Count == 1 && GRD.SelectedRows[0].IsNewRow);
             // More than one row is needed because the placeholder row is counted in Rows.
-            cmdClear.Enabled = GRD.Rows.Count > 1;
+            cmdClear.Enabled = !m_ReadOnly && GRD.Rows.Count > 1;
         }
 
         protected override void Dispose(bool disposing)
