@@ -115,9 +115,9 @@ namespace IS.Gantt.Dialogs.EditControls
                                 // days, while the task's own daily cost rounds days up. With 2.5
                                 // days, resources are charged for 2.5 and the task for 3.
                                 resourcesCostPerDay += Convert.ToDecimal(r.Resource.CostPerCalendarDay * taskTotalCalendarDays);
-                                // Resource fixed fees count only while the task is not canceled
-                                // and PercentDone is exactly zero. Otherwise they add nothing.
-                                if (!task.IsCanceled() && task.PercentDone == 0)
+                                // Resource fixed fees count only while the task is not canceled.
+                                // Otherwise they add nothing.
+                                if (!task.IsCanceled())
                                 {
                                     resourcesCostPerTask += Convert.ToDecimal(r.Resource.FixedCost);
                                 }
