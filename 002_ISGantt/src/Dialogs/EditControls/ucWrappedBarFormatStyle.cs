@@ -152,7 +152,7 @@ namespace IS.Gantt.Dialogs.EditControls
             chkTemplateBackColor.CheckedChanged += new EventHandler(chkTemplate_CheckedChanged);
             chkTemplateEffectColor.CheckedChanged += new EventHandler(chkTemplate_CheckedChanged);
             chkTemplateForeColor.CheckedChanged += new EventHandler(chkTemplate_CheckedChanged);
-            chkTemplateHatch.CheckedChanged += new EventHandler(chkTemplate_CheckedChanged);
+            chkTemplateHatch.CheckStateChanged += new EventHandler(chkTemplate_CheckedChanged);
             cboTemplateBackColor.ColorChanged += new ColorComboBox.ColorChangedHandler(cboColor_ColorChanged);
             cboTemplateForeColor.ColorChanged += new ColorComboBox.ColorChangedHandler(cboColor_ColorChanged);
             cboTemplateEffectColor.ColorChanged += new ColorComboBox.ColorChangedHandler(cboColor_ColorChanged);
