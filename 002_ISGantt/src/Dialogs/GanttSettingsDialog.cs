@@ -262,6 +262,8 @@ namespace IS.Gantt.Dialogs
             if (m_WasResetToDefault)
             {
                 grpItem.CopyTo(m_GanttControl.GanttSettings, m_GanttControl.Model);
+                m_Item = m_GanttControl.GanttSettings;
+                grpItem = m_GanttControl.GanttSettings;
                 m_WasResetToDefault = false;
             }
 
