@@ -245,9 +245,9 @@ namespace IS.Gantt.Dialogs {
 			if (!ext.IsNullOrEmpty()) {
 				int dot = txtFilename.Text.LastIndexOf('.');
 				// The text from the last dot on is replaced, e.g. "chart.tif" -> "chart.png". With
-				// no dot, or a dot only at position 0, the extension is appended, e.g. "chart" ->
-				// "chart.png".
-				if (dot > 0) {
+				// no dot in the file name, or a dot only at its first position, the extension is
+				// appended, e.g. "chart" -> "chart.png".
+				if (dot > txtFilename.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) {
 					txtFilename.Text = txtFilename.Text.Substring(0, dot + 1) + ext;
 				}
 				else {
