@@ -125,7 +125,7 @@ namespace IS.Gantt.Dialogs
             if (m_Item != null && m_Item is ProjectSettings && m_OldProject != null && m_ApplyCalled)
             {
                 m_OldProject.CopyTo(m_GanttControl.Project);
-                m_OldProject.FinalizeDeSerialization(m_GanttControl, m_GanttControl.Model);
+                m_GanttControl.Project.FinalizeDeSerialization(m_GanttControl, m_GanttControl.Model);
             }
             base.CancelChanges();
         }
@@ -200,12 +200,6 @@ namespace IS.Gantt.Dialogs
             if (FinalSave)
             {
                 // check the state changes...
-                if (m_OldStatus != ProjectStates.Tracking && statesel == ProjectStates.Tracking)
-                {
-                    // update all tasks...
-                    UpdateTasksToTracking();
-                }
-
                 if (m_OldStatus == ProjectStates.Planning && statesel == ProjectStates.Tracking)
                 {
                     // add a project start baseline (optional)...
@@ -215,6 +209,12 @@ namespace IS.Gantt.Dialogs
                 {
                     // copy the project state...
                     m_GanttControl.Model.Project.ProjectState = statesel;
+                }
+
+                if (m_OldStatus != ProjectStates.Tracking && statesel == ProjectStates.Tracking)
+                {
+                    // update all tasks...
+                    UpdateTasksToTracking();
                 }
             }
 
