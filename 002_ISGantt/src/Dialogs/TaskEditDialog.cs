@@ -366,9 +366,9 @@ namespace IS.Gantt.Dialogs
             }
             chkIsMileStone.Checked = xTask.IsMilestone;
             chkASAP.Checked = xTask.ASAP;
-            // PercentDone is a fraction from 0 to 1, and the box shows whole percent. The int cast
-            // truncates, so 0.456 shows as 45.
-            txtPercentDone.Value = (decimal)(int)(xTask.PercentDone * 100);
+            // PercentDone is a fraction from 0 to 1, and the box shows whole percent. The value is
+            // truncated, so 0.456 shows as 45.
+            txtPercentDone.Value = Math.Truncate((decimal)xTask.PercentDone * 100);
 
             ComboBoxHelpers.SelectEnumValue(this.cboStatus, xTask.Status);
             ComboBoxHelpers.SelectEnumValue(this.cboPriority, xTask.Priority);
