@@ -851,10 +851,11 @@ namespace IS.Gantt.Extensions
 
                 var workingHours = calendar.InheritedWorkingHours(dtEnd);
 
-                // If a working day has no working hours, the loop runs again on the same date with
-                // its time unchanged, so each pass until _max_loop finds nothing new.
+                // If a working day has no working hours, the end moves to midnight, which the next
+                // pass turns into hour 24 of the previous day.
                 if (workingHours == null || workingHours.Count <= 0)
                 {
+                    dtEnd = dtEnd.Date;
                     continue;
                 }
 
