@@ -70,7 +70,7 @@ namespace IS.Gantt.Extensions
 
             // The project end is the latest earliest end among leaves; with no defined leaf it
             // becomes DateTime.MaxValue.
-            DateTime maxEET = tasks.Where(t => t.IsDependencyLeaf() && t.CPM_EET.IsDefined())
+            DateTime maxEET = RootTasks.Where(t => t.IsDependencyLeaf() && t.CPM_EET.IsDefined())
                                    .Select(t => t.CPM_EET)
                                    .DefaultIfEmpty(DateTime.MaxValue)
                                    .Max();
