@@ -535,7 +535,7 @@ namespace IS.Gantt.Extensions
                     // Eine Resource ist ein Miteigner für dieses Work, wenn sie zunächst mal einen Skill hat, der für den 
                     // nächsten Skill bei dem Work benötigt wird.
                     // Damit die Resource für diesen Skill allokiert wird, muss sie aber noch verfügbar sein.
-                    if(rel.Resource.ContainsSkill(w.Skill) && !string.IsNullOrEmpty(rel.ResourceKey)){
+                    if(rel.Resource != null && rel.Resource.ContainsSkill(w.Skill) && !string.IsNullOrEmpty(rel.ResourceKey)){
                         if (assignedResourceKeys.Contains(rel.ResourceKey))
                         {
                             continue;
