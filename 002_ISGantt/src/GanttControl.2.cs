@@ -1214,6 +1214,7 @@ namespace IS.Gantt
 
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             tmrToolTip.Stop();
             HideTooltip(750);
             Controller.OnItemHover(null);
@@ -1262,7 +1263,7 @@ namespace IS.Gantt
             base.OnPaint(e);
 
             // This rectangle defines the drawable bars area (it can be cut by the clip region)
-            Rectangle barAreaRect = new Rectangle(Bounds.X, (m_BarAreaTop + 1), Bounds.Width, (Bounds.Height - m_BarAreaTop - 1));
+            Rectangle barAreaRect = new Rectangle(ClientRectangle.X, (m_BarAreaTop + 1), Bounds.Width, (Bounds.Height - m_BarAreaTop - 1));
 
             // Sets the clipping area for the bars drawing avoiding the header redraw
             // NOTE if printing this clipping is to be avoided because the painted area will be the same that maps the previous chart
