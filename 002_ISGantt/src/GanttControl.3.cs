@@ -481,10 +481,10 @@ namespace IS.Gantt
 
                             rx = dx;
 
-                            // This uses fixed-height row arithmetic even when the view has
+                            // This uses the row top computed above, which honours
                             // variable-height rows. Icons whose top lies outside the client area
                             // are skipped.
-                            ry = m_BarAreaTop + r.RowIndex * GanttSettings.RowHeight + (int)((GanttSettings.RowHeight - 16) / 2.0) + ScrollOffsetY + 1;
+                            ry += dy;
 
                             //
                             // FEATURE: don't draw icons that are not visible
@@ -503,7 +503,7 @@ namespace IS.Gantt
                             {
                                 cx += 18;
 
-                                R = new Rectangle(ClientRectangle.X, m_BarAreaTop + r.RowIndex * GanttSettings.RowHeight + ScrollOffsetY + 1, cx, GanttSettings.RowHeight - 1);
+                                R = new Rectangle(ClientRectangle.X, ry - dy, cx, GanttSettings.RowHeight - 1);
                                 BGStyleRow.FillRectangle(gfx, R);
                             }
 
@@ -522,7 +522,7 @@ namespace IS.Gantt
 
                             rx = dx;
 
-                            ry = m_BarAreaTop + g.RowIndex * GanttSettings.RowHeight + (int)((GanttSettings.RowHeight - 16) / 2.0) + ScrollOffsetY + 1;
+                            ry += dy;
 
                             //
                             // FEATURE: don't draw icons that are not visible
@@ -542,7 +542,7 @@ namespace IS.Gantt
                             {
                                 cx += 18;
 
-                                R = new Rectangle(ClientRectangle.X, m_BarAreaTop + g.RowIndex * GanttSettings.RowHeight + ScrollOffsetY + 1, cx, GanttSettings.RowHeight - 1);
+                                R = new Rectangle(ClientRectangle.X, ry - dy, cx, GanttSettings.RowHeight - 1);
                                 BGStyleRow.FillRectangle(gfx, R);
                             }
 
