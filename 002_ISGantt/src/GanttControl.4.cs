@@ -551,6 +551,8 @@ namespace IS.Gantt
                                         int m = 0;
                                         SelectedItems.ForEach(t =>
                                         {
+                                            if (t.ItemType == GanttItemType.ResourceItem)
+                                                return;
                                             if (!t.LockToRow && t.RowIndex >= 0)
                                                 t.RowIndex = MaxRowIndex - (BarMovingRowIndices[BarMovingRowIndices.Count - 1] - BarMovingRowIndices[m]);
                                             m++;
@@ -613,6 +615,8 @@ namespace IS.Gantt
                     bool setLevel = true;
                     foreach (GanttItem gt in SelectedItems)
                     {
+                        if (gt.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         bool milestoneResizeIgnore = (gt.ItemType == GanttItemType.TaskItem && (gt as TaskItem).IsMilestone);
                         if (BarSizingDates[j] != DateTime.MinValue && BarSizingDates[j] != DateTime.MaxValue && !milestoneResizeIgnore)
                         {
