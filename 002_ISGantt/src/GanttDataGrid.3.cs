@@ -138,9 +138,9 @@ namespace IS.Gantt
             if (m_CellToolTips || col.AutoMinWidth)
             {
                 // measure string width
-                var StringMeasure = gfx.MeasureString(text, Font, new SizeF(RText.Width, RText.Height));
-                // Truncated to whole pixels. The layout box passed to MeasureString is RText's
-                // size, so the result is bounded by the cell.
+                var StringMeasure = gfx.MeasureString(text, Font);
+                // Truncated to whole pixels. No layout box is passed to MeasureString, so the
+                // result is not bounded by the cell.
                 int StringWidth = (int)StringMeasure.Width;
                 // Only text wider than the cell gets a tooltip. The tooltip area is the shifted
                 // RText, not the full cell bounds.
