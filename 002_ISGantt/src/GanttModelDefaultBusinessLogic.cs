@@ -228,7 +228,7 @@ namespace IS.Gantt {
                 return;
 
             // Outside tracking the pause is dropped without moving or splitting the task.
-            if (ModelContext.Project.ProjectState != ProjectStates.Tracking) {
+            if (ModelContext.Project == null || ModelContext.Project.ProjectState != ProjectStates.Tracking) {
                 task.PausedDate = DateTime.MinValue;
                 return;
             }
