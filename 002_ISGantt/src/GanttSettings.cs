@@ -1073,6 +1073,7 @@ namespace IS.Gantt
 			collection.UnscaledBarHeight = UnscaledBarHeight;
 			collection.UnscaledRowHeight = UnscaledRowHeight;
 			collection.m_PercentBarDeflate = PercentBarDeflate;
+			collection.m_ResourceViewFilter = ResourceViewFilter;
 			collection.m_ResourceBarColorTolerance = ResourceBarColorTolerance;
 			collection.m_IconFlags = IconFlags;
 			collection.PrintSettings = (PrintSettings != null) ? PrintSettings.Clone() as PrintProcessor : null;
