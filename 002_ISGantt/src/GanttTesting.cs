@@ -197,7 +197,7 @@ namespace IS.Gantt
             for (int i = 1; i < Count + 1; i++)
             {
                 GroupItem tg = m_GanttControl.AddGroup("Group " + i.ToString());
-                for (int j = 0; j < rnd.Next(0, maxTaskChildCount); j++)
+                for (int j = 0; m_GanttControl.Tasks.Count > 0 && j < rnd.Next(0, maxTaskChildCount); j++)
                 {
                     // Next(0, Count - 1) never picks the last task or group but one alone. Both
                     // loop bounds are drawn again on every pass.
