@@ -133,8 +133,7 @@ namespace IS.Gantt.Imaging
 
 		/// <summary>
 		/// Enters print mode, measures, moves scroll positions, draws, then restores them in the
-		/// reverse order of preparing. Any exception thrown after BeginPrint skips EndPrint and the
-		/// restore steps.
+		/// reverse order of preparing. EndPrint and the restore steps also run when drawing throws.
 		/// </summary>
 		public virtual IImageProvider GetImage()
 		{
@@ -156,35 +155,58 @@ namespace IS.Gantt.Imaging
 			if (!m_Gantt.BeginPrint(this.Options, 16))
 				throw new InvalidOperationException("Unable to start printing mode.");
 
-			// Metrics must be computed after BeginPrint, because print mode can change the sizes
-			// they read.
-			this.CalcMetrics();
-			switch (this.Options.ExportControls)
+			try
 			{
-				case ImageExportControls.DataGrid:
-					this.PrepareGantt();
-					this.PrepareGrid();
-					this.GetImageFromGrid();
-					this.RestoreGrid();
-					this.RestoreGantt();
-					break;
-				case ImageExportControls.Gantt:
-					this.PrepareGantt();
-					this.GetImageFromGantt();
-					this.RestoreGantt();
-					break;
-				case ImageExportControls.Both:
-					// For Both, only GetImageFromGantt is called here, so it is expected to draw
-					// the grid part as well.
-					PrepareGrid();
-					PrepareGantt();
-					this.GetImageFromGantt();
-					this.RestoreGantt();
-					this.RestoreGrid();
-					break;
+				// Metrics must be computed after BeginPrint, because print mode can change the sizes
+				// they read.
+				this.CalcMetrics();
+				switch (this.Options.ExportControls)
+				{
+					case ImageExportControls.DataGrid:
+						this.PrepareGantt();
+						this.PrepareGrid();
+						try
+						{
+							this.GetImageFromGrid();
+						}
+						finally
+						{
+							this.RestoreGrid();
+							this.RestoreGantt();
+						}
+						break;
+					case ImageExportControls.Gantt:
+						this.PrepareGantt();
+						try
+						{
+							this.GetImageFromGantt();
+						}
+						finally
+						{
+							this.RestoreGantt();
+						}
+						break;
+					case ImageExportControls.Both:
+						// For Both, only GetImageFromGantt is called here, so it is expected to draw
+						// the grid part as well.
+						PrepareGrid();
+						PrepareGantt();
+						try
+						{
+							this.GetImageFromGantt();
+						}
+						finally
+						{
+							this.RestoreGantt();
+							this.RestoreGrid();
+						}
+						break;
+				}
 			}
-
-			m_Gantt.EndPrint();
+			finally
+			{
+				m_Gantt.EndPrint();
+			}
 			return ImageProvider;
 		}
 
