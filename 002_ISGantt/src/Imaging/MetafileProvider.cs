@@ -39,8 +39,8 @@ namespace IS.Gantt.Imaging
 
 		public void SaveToFile(string fname)
 		{
-			// OpenWrite does not truncate, so a longer existing file keeps its trailing bytes.
-			using (var fs = System.IO.File.OpenWrite(fname))
+			// Create truncates an existing file, so no trailing bytes remain.
+			using (var fs = System.IO.File.Create(fname))
 			{
 				m_MemStream.WriteTo(fs);
 			}
