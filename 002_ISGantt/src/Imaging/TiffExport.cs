@@ -135,7 +135,7 @@ namespace IS.Gantt.Imaging
                 {
                     // defTileWidth and defTileHeight are zero until the consumer sets them and
                     // signals this event.
-                    MRE.Wait();
+                    MRE.Wait(m_TokenSource.Token);
                     MRE.Dispose();
                     
                     Metafile metafile = (m as MetafileProvider).Image as Metafile;
@@ -202,6 +202,11 @@ namespace IS.Gantt.Imaging
                     // Runs however the producer ends: finished, cancelled or faulted. Quit lets
                     // the consumer's Dequeue return false, so its loop ends instead of waiting
                     // forever.
+                    if (a.IsFaulted)
+                    {
+                        m_TokenSource.Cancel();
+                    }
+
                     if (m_ScanlineQueue != null)
                     {
                         m_ScanlineQueue.Quit();
@@ -212,6 +217,11 @@ namespace IS.Gantt.Imaging
                     {
                         (META as MetafileProvider).Dispose();
                         META = null;
+                    }
+
+                    if (a.IsFaulted)
+                    {
+                        throw a.Exception;
                     }
                 });
             }
@@ -316,6 +326,15 @@ namespace IS.Gantt.Imaging
                     // block.
                     m_Running = false;
 
+                    if (a.IsFaulted)
+                    {
+                        m_TokenSource.Cancel();
+                        byte[] rest = null;
+                        while (m_ScanlineQueue.Dequeue(ref rest))
+                        {
+                        }
+                    }
+
                     // On cancel, the file would hold only part of the image, so it is deleted. A
                     // failed delete is ignored.
                     if (m_TokenSource != null && m_TokenSource.IsCancellationRequested)
@@ -329,6 +348,13 @@ namespace IS.Gantt.Imaging
                         {
                         }
                     }
+
+                    // A failure of either task faults ConsumerTask, whose caller reports it.
+                    if (a.IsFaulted)
+                    {
+                        throw a.Exception;
+                    }
+                    m_ScanlineDataProducerTask.Wait();
                 });
             }
             catch (AggregateException)
