@@ -169,6 +169,7 @@ namespace IS.Gantt
 			// reassign current property values
 			m_PrintDocument.GanttControl = m_GanttControl;
 			m_PrintDocument.GanttDataGridControl = m_GanttDataGridControl;					
+			m_PrintDocument.PrinterSettings = m_PrinterSettings;
 			// reset all options
 			m_PrintDocument.ImageOptions = m_ImageOptions;			
 			m_PrintDocument.OverlappingPixels = m_OverlappingPixels;
@@ -207,9 +208,12 @@ namespace IS.Gantt
 			using (CoolPrintPreviewDialog  preview = new CoolPrintPreviewDialog())
 			{
 				preview.Icon = Resources.EldeTro;
-				// This line requires a chart control with a project; a processor created for a
+				// The name is taken from the chart's project; a processor created for a
 				// grid alone has no chart here.
-				m_PrintDocument.DocumentName = m_GanttControl.Project.Text;
+				if (m_GanttControl != null)
+				{
+					m_PrintDocument.DocumentName = m_GanttControl.Project.Text;
+				}
 				// Set document to preview
 				m_PrintDocument.DefaultPageSettings = m_PrintPageSettings;
 				preview.Document = m_PrintDocument;
