@@ -480,6 +480,7 @@ namespace IS.Gantt
                             if (group1.Key != newKey && group1.ParentItemKey == oldKey)
                                 group1.ParentItemKey = newKey;
                         }
+                        if (m_Tasks != null)
                         foreach (var task in m_Tasks)
                         {
                             if (task.ParentItemKey == oldKey)
