@@ -243,7 +243,7 @@ namespace IS.Gantt
             var baseline = ProjectStartBaseLine;
             // Only the first baseline of type ProjectStart is used; other baseline types never add
             // to planned cost.
-            if(baseline == null)
+            if(baseline == null || baseline.Items == null)
             {
                 return 0.0m;
             }
