@@ -814,20 +814,20 @@ namespace IS.Gantt
       // Layout stays suspended while columns and dates are applied so they are laid out once.
       // Resume is outside the try, so an exception in the column block does not leave layout
       // suspended.
-      controller.SuspensionController.SuspendItemLayout();
+      controller?.SuspensionController.SuspendItemLayout();
 
       try
       {
 
-        if (!m_DataColumnsGantt.IsNullOrEmpty() && controller.GanttViewModel != null)
+        if (!m_DataColumnsGantt.IsNullOrEmpty() && controller?.GanttViewModel != null)
         {
           controller.GanttViewModel.DataColumns = m_DataColumnsGantt;
         }
-        if (!m_DataColumnsResources.IsNullOrEmpty() && controller.ResourceViewModel != null)
+        if (!m_DataColumnsResources.IsNullOrEmpty() && controller?.ResourceViewModel != null)
         {
           controller.ResourceViewModel.DataColumns = m_DataColumnsResources;
         }
-        if (!m_DataColumnsResourcePlan.IsNullOrEmpty() && controller.ResourcePlanViewModel != null)
+        if (!m_DataColumnsResourcePlan.IsNullOrEmpty() && controller?.ResourcePlanViewModel != null)
         {
           controller.ResourcePlanViewModel.DataColumns = m_DataColumnsResourcePlan;
         }
@@ -852,12 +852,12 @@ namespace IS.Gantt
         });
       }
 
-      controller.SuspensionController.ResumeItemLayout(false);
+      controller?.SuspensionController.ResumeItemLayout(false);
 
 
       // Load notifications are raised only if no outer suspension is still active after this
       // resume.
-      if (!controller.SuspensionController.IsItemLayoutSuspended)
+      if (controller != null && !controller.SuspensionController.IsItemLayoutSuspended)
       {
         controller.OnAfterLoadProject(this);
         controller.OnProjectSettingsChanged(this);
