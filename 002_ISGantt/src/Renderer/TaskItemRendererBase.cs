@@ -281,7 +281,7 @@ namespace IS.Gantt.Renderer
             if (item.ItemFlags.HasFlag(GanttItemFlags.SplitTaskItem))
             {
                 var parentItem = View.ResolveViewModelItem(item.ParentItemKey, item.SplitPredecessorKey) as TaskItem;
-                if (parentItem != null)
+                if (parentItem != null && m_SplitLineStyle != null)
                 {
                     int y = parentItem.Bounds.Top + parentItem.Bounds.Height / 2 + 1;
                     m_SplitLineStyle.DrawLine(gfx, parentItem.Bounds.Right, y, item.Bounds.Left, y);
