@@ -305,6 +305,7 @@ namespace IS.Gantt
             //[Rev:CopyTo_ResourceAllocation_Kernel_Variables]   
             ra.ProjectKey = this.ProjectKey;
             ra.TaskKey = this.TaskKey;
+            ra.SplitRootItemKey = this.SplitRootItemKey;
             ra.TaskCalendarKey = this.TaskCalendarKey;
             ra.TaskCalendarCombinationMode = this.TaskCalendarCombinationMode;
             ra.TaskText = this.TaskText;
