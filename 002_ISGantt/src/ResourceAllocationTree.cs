@@ -208,7 +208,7 @@ namespace IS.Gantt
                     {
                         // If the tree rejects the item, the tree is rebuilt from the dictionary so
                         // the two stay consistent.
-                        if (!m_Tree.Add(item))
+                        if (m_UseHotSwap || !m_Tree.Add(item))
                             Update();
                         else
                             m_InSync = true;
@@ -245,7 +245,7 @@ namespace IS.Gantt
                     // Deletes from the tree only while it is known to match the dictionary; if it
                     // is out of sync or the delete fails, the entry is still removed and the tree
                     // is rebuilt from the dictionary.
-                    if (m_InSync && m_Tree.Delete(m_Dict[taskkey]))
+                    if (!m_UseHotSwap && m_InSync && m_Tree.Delete(m_Dict[taskkey]))
                     {
                         m_Dict.Remove(taskkey);
                         m_InSync = true;
