@@ -975,7 +975,7 @@ namespace IS.Gantt
          {
             // Copied to a list first so that recalculating tasks can change allocations without
             // breaking the enumeration.
-            m_ResourceAllocations.Items.Select(ra => ra.Task).ToList().ForEach(t => t.Recalculate(true));
+            m_ResourceAllocations.Items.Select(ra => ra.Task).Where(t => t != null).ToList().ForEach(t => t.Recalculate(true));
          }
       }
 
