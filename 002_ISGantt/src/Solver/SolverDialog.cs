@@ -255,7 +255,7 @@ namespace IS.Gantt.Solver
                 {
                     m_Solver.SolverQueue.Quit();
                     m_Solver.Cancel();
-                    if (m_SolverTask.Status == TaskStatus.Running)
+                    if (m_SolverTask != null && m_SolverTask.Status == TaskStatus.Running)
                         m_SolverTask.Wait(5000);
                 }
                 catch (AggregateException ex)
@@ -265,11 +265,12 @@ namespace IS.Gantt.Solver
                 }
                 // Cancelling the token ends the ThreadRun loop, and setting m_Mse ends its final
                 // wait early instead of after the 2 s timeout.
-                m_TokenSource.Cancel();
+                if (m_TokenSource != null)
+                    m_TokenSource.Cancel();
                 m_Mse.Set();
                 try
                 {
-                    if (m_UiTask.Status == TaskStatus.Running)
+                    if (m_UiTask != null && m_UiTask.Status == TaskStatus.Running)
                         m_UiTask.Wait(2000);
                     m_Solver.SolverQueue.Clear();
                 }
