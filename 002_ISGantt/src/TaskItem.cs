@@ -2803,6 +2803,7 @@ namespace IS.Gantt {
             }
             retTask.FixedCost = FixedCost;
             retTask.CostPerHour = CostPerHour;
+            retTask.CostPerCalendarDay = CostPerCalendarDay;
 
             retTask.m_SplitRootItemKey = m_SplitRootItemKey;
             retTask.m_SplitPredecessorKey = m_SplitPredecessorKey;
@@ -2928,12 +2929,13 @@ namespace IS.Gantt {
 
             } else {
                 // there are some childs left => recalc parent/predecesor relations, and fix some falgs
+                var prev = this;
                 m_SplitChildren.ForEach( (t) => {
-                    // After a removal, every remaining child points at the root as its
-                    // predecessor, not at its neighbour. The SplitPredecessorKey getter only
-                    // rebuilds the chain when the key is empty.
+                    // After a removal, each remaining child points at the previous child as its
+                    // predecessor, and the first child points at the root.
                     t.m_SplitRootItemKey = this.Key;
-                    t.m_SplitPredecessorKey = this.Key;
+                    t.m_SplitPredecessorKey = prev.Key;
+                    prev = t;
                 });
 
                 // and mark the split tail item
