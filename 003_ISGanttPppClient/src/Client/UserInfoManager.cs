@@ -72,9 +72,9 @@ namespace IS.Gantt.PppClient.Client
 			Unchanged = 0,
 			Error = 1,
 			StatusUpdate = 2,
-			NameUpdate = 3,
-			Added = 4,
-			Removed = 5
+			NameUpdate = 4,
+			Added = 8,
+			Removed = 16
 		}
 
 		public UpdateResults AddOrUpdate(Notification notify)
@@ -121,7 +121,9 @@ namespace IS.Gantt.PppClient.Client
 
 				if (displayName != userInfo.DisplayName)
 				{
+					Items.RemoveAll(p => p.Login == login);
 					userInfo.DisplayName = displayName;
+					Items.Add(userInfo);
 					result |= UpdateResults.NameUpdate;
 				}
 
