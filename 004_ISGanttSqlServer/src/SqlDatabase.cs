@@ -104,20 +104,23 @@ namespace IS.Gantt.SqlServer
 
         private string GetSQLServerConnectionString(string Server, string Database, bool bWinSecurity, string UserID, string Password, long ConnectionTimeout, bool UsePooling)
         {
-            string ConnectionString = 
-                (
-                    !bWinSecurity?
-                    "Password=" + Password +
-                    ";Persist Security Info=True;User ID=" + UserID +
-                    ";Initial Catalog=" + Database +
-                    ";Data Source=" + Server +
-                    ";Connect Timeout=" + ConnectionTimeout.ToString() :
-                    "Integrated Security=SSPI;Persist Security Info=False" +
-                    ";Initial Catalog=" + Database +
-                    ";Data Source=" + Server +
-                    ";Connect Timeout=" + ConnectionTimeout.ToString()
-                );
-            if (!UsePooling) ConnectionString += ";Pooling=false";
+            var builder = new SqlConnectionStringBuilder();
+            if (!bWinSecurity)
+            {
+                builder.Password = Password ?? string.Empty;
+                builder.PersistSecurityInfo = true;
+                builder.UserID = UserID ?? string.Empty;
+            }
+            else
+            {
+                builder.IntegratedSecurity = true;
+                builder.PersistSecurityInfo = false;
+            }
+            builder.InitialCatalog = Database ?? string.Empty;
+            builder.DataSource = Server ?? string.Empty;
+            builder.ConnectTimeout = (int)ConnectionTimeout;
+            if (!UsePooling) builder.Pooling = false;
+            string ConnectionString = builder.ConnectionString;
             return ConnectionString;
         }
 
