@@ -28,7 +28,11 @@ namespace IS.Gantt.SqlServer
 				if (m_SqlDependencyEnabled)
 				{
 					DBConn.StateChange += new StateChangeEventHandler(DBConn_StateChange);
-					if (IsConnected) StartSqlDependency();
+					if (IsConnected)
+					{
+						StartSqlDependency();
+						if (m_Subscriptions != null) foreach (var sub in m_Subscriptions) sub.Subsribe();
+					}
 				}
 				else
 				{
