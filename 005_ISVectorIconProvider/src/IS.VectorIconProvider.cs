@@ -119,13 +119,12 @@ namespace IS.VectorIconProvider
 				NotFoundCount++;
 
 				Image img = CreateImageFunc.Invoke();
-				// The same instance is kept in the cache and handed back, unlike a cache hit,
-				// which returns a copy. A caller that disposes this image also disposes the cached
-				// entry.
+				// The created instance is kept in the cache and a copy is handed back, as on a
+				// cache hit, so a caller that disposes it leaves the cached entry intact.
 				ImageList.AddImage(key, img);
 				Modified = true;
 
-				return img;
+				return new Bitmap(img);
 			}
 			catch(Exception e)
 			{
