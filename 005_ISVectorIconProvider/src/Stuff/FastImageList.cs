@@ -75,8 +75,7 @@ namespace IS.VectorIconProvider.Stuff
         public FastImageList(bool shouldDisposeImages)
         {
             m_Images = new Dictionary<string, Image>();
-            // Image disposal is always turned on here, whatever argument was passed.
-            ShouldDisposeImages = true;
+            ShouldDisposeImages = shouldDisposeImages;
         }
 
         /// <summary>
@@ -89,7 +88,7 @@ namespace IS.VectorIconProvider.Stuff
             {
                 foreach (var image in m_Images.Values)
                 {
-                    image.Dispose();
+                    image?.Dispose();
                 }
             }
             m_Images.Clear();
@@ -165,13 +164,12 @@ namespace IS.VectorIconProvider.Stuff
 
         protected override void CleanupManagedResources()
         {
-            // Values are disposed without a null check, so a null value added through AddImage
-            // throws here.
+            // Null values added through AddImage are skipped.
             if (m_Images != null && ShouldDisposeImages)
             {
                 foreach (var image in m_Images.Values)
                 {
-                    image.Dispose();
+                    image?.Dispose();
                 }
             }
             base.CleanupManagedResources();
