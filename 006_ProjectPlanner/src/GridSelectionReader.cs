@@ -148,6 +148,7 @@ namespace ProjectPlanner
             m_SelectionEnumeratorRowIndex = -1;
             m_CurrentLine = 0;
             m_EOF = false;
+            m_FirstRead = true;
 
             // A grid with every cell selected is read as AllRows. This overrides Scope for this
             // and all later reads, because nothing switches it back.
@@ -328,8 +329,8 @@ namespace ProjectPlanner
                     if (m_Scope == GridSelectionReaderScopes.SelectedRows)
                     {
                         // A negative index means no selected row has been matched yet. For the
-                        // first selected row the reader is read once at the step below, without
-                        // skipping.
+                        // first selected row the reader skips the rows before it, then is read
+                        // once at the step below.
                         if (m_SelectionEnumeratorRowIndex < 0)
                         {
                             m_SelectionEnumeratorRowIndex = m_Rows.GetFirstRow(DataGridViewElementStates.Selected);
@@ -337,6 +338,15 @@ namespace ProjectPlanner
                             {
                                 m_EOF = true;
                                 return false;
+                            }
+
+                            for (int j = 0; j < m_SelectionEnumeratorRowIndex; j++)
+                            {
+                                if (!m_Reader.Read())
+                                {
+                                    m_EOF = true;
+                                    return false;
+                                }
                             }
                         }
                         else
