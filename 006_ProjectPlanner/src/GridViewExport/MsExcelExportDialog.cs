@@ -259,6 +259,8 @@ namespace ProjectPlanner.GridViewExport
                 finally { this.Reader = null; }
 
                 e.Message.ErrMsgBox();
+                this.m_Running = false;
+                this.EnableGUI(true);
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();
             }
