@@ -167,7 +167,7 @@ namespace ProjectPlanner.ProjectProvider
                         }
                         // This runs after the picker, so an empty catalog still gets its global
                         // data read.
-                        if (IsNew)
+                        if (SqlDB.ProjectCount == 0)
                         {
                             Program.fMainForm.ShowStatus(Properties.Resources.Status_ReadingSQL, true, true);
                             SqlDB.ReadDBGlobal(Program.fMainForm.GanttControl);
