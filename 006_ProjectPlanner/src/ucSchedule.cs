@@ -157,6 +157,8 @@ namespace ProjectPlanner
 
         bool m_Initializing;
 
+        bool m_ResourceCalendarShown;
+
         private void dayView1_MouseDown(object sender, MouseEventArgs e)
         {
             // DoubleClick carries no coordinates, so the last mouse-down position is kept to find
@@ -213,10 +215,10 @@ namespace ProjectPlanner
                     if ((GRD.CurrentRow != null) && (GRD.CurrentRow.DataBoundItem is ResourceItem))
                     {
                         ResourceItem resource = GRD.CurrentRow.DataBoundItem as ResourceItem;
-                        // In resource mode the calendar previously shown is disposed before it is
-                        // replaced, on the assumption that CombinedCalendar yields a separate
+                        // In resource mode a resource calendar previously shown is disposed before
+                        // it is replaced, on the assumption that CombinedCalendar yields a separate
                         // instance each time.
-                        if (dayView1.GanttCalendar != null)
+                        if ((dayView1.GanttCalendar != null) && m_ResourceCalendarShown)
                         {
                             dayView1.GanttCalendar.Dispose();
                         }
@@ -227,6 +229,7 @@ namespace ProjectPlanner
                         dayView1.GanttCalendar = null;
                     }
                 }
+                m_ResourceCalendarShown = !radProjectSchedule.Checked && (dayView1.GanttCalendar != null);
 
             }
             catch (Exception ex)
