@@ -164,6 +164,9 @@ namespace ProjectPlanner
 					case "Duration":
 						CurrentTask.EndEdit(false, GanttItem.TaskShiftModes.StartDateChanged, true);
 						break;
+					default:
+						CurrentTask.EndEdit();
+						break;
 				}
 				// Cleared so that a later end-edit with no dirty validation does not reuse this
 				// task.
