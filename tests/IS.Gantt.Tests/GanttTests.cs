@@ -87,6 +87,18 @@ namespace IS.Gantt.Tests
             t.CalendarKey = holidays.Key;              // Monday is off in the task's calendar
             Assert.Equal(D(9, 12), t.EndDate);
             Assert.Equal(TimeSpan.FromHours(8), t.Duration);
+
+            holidays.AddException(new CalendarException(D(8, 0), false));     // the same day again replaces it
+            Assert.Single(holidays.Exceptions);
+
+            var longDay = new CalendarException(D(9, 0), true);
+            longDay.AddWorkingHour(new WorkingHour(8, 17));                  // spans both default ranges
+            holidays.AddException(longDay);
+            var both = new CombinedCalendar(g.Model.DefaultCalendar, holidays, CalendarCombinationModes.Intersection);
+            Assert.Equal(8, both.InheritedWorkingHours(D(9, 0)).TotalHours());
+            Assert.Equal(9, holidays.TotalWorkingHoursAtDate(D(9, 0)));
+            longDay.WorkingHours[0].EndHour = 16;                              // as the calendar dialog edits it
+            Assert.Equal(8, holidays.TotalWorkingHoursAtDate(D(9, 0)));
         }
 
         [Fact]
