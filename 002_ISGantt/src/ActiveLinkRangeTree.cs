@@ -177,11 +177,11 @@ namespace IS.Gantt
                 // add the active link ref to the tree
                 if (newAl.Item != null && newAl.EndDate >= newAl.StartDate && item.Visible)
                 {
-                    var success = m_Tree.Add(newAl);
+                    var success = !m_UseHotSwap && m_Tree.Add(newAl);
                     if (!success)
                     {
-                        // If the tree rejects the link, the tree is rebuilt from the whole
-                        // dictionary.
+                        // If the tree is hot-swapped or rejects the link, the tree is rebuilt
+                        // from the whole dictionary.
                         Update();
                     }
                     else
@@ -206,7 +206,7 @@ namespace IS.Gantt
                 if (item != null && m_Dict.ContainsKey(item.Key))
                 {
                     // remove from the tree
-                    if (m_InSync && m_Tree.Delete(m_Dict[item.Key]))
+                    if (!m_UseHotSwap && m_InSync && m_Tree.Delete(m_Dict[item.Key]))
                     {
                         m_Dict[item.Key].Dispose();
                         m_Dict.Remove(item.Key);
@@ -214,7 +214,7 @@ namespace IS.Gantt
                     }
                     else
                     {
-                        // not in the tree, just remove from the dict
+                        // hot-swapped or not in the tree: remove from the dict
                         m_Dict[item.Key].Dispose();
                         m_Dict.Remove(item.Key);
                         // The tree may still hold the disposed link, so it is rebuilt.
@@ -265,7 +265,7 @@ namespace IS.Gantt
                 if (ContainsKey(item.Key))
                 {
                     // remove from the tree
-                    if (m_InSync && m_Tree.Delete(m_Dict[item.Key]))
+                    if (!m_UseHotSwap && m_InSync && m_Tree.Delete(m_Dict[item.Key]))
                     {
                         m_Dict[item.Key].Dispose();
                         m_Dict.Remove(item.Key);
