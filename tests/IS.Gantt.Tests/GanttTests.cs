@@ -71,6 +71,15 @@ namespace IS.Gantt.Tests
             Assert.Equal(D(8, 8), fs.StartDate);            // over the weekend to Monday
             Assert.Equal(D(8, 17), fs.EndDate);
             Assert.Equal(D(3, 8), ss.StartDate);            // A's start did not move
+
+            var logic = g.Controller.LayoutLogicController;
+            logic.TaskLayoutUserMode = TaskLayoutUserModes.Persisted;   // manual: successors stay
+            Edit(a, () => a.EndDate = D(8, 17), false);
+            Assert.Equal(D(8, 8), fs.StartDate);
+            g.SuspendItemLayout();                          // back to automatic inside a suspended edit
+            logic.TaskLayoutUserMode = TaskLayoutUserModes.Automatic;
+            g.ResumeItemLayout();
+            Assert.Equal(D(9, 8), fs.StartDate);
         }
 
         [Fact]
