@@ -108,6 +108,10 @@ namespace IS.Gantt.Tests
             Assert.Equal(9, holidays.TotalWorkingHoursAtDate(D(9, 0)));
             longDay.WorkingHours[0].EndHour = 16;                              // as the calendar dialog edits it
             Assert.Equal(8, holidays.TotalWorkingHoursAtDate(D(9, 0)));
+
+            // A working day without working hours: an end on it goes back to Tuesday's end.
+            holidays.AddException(new CalendarException(D(10, 0), true) { WorkingHours = new WorkingHourCollection() });
+            Assert.Equal(D(9, 16), holidays.ShiftEndDate(D(10, 10)));
         }
 
         [Fact]
