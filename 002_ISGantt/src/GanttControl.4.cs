@@ -525,6 +525,8 @@ namespace IS.Gantt
                     bool setLevel = true;
                     foreach (GanttItem gt in SelectedItems)
                     {
+                        if (gt.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         if (j >= BarMovingStartDates.Count)
                             break;
                         gt.BeginEdit();
@@ -564,6 +566,8 @@ namespace IS.Gantt
                                         int n = 0;
                                         SelectedItems.ForEach(t =>
                                         {
+                                            if (t.ItemType == GanttItemType.ResourceItem)
+                                                return;
                                             if (!t.LockToRow && t.RowIndex >= 0)
                                                 t.RowIndex = BarMovingRowIndices[n] - firstVisibleRowIndex;
                                             n++;
