@@ -50,9 +50,11 @@ namespace IS.Gantt
                     int i = 0;
                     // BarMovingStartDates and SelectedItems are walked in step by index, so both
                     // must list the items in the same order. The index is raised even for skipped
-                    // items to keep that order.
+                    // items to keep that order; resource items have no entry and are passed over.
                     foreach (GanttItem task in SelectedItems)
                     {
+                        if (task.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         // Items with no start date (MaxValue) have no position on the timeline and
                         // are not shifted.
                         if (task.StartDate != DateTime.MaxValue)
@@ -90,6 +92,8 @@ namespace IS.Gantt
                     bool bFirstItem = true;
                     foreach (GanttItem task in SelectedItems)
                     {
+                        if (task.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         // This guards against the selection holding more items than were recorded
                         // when the drag started.
                         if (j >= BarMovingStartDates.Count)
@@ -121,6 +125,8 @@ namespace IS.Gantt
                                     // for locked rows, so BarMovingRowIndices stays lined up.
                                     SelectedItems.ForEach(t =>
                                     {
+                                        if (t.ItemType == GanttItemType.ResourceItem)
+                                            return;
                                         if (!t.LockToRow)
                                         {
                                             if (t.RowIndex >= 0)
@@ -139,6 +145,8 @@ namespace IS.Gantt
                                         int ix = 0;
                                         SelectedItems.ForEach(t =>
                                         {
+                                            if (t.ItemType == GanttItemType.ResourceItem)
+                                                return;
                                             if (!t.LockToRow)
                                             {
                                                 if (t.RowIndex >= 0)
@@ -182,6 +190,8 @@ namespace IS.Gantt
                     int i = 0;
                     foreach (GanttItem task in SelectedItems)
                     {
+                        if (task.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         bool bMilestone = task.ItemType == GanttItemType.TaskItem && ((TaskItem)task).IsMilestone;
                         // granRound is half of one granularity unit in days. For example, with
                         // Ctrl it is 0.5 day, so the edge rounds to the nearest day.
