@@ -219,6 +219,7 @@ namespace IS.Gantt
 
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             tmrToolTip.Stop();
             HideTooltip();
         }
