@@ -83,6 +83,40 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void DraggingResizesAndMovesEachSelectedTask()
+        {
+            var longer = g.AddTask(D(1, 8), D(3, 17), "Long");
+            var shorter = g.AddTask(D(8, 8), D(8, 17), "Short");
+            var r = g.AddResource("R", "", 20);
+            g.StartDate = D(1, 0);
+            g.EndDate = D(17, 0);
+            using (var screen = new Bitmap(g.Width, g.Height))
+                g.DrawToBitmap(screen, g.ClientRectangle);                 // lays out the bars
+            g.SelectItem(longer);                                          // not in order of duration
+            g.SelectItem(r);                                               // and a resource too
+            g.SelectItem(shorter);
+            int x = g.Date2x(shorter.EndDate), y = shorter.Bounds.Top + shorter.Bounds.Height / 2;
+            var day = (int)g.PixelsPerDay;
+            Mouse("OnMouseDown", x, y);
+            Mouse("OnMouseMove", x + day, y);                              // one day to the right
+            Mouse("OnMouseUp", x + day, y);
+            Assert.Equal((D(1, 8), D(8, 8)), (longer.StartDate, shorter.StartDate));
+            Assert.Equal((D(4, 0), D(9, 0)), (longer.EndDate.Date, shorter.EndDate.Date));
+
+            g.SelectItem(r);                                               // the drop kept only the tasks
+            x = g.Date2x(D(2, 12));                                        // the long bar's middle
+            Mouse("OnMouseDown", x, y = longer.Bounds.Top + longer.Bounds.Height / 2);
+            Mouse("OnMouseMove", x + day, y);                              // moved a day later
+            Mouse("OnMouseUp", x + day, y);
+            Assert.Equal((D(2, 0), D(9, 0)), (longer.StartDate.Date, shorter.StartDate.Date));
+        }
+
+        // Calls the chart's mouse handler as a left-button event at (x, y) would.
+        private void Mouse(string handler, int x, int y) =>
+            typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(g, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
+
+        [Fact]
         public void CalendarWorkingTimeDecidesEndDate()
         {
             var t = g.AddTask(D(5, 13), D(5, 17), "T");
