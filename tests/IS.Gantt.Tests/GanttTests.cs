@@ -206,6 +206,17 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void RemovingASplitPartRelinksTheRestInDateOrder()
+        {
+            var root = g.AddTask(D(1, 8), D(1, 17), "A");
+            var parts = new[] { 2, 3, 4 }.Select(day => g.AddTask(D(day, 8), D(day, 17), "A")).ToList();
+            parts.ForEach(root.AddSplitChild);
+            root.RemoveSplitChild(parts[0]);
+            Assert.Equal(root.Key, parts[1].SplitPredecessorKey);
+            Assert.Equal(parts[1].Key, parts[2].SplitPredecessorKey);     // its neighbour, not the root
+        }
+
+        [Fact]
         public void PngExportDrawsTheChart()
         {
             var a = g.AddTask(D(1, 8), D(3, 17), "A");
