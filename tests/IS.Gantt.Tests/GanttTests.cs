@@ -191,6 +191,21 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ResourcePlanCalendarChangeRecalculatesAlongsideOtherProjectsWork()
+        {
+            g.DiagramType = GanttControl.DiagramTypes.ResourcePlan;
+            var r = g.AddResource("R", "", 20);
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            a.AddOrUpdateResource(r);
+            r.AddAllocationExternal(g.AddTask(D(2, 8), D(2, 17), "B"), 1, "Other", "Other project");
+            var monday = new Calendar(g.Model) { Text = "Monday off", InheritedCalendarKey = g.Model.DefaultCalendar.Key };
+            monday.AddException(new CalendarException(D(1, 0), false));
+            g.CalendarList.Add(monday);
+            r.CalendarKey = monday.Key;                    // the other project's work has no task here
+            Assert.Equal(D(2, 8), a.StartDate);            // A follows the resource's calendar
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");
