@@ -253,6 +253,22 @@ namespace IS.Gantt.SqlServer.Tests
         }
 
         [Fact]
+        public void PasswordWithASemicolonConnects()
+        {
+            using (GanttSqlDB db = m_Db.Open())
+            {
+                db.Connect();
+                Assert.True(db.CreateDatabaseUser("carol", "pa;ss"));
+            }
+            using (GanttSqlDB db = m_Db.Open())
+            {
+                db.DBUser = "carol";
+                db.DBPassword = "pa;ss";
+                Assert.True(db.BaseConnect());
+            }
+        }
+
+        [Fact]
         public void RunSqlScriptWithoutTheFileFails()
         {
             using (GanttSqlDB db = m_Db.Open())
