@@ -466,6 +466,18 @@ namespace ProjectPlanner.Tests
             Assert.Equal(50, task.PercentDonePercent);
         }
 
+        /// <summary>Switching the Schedule tab from the project to the resources leaves the project's default calendar undisposed.</summary>
+        [Fact]
+        public void ScheduleTabSwitchedToResourcesKeepsTheDefaultCalendar()
+        {
+            g.AddResource("Alice");
+            form.tabMain.SelectedTab = form.tabMain.tabSchedule;
+            Application.DoEvents();
+            ((RadioButton)form.tabMain.ucSchedule1.Controls.Find("radResourceSchedule", true).Single()).Checked = true;
+            Application.DoEvents();
+            Assert.False(g.DefaultCalendar.IsDisposed);
+        }
+
         [Fact]
         public void TestingCommands()
         {
