@@ -132,6 +132,13 @@ namespace IS.Gantt.Dialogs.Controls
             this.CellTemplate = new DataGridViewImageComboBoxCell();
         }
 
+        public override object Clone()
+        {
+            DataGridViewImageComboBoxColumn col = (DataGridViewImageComboBoxColumn)base.Clone();
+            col.ImageList = this.m_ImageList;
+            return col;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
