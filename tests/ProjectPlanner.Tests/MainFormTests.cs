@@ -403,6 +403,18 @@ namespace ProjectPlanner.Tests
             }
         }
 
+        /// <summary>The resource filter chosen in the chart settings is kept on OK.</summary>
+        [Fact]
+        public void GanttSettingsKeepTheChosenResourceFilter()
+        {
+            Ok("mnuGanttSettings", dialog =>
+            {
+                Find<ComboBox>(dialog, "cboResourceViewFilter").SelectedValue = GanttControl.ResourceViewFilters.AssignedResources;
+                ((EditFormBase)dialog).cmdOK.PerformClick();
+            });
+            Assert.Equal(GanttControl.ResourceViewFilters.AssignedResources, g.GanttSettings.ResourceViewFilter);
+        }
+
         [Fact]
         public void ContextMenusAndTableTabCommands()
         {
