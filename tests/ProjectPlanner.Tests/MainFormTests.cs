@@ -415,6 +415,18 @@ namespace ProjectPlanner.Tests
             Assert.Equal(GanttControl.ResourceViewFilters.AssignedResources, g.GanttSettings.ResourceViewFilter);
         }
 
+        /// <summary>When the inner of two statuses ends, the status bar shows the outer one again.</summary>
+        [Fact]
+        public void TheOuterStatusShowsAgainAfterTheInnerEnds()
+        {
+            MainGanttControllerClass controller = form.tabMain.Controller;
+            controller.OnShowStatus(new GanttStatusEventArgs("Loading"));
+            controller.OnShowStatus(new GanttStatusEventArgs("Saving"));
+            controller.OnShowStatus();
+            Settle();
+            Assert.Equal("Loading", form.Controls.OfType<IS.Gantt.Dialogs.Controls.GanttStatusStrip>().Single().toolStripStatusLabelStatus.Text);
+        }
+
         [Fact]
         public void ContextMenusAndTableTabCommands()
         {
