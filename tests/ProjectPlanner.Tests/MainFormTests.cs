@@ -451,8 +451,10 @@ namespace ProjectPlanner.Tests
             Assert.Contains(g.Tasks, task => task.Text == "Gamma");
             Assert.Contains(tasks.GRD.Rows.Cast<DataGridViewRow>(), row => row.DataBoundItem == Task("Gamma"));
             tasks.SelectGanttItem(Task("Gamma"));
+            Task("Gamma").PercentDone = 0.29;
             Assert.Equal(new[] { "TaskEditDialog" }, Run(buttons[1], EditDialog("Gamma 2")));
             Assert.Equal("Gamma 2", ((GanttItem)tasks.GRD.CurrentRow.DataBoundItem).Text);
+            Assert.Equal(0.29, Task("Gamma 2").PercentDone);        // the dialog's whole percent is 29, not 28
 
             string excel = Path.Combine(dir, "excel");
             Directory.CreateDirectory(excel);
