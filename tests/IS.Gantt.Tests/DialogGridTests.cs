@@ -99,5 +99,27 @@ namespace IS.Gantt.Tests
             }
             Assert.Equal(new[] { "Res1", "Res2" }, task.Resources.Cast<ResourceRelation>().Select(r => r.Resource.Text).OrderBy(t => t));
         }
+
+        [Fact]
+        public void ADoneTasksResourcesCannotBeDeleted()
+        {
+            g.CreateControl();
+            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
+            task.AddOrUpdateResource(g.AddResource("Res1", "", 20));
+            task.AddOrUpdateResource(g.AddResource("Res2", "", 20));
+            task.PercentDone = 1;
+
+            using (var dialog = new TaskEditDialog())
+            {
+                DataGridView grid = ShowPage(dialog, task, d => d.ucTaskResources1);
+                grid.CurrentCell = grid[0, 1];
+                grid.Rows[1].Selected = true;
+                Pump();
+                dialog.ucTaskResources1.cmdDeleteItem.PerformClick();
+                dialog.ucTaskResources1.cmdClear.PerformClick();
+                dialog.cmdOK.PerformClick();
+            }
+            Assert.Equal(2, task.Resources.Count());
+        }
     }
 }
