@@ -525,6 +525,8 @@ namespace IS.Gantt
                     bool setLevel = true;
                     foreach (GanttItem gt in SelectedItems)
                     {
+                        if (gt.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         if (j >= BarMovingStartDates.Count)
                             break;
                         gt.BeginEdit();
@@ -551,6 +553,8 @@ namespace IS.Gantt
                                         int m = 0;
                                         SelectedItems.ForEach(t =>
                                         {
+                                            if (t.ItemType == GanttItemType.ResourceItem)
+                                                return;
                                             if (!t.LockToRow && t.RowIndex >= 0)
                                                 t.RowIndex = MaxRowIndex - (BarMovingRowIndices[BarMovingRowIndices.Count - 1] - BarMovingRowIndices[m]);
                                             m++;
@@ -562,6 +566,8 @@ namespace IS.Gantt
                                         int n = 0;
                                         SelectedItems.ForEach(t =>
                                         {
+                                            if (t.ItemType == GanttItemType.ResourceItem)
+                                                return;
                                             if (!t.LockToRow && t.RowIndex >= 0)
                                                 t.RowIndex = BarMovingRowIndices[n] - firstVisibleRowIndex;
                                             n++;
@@ -613,6 +619,8 @@ namespace IS.Gantt
                     bool setLevel = true;
                     foreach (GanttItem gt in SelectedItems)
                     {
+                        if (gt.ItemType == GanttItemType.ResourceItem)
+                            continue;
                         bool milestoneResizeIgnore = (gt.ItemType == GanttItemType.TaskItem && (gt as TaskItem).IsMilestone);
                         if (BarSizingDates[j] != DateTime.MinValue && BarSizingDates[j] != DateTime.MaxValue && !milestoneResizeIgnore)
                         {

@@ -71,7 +71,50 @@ namespace IS.Gantt.Tests
             Assert.Equal(D(8, 8), fs.StartDate);            // over the weekend to Monday
             Assert.Equal(D(8, 17), fs.EndDate);
             Assert.Equal(D(3, 8), ss.StartDate);            // A's start did not move
+
+            var logic = g.Controller.LayoutLogicController;
+            logic.TaskLayoutUserMode = TaskLayoutUserModes.Persisted;   // manual: successors stay
+            Edit(a, () => a.EndDate = D(8, 17), false);
+            Assert.Equal(D(8, 8), fs.StartDate);
+            g.SuspendItemLayout();                          // back to automatic inside a suspended edit
+            logic.TaskLayoutUserMode = TaskLayoutUserModes.Automatic;
+            g.ResumeItemLayout();
+            Assert.Equal(D(9, 8), fs.StartDate);
         }
+
+        [Fact]
+        public void DraggingResizesAndMovesEachSelectedTask()
+        {
+            var longer = g.AddTask(D(1, 8), D(3, 17), "Long");
+            var shorter = g.AddTask(D(8, 8), D(8, 17), "Short");
+            var r = g.AddResource("R", "", 20);
+            g.StartDate = D(1, 0);
+            g.EndDate = D(17, 0);
+            using (var screen = new Bitmap(g.Width, g.Height))
+                g.DrawToBitmap(screen, g.ClientRectangle);                 // lays out the bars
+            g.SelectItem(longer);                                          // not in order of duration
+            g.SelectItem(r);                                               // and a resource too
+            g.SelectItem(shorter);
+            int x = g.Date2x(shorter.EndDate), y = shorter.Bounds.Top + shorter.Bounds.Height / 2;
+            var day = (int)g.PixelsPerDay;
+            Mouse("OnMouseDown", x, y);
+            Mouse("OnMouseMove", x + day, y);                              // one day to the right
+            Mouse("OnMouseUp", x + day, y);
+            Assert.Equal((D(1, 8), D(8, 8)), (longer.StartDate, shorter.StartDate));
+            Assert.Equal((D(4, 0), D(9, 0)), (longer.EndDate.Date, shorter.EndDate.Date));
+
+            g.SelectItem(r);                                               // the drop kept only the tasks
+            x = g.Date2x(D(2, 12));                                        // the long bar's middle
+            Mouse("OnMouseDown", x, y = longer.Bounds.Top + longer.Bounds.Height / 2);
+            Mouse("OnMouseMove", x + day, y);                              // moved a day later
+            Mouse("OnMouseUp", x + day, y);
+            Assert.Equal((D(2, 0), D(9, 0)), (longer.StartDate.Date, shorter.StartDate.Date));
+        }
+
+        // Calls the chart's mouse handler as a left-button event at (x, y) would.
+        private void Mouse(string handler, int x, int y) =>
+            typeof(System.Windows.Forms.Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(g, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
 
         [Fact]
         public void CalendarWorkingTimeDecidesEndDate()
@@ -87,6 +130,22 @@ namespace IS.Gantt.Tests
             t.CalendarKey = holidays.Key;              // Monday is off in the task's calendar
             Assert.Equal(D(9, 12), t.EndDate);
             Assert.Equal(TimeSpan.FromHours(8), t.Duration);
+
+            holidays.AddException(new CalendarException(D(8, 0), false));     // the same day again replaces it
+            Assert.Single(holidays.Exceptions);
+
+            var longDay = new CalendarException(D(9, 0), true);
+            longDay.AddWorkingHour(new WorkingHour(8, 17));                  // spans both default ranges
+            holidays.AddException(longDay);
+            var both = new CombinedCalendar(g.Model.DefaultCalendar, holidays, CalendarCombinationModes.Intersection);
+            Assert.Equal(8, both.InheritedWorkingHours(D(9, 0)).TotalHours());
+            Assert.Equal(9, holidays.TotalWorkingHoursAtDate(D(9, 0)));
+            longDay.WorkingHours[0].EndHour = 16;                              // as the calendar dialog edits it
+            Assert.Equal(8, holidays.TotalWorkingHoursAtDate(D(9, 0)));
+
+            // A working day without working hours: an end on it goes back to Tuesday's end.
+            holidays.AddException(new CalendarException(D(10, 0), true) { WorkingHours = new WorkingHourCollection() });
+            Assert.Equal(D(9, 16), holidays.ShiftEndDate(D(10, 10)));
         }
 
         [Fact]
@@ -132,6 +191,21 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ResourcePlanCalendarChangeRecalculatesAlongsideOtherProjectsWork()
+        {
+            g.DiagramType = GanttControl.DiagramTypes.ResourcePlan;
+            var r = g.AddResource("R", "", 20);
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            a.AddOrUpdateResource(r);
+            r.AddAllocationExternal(g.AddTask(D(2, 8), D(2, 17), "B"), 1, "Other", "Other project");
+            var monday = new Calendar(g.Model) { Text = "Monday off", InheritedCalendarKey = g.Model.DefaultCalendar.Key };
+            monday.AddException(new CalendarException(D(1, 0), false));
+            g.CalendarList.Add(monday);
+            r.CalendarKey = monday.Key;                    // the other project's work has no task here
+            Assert.Equal(D(2, 8), a.StartDate);            // A follows the resource's calendar
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");
@@ -144,6 +218,17 @@ namespace IS.Gantt.Tests
             Assert.Empty(g.Model.VisibleProjectBaselineTasks(a.Key));
             g.Model.LoadProjectBaseline(g.Model.ProjectBaselines.Single().Key);
             Assert.Same(kept, g.Model.VisibleProjectBaselineTasks(a.Key).Single());
+        }
+
+        [Fact]
+        public void RemovingASplitPartRelinksTheRestInDateOrder()
+        {
+            var root = g.AddTask(D(1, 8), D(1, 17), "A");
+            var parts = new[] { 2, 3, 4 }.Select(day => g.AddTask(D(day, 8), D(day, 17), "A")).ToList();
+            parts.ForEach(root.AddSplitChild);
+            root.RemoveSplitChild(parts[0]);
+            Assert.Equal(root.Key, parts[1].SplitPredecessorKey);
+            Assert.Equal(parts[1].Key, parts[2].SplitPredecessorKey);     // its neighbour, not the root
         }
 
         [Fact]

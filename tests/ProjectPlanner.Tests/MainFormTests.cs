@@ -403,6 +403,30 @@ namespace ProjectPlanner.Tests
             }
         }
 
+        /// <summary>The resource filter chosen in the chart settings is kept on OK.</summary>
+        [Fact]
+        public void GanttSettingsKeepTheChosenResourceFilter()
+        {
+            Ok("mnuGanttSettings", dialog =>
+            {
+                Find<ComboBox>(dialog, "cboResourceViewFilter").SelectedValue = GanttControl.ResourceViewFilters.AssignedResources;
+                ((EditFormBase)dialog).cmdOK.PerformClick();
+            });
+            Assert.Equal(GanttControl.ResourceViewFilters.AssignedResources, g.GanttSettings.ResourceViewFilter);
+        }
+
+        /// <summary>When the inner of two statuses ends, the status bar shows the outer one again.</summary>
+        [Fact]
+        public void TheOuterStatusShowsAgainAfterTheInnerEnds()
+        {
+            MainGanttControllerClass controller = form.tabMain.Controller;
+            controller.OnShowStatus(new GanttStatusEventArgs("Loading"));
+            controller.OnShowStatus(new GanttStatusEventArgs("Saving"));
+            controller.OnShowStatus();
+            Settle();
+            Assert.Equal("Loading", form.Controls.OfType<IS.Gantt.Dialogs.Controls.GanttStatusStrip>().Single().toolStripStatusLabelStatus.Text);
+        }
+
         [Fact]
         public void ContextMenusAndTableTabCommands()
         {
@@ -427,8 +451,10 @@ namespace ProjectPlanner.Tests
             Assert.Contains(g.Tasks, task => task.Text == "Gamma");
             Assert.Contains(tasks.GRD.Rows.Cast<DataGridViewRow>(), row => row.DataBoundItem == Task("Gamma"));
             tasks.SelectGanttItem(Task("Gamma"));
+            Task("Gamma").PercentDone = 0.29;
             Assert.Equal(new[] { "TaskEditDialog" }, Run(buttons[1], EditDialog("Gamma 2")));
             Assert.Equal("Gamma 2", ((GanttItem)tasks.GRD.CurrentRow.DataBoundItem).Text);
+            Assert.Equal(0.29, Task("Gamma 2").PercentDone);        // the dialog's whole percent is 29, not 28
 
             string excel = Path.Combine(dir, "excel");
             Directory.CreateDirectory(excel);
@@ -464,6 +490,18 @@ namespace ProjectPlanner.Tests
             grid.EndEdit();
             Assert.Null(error);
             Assert.Equal(50, task.PercentDonePercent);
+        }
+
+        /// <summary>Switching the Schedule tab from the project to the resources leaves the project's default calendar undisposed.</summary>
+        [Fact]
+        public void ScheduleTabSwitchedToResourcesKeepsTheDefaultCalendar()
+        {
+            g.AddResource("Alice");
+            form.tabMain.SelectedTab = form.tabMain.tabSchedule;
+            Application.DoEvents();
+            ((RadioButton)form.tabMain.ucSchedule1.Controls.Find("radResourceSchedule", true).Single()).Checked = true;
+            Application.DoEvents();
+            Assert.False(g.DefaultCalendar.IsDisposed);
         }
 
         [Fact]
