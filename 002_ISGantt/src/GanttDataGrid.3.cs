@@ -28,7 +28,6 @@ namespace IS.Gantt
 
             d = 5;
 
-            // IS-1837
             if (col.TextAlignment == StringAlignment.Far)
                 RText.Width -= 4;
 

@@ -232,7 +232,7 @@ namespace IS.Gantt.CommandApi
                             // client it still produces a Deleted notification.
                             model.Skills.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             // Skill changes only produce notifications for deletions; added and
                             // modified skills are applied without any.
@@ -338,7 +338,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.CalendarList.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client && item.ItemType == "Calendar") // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client && item.ItemType == "Calendar") // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
@@ -355,7 +355,7 @@ namespace IS.Gantt.CommandApi
                         // The notification is created before the model is changed, because the
                         // Added or Modified choice depends on whether the key was already in the
                         // model.
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             if (sourceResource == null || (addedKeys != null && addedKeys.Contains(t.Key)))
                             {
@@ -388,7 +388,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.Resources.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
@@ -465,7 +465,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.FormatStyleTemplates.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
@@ -676,7 +676,7 @@ namespace IS.Gantt.CommandApi
                     t =>
                     {
                         TaskItem sourceTask = model.Tasks.FindItemByKey(t.Key);
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             // A task whose key is listed in AddedKeys is reported as Added even if
                             // it already exists; the status and progress checks are skipped in
@@ -738,7 +738,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.Tasks.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
@@ -752,7 +752,7 @@ namespace IS.Gantt.CommandApi
                     t =>
                     {
                         GroupItem sourceGroup = model.Groups.FindItemByKey(t.Key);
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             // Groups and baselines produce notifications only when added or
                             // deleted; updates to existing ones are applied without notification.
@@ -783,7 +783,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.Groups.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
@@ -797,7 +797,7 @@ namespace IS.Gantt.CommandApi
                     t =>
                     {
                         ProjectBaseline sourceBaseline = model.ProjectBaselines.FindItemByKey(t.Key);
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             if (sourceBaseline == null || (addedKeys != null && addedKeys.Contains(t.Key)))
                             {
@@ -828,7 +828,7 @@ namespace IS.Gantt.CommandApi
                         {
                             model.ProjectBaselines.Remove(item.Key);
                         }
-                        if (executionContext == ExecutionContexts.Client) // R2791 Change tracking must be done in client, server would include too much data
+                        if (executionContext == ExecutionContexts.Client) // Change tracking must be done in client, server would include too much data
                         {
                             NDI.Add(new NotificationDataItem { ChangeType = NotificationDataItem.ChangeTypes.Deleted, ItemType = item.ItemType, ItemKey = item.Key, ItemName = item.Text });
                         }
