@@ -310,7 +310,7 @@ namespace IS.Gantt
         }
 
         [UIPermission(SecurityAction.Demand, Clipboard = UIPermissionClipboard.AllClipboard)]
-        private void SetClipoardData()
+        private void SetClipboardData()
         {
             Helpers.CursorWait();
 
@@ -786,13 +786,13 @@ namespace IS.Gantt
                     //determine the view size of the diagram and the total diagram height
                     int vWinSize = Math.Max(0, width);
 
-                    int rmrg = RightScrollMargin;
-                    int rmrgscr = 0;
+                    int rightMargin = RightScrollMargin;
+                    int scrollBarMargin = 0;
 
                     if (thereismore)
                     {
-                        rmrg = rmrg + vScrollBar.Width;
-                        rmrgscr = rmrgscr + vScrollBar.Width;
+                        rightMargin = rightMargin + vScrollBar.Width;
+                        scrollBarMargin = scrollBarMargin + vScrollBar.Width;
                     }
                     else
                     {
@@ -808,7 +808,7 @@ namespace IS.Gantt
                     // the margins converted from pixels to days, and widened further to include
                     // the currently shown span.
                     DateTime hMin = this.Controller.CurrentView.MinDate.AddDays(-this.LeftScrollMargin / ppd);
-                    DateTime hMax = this.Controller.CurrentView.MaxDate.AddDays(rmrg / ppd);
+                    DateTime hMax = this.Controller.CurrentView.MaxDate.AddDays(rightMargin / ppd);
 
                     if (m_StartDate < hMin)
                     {
@@ -821,7 +821,7 @@ namespace IS.Gantt
 
                     // The range in pixels is days times pixels per day. For example 60 days at 10
                     // pixels per day gives 600, minus the vertical bar width, minus 2.
-                    int hrange = (int)Math.Floor((hMax - hMin).TotalDays * ppd) - rmrgscr;
+                    int hrange = (int)Math.Floor((hMax - hMin).TotalDays * ppd) - scrollBarMargin;
 
                     hrange = hrange - 2;
 

@@ -783,8 +783,8 @@ namespace IS.Gantt
                         .Where(t => t.ItemType != GanttItemType.ResourceItem)
                         .ForEach(delegate (GanttItem item)
                         {
-                            int xItemMin = Date2x(item.StartDate) + nw().Left;
-                            int xItemMax = Date2x(item.EndDate) + nw().Left;
+                            int xItemMin = Date2x(item.StartDate) + Bounds.Left;
+                            int xItemMax = Date2x(item.EndDate) + Bounds.Left;
                             xMin = Math.Min(xMin, xItemMin);
                             xWidth = xItemMax - xItemMin;
 
@@ -944,7 +944,7 @@ namespace IS.Gantt
                 if (e.Cancel) return 0;
             }
 
-            SetClipoardData();
+            SetClipboardData();
 
             return DeleteSelectedItems();
         }
@@ -957,7 +957,7 @@ namespace IS.Gantt
         {
             if (!CanCopy) return;
 
-            SetClipoardData();
+            SetClipboardData();
 
             ///////////////////////////////
             // attempting to fix problem

@@ -396,10 +396,5 @@ namespace IS.Gantt
 
 
         public override string ToString() => base.ToString() + " (" + this.Name + ")";
-
-        #region IntelliSense Fillers
-        [System.Diagnostics.DebuggerHidden]
-        private Rectangle nw() => Bounds;
-        #endregion
     }
 }

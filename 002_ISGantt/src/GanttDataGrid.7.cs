@@ -516,8 +516,8 @@ namespace IS.Gantt
 		/// <summary>Paint a row</summary>
 		void InternalDrawRow(GanttItem item, Graphics gfx, Rectangle Bounds, FastGanttImageList ganttItemImages, Region Region1, Region Region2, ref int treeLinesMaxX, int cachedRowIndex, ref int CenterYCell, ref int LastGroupLevel, Stack<GroupStart> stackGroups, Pen penTreeLines)
 		{
-			int a = item.RowIndex;
-            int b = ColumnStartX();
+			int rowIndex = item.RowIndex;
+            int colStart = ColumnStartX();
             gfx.SetClip(Region1, CombineMode.Replace);
 
             RowInfo rowInfo = item.RowInfo(GanttControl.CurrentView);
@@ -562,8 +562,8 @@ namespace IS.Gantt
 			// Draws the Data Grid row's selected color (when appropriate) on top of the background color
 			if(!m_PrintingFlag && !m_IsEditing)
 			{
-				if (GanttControl.CurrentView.CurrentRowIndex == a ||
-					GanttControl.CurrentView.SelectedRowIndices.Contains(a)) 
+				if (GanttControl.CurrentView.CurrentRowIndex == rowIndex ||
+					GanttControl.CurrentView.SelectedRowIndices.Contains(rowIndex)) 
 				{
 					r.Height--;
 					if(this.Focused) SelectedRowColor.FillRectangle(gfx,r);
@@ -588,9 +588,9 @@ namespace IS.Gantt
                     columnIndex++;
 
                     if(column.IsTreeColumn)
-					    treeLinesMaxX = b+column.Width;
+					    treeLinesMaxX = colStart+column.Width;
 
-					Rectangle r2 = new Rectangle(b, r.Top, column.Width, r.Height);
+					Rectangle r2 = new Rectangle(colStart, r.Top, column.Width, r.Height);
 					bool itemIsVisible = r2.IntersectsWith(Bounds);
 
 					if(column.Visible)
@@ -605,7 +605,7 @@ namespace IS.Gantt
 							itemIsVisible &&
 							Focused &&
 							m_SelectionMode == GanttDataGridSelectionModes.Cell && 
-							a == cachedRowIndex && visibleColumnIndex == ColumnIndex && 
+							rowIndex == cachedRowIndex && visibleColumnIndex == ColumnIndex && 
 							m_EditControl == null;
             
 						switch(column.LineAlignment)
@@ -625,7 +625,7 @@ namespace IS.Gantt
 						{
 							if(itemIsVisible)
 							{
-								DrawDefaultIconCell(column, b, r, item, gfx, Bounds);
+								DrawDefaultIconCell(column, colStart, r, item, gfx, Bounds);
 								gfx.SetClip(Region2, CombineMode.Replace);
 							}
 						}
@@ -684,7 +684,7 @@ namespace IS.Gantt
 								if(itemIsVisible)
 								{
 									// set clip to this cell in addition to the selection clip
-									Rectangle cell = new Rectangle(b+1, r.Top, column.Width, r.Height);
+									Rectangle cell = new Rectangle(colStart+1, r.Top, column.Width, r.Height);
 									gfx.SetClip(cell, CombineMode.Intersect);
 								}
 
@@ -704,7 +704,7 @@ namespace IS.Gantt
 										if(hasVisibleChildren && (item as IExpandableItem).IsExpanded)
 										{
 											// temporarily set the drawing point
-											stackGroups.Push(new GroupStart(level, b+indent+4, CenterYCell+6, 0));
+											stackGroups.Push(new GroupStart(level, colStart+indent+4, CenterYCell+6, 0));
 										}
 
                                         if (itemIsVisible)
@@ -713,7 +713,7 @@ namespace IS.Gantt
 										    {
 											    indent-=4;
 											    Rectangle rectPlusMinus = 
-												    new Rectangle(b+indent, CenterYCell-7, plusminusWidth, plusminusWidth);
+												    new Rectangle(colStart+indent, CenterYCell-7, plusminusWidth, plusminusWidth);
 
 											    if((item as IExpandableItem).IsExpanded)
 												    gfx.DrawIcon(BuiltIn.Icons[BuiltInIcons.Minus], rectPlusMinus);
@@ -724,7 +724,7 @@ namespace IS.Gantt
 											    ControlItems.Add(new MouseControlItem(rectPlusMinus, MouseControlItemTypes.PlusMinus, item));
 
 											    if(level>0)
-												    gfx.DrawLine(penTreeLines, b+(level-1)*m_GroupIndent+11, CenterYCell, rectPlusMinus.X+4, CenterYCell);
+												    gfx.DrawLine(penTreeLines, colStart+(level-1)*m_GroupIndent+11, CenterYCell, rectPlusMinus.X+4, CenterYCell);
 
 											    indent+=plusminusWidth;
 										    }
@@ -733,14 +733,14 @@ namespace IS.Gantt
 											    indent-=2;
 
 											    if(level>0)
-												    gfx.DrawLine(penTreeLines, b+(level-1)*m_GroupIndent+10, CenterYCell, b+indent+2, CenterYCell);
+												    gfx.DrawLine(penTreeLines, colStart+(level-1)*m_GroupIndent+10, CenterYCell, colStart+indent+2, CenterYCell);
 										    }
                                         }
                     
                                         if (imageIndent>0)
                                         {
                                             indent += 2;
-                                            Rectangle bmp = new Rectangle(b+indent, CenterYCell-8, 16, 16);
+                                            Rectangle bmp = new Rectangle(colStart+indent, CenterYCell-8, 16, 16);
                                             gfx.DrawImage(this.GanttItemsImageList[item], bmp);
                                             indent+= imageIndent;
                                         }
@@ -749,12 +749,12 @@ namespace IS.Gantt
                                         if (itemIsVisible)
                                         {
 										    if(level>0)
-											    gfx.DrawLine(penTreeLines, b+(level-1)*m_GroupIndent+11, CenterYCell, b+indent, CenterYCell);
+											    gfx.DrawLine(penTreeLines, colStart+(level-1)*m_GroupIndent+11, CenterYCell, colStart+indent, CenterYCell);
 
                                             if (imageIndent>0)
                                             {
                                                 indent -= 2;
-                                                Rectangle bmp = new Rectangle(b+indent, CenterYCell-8, 16, 16);
+                                                Rectangle bmp = new Rectangle(colStart+indent, CenterYCell-8, 16, 16);
                                                 gfx.DrawImage(this.GanttItemsImageList[item], bmp);
                                                 indent += 18;
                                             }
@@ -767,7 +767,7 @@ namespace IS.Gantt
 							if(itemIsVisible)
 							{
 								// do not draw in an edit cell...
-								bool beingEdited = m_IsEditing && (m_EditDataColumn == column) && (m_EditItem != null) && (m_EditItem.RowIndex == a);
+								bool beingEdited = m_IsEditing && (m_EditDataColumn == column) && (m_EditItem != null) && (m_EditItem.RowIndex == rowIndex);
 								if(beingEdited)
 									m_EditControlIndent = indent;
 								if(!beingEdited)
@@ -776,7 +776,7 @@ namespace IS.Gantt
 									{
 										if(itemHasColHasData)
 										{
-											Rectangle rect = new Rectangle(b+indent, r.Top, column.Width-indent, r.Height);
+											Rectangle rect = new Rectangle(colStart+indent, r.Top, column.Width-indent, r.Height);
 
 											if(m_CheckboxPainting == null)
 											{
@@ -795,7 +795,7 @@ namespace IS.Gantt
 												// the bitmap's corner color is used as the transparent key color
 												m_CheckboxPainting.DrawToBitmap(bmpCheck, new Rectangle(Point.Empty, m_CheckboxPainting.Size));
 
-												int indexX = b + column.Width/2 - bmpCheck.Width/2;
+												int indexX = colStart + column.Width/2 - bmpCheck.Width/2;
 												ImageAttributes attr = new ImageAttributes();
 												Color clrTransparent = bmpCheck.GetPixel(bmpCheck.Width-1, bmpCheck.Height-1); // bottom-right of the image
 												attr.SetColorKey(clrTransparent, clrTransparent);
@@ -806,7 +806,7 @@ namespace IS.Gantt
 									}
 									else
 									{
-										Rectangle rect = new Rectangle(b+indent, r.Top, column.Width-indent, r.Height-1);
+										Rectangle rect = new Rectangle(colStart+indent, r.Top, column.Width-indent, r.Height-1);
 										RectangleF clip = gfx.ClipBounds;
 										gfx.SetClip(rect, CombineMode.Intersect);
 										DrawTextCell(column, rect, item, txt, gfx, Bounds);
@@ -828,13 +828,13 @@ namespace IS.Gantt
 					}
 
 					// Increment the column x position
-					if(column.Visible) b += column.Width;
+					if(column.Visible) colStart += column.Width;
                 }
 
 				// Draw Edit Cell indicator?
 				if(!m_PrintingFlag)
 				{
-					if(a == RowIndex)
+					if(rowIndex == RowIndex)
 					{
 						gfx.SetClip(Region1, CombineMode.Replace);
 

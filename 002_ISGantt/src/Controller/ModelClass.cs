@@ -1291,21 +1291,21 @@ namespace IS.Gantt.Controller
         {
             MainGanttController.OnBeforeSaveProject();
 		    Helpers.CursorWait();
-		    Stream grap = null;
+		    Stream stream = null;
             int numOfTables = 2;
             IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             try
             {
-                grap = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                formatter.Serialize(grap, numOfTables);
-                formatter.Serialize(grap, m_Tasks);
-                formatter.Serialize(grap, m_Groups);
-                formatter.Serialize(grap, m_Resources);
-                formatter.Serialize(grap, m_CalendarList);
-                formatter.Serialize(grap, m_Skills);
+                stream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
+                formatter.Serialize(stream, numOfTables);
+                formatter.Serialize(stream, m_Tasks);
+                formatter.Serialize(stream, m_Groups);
+                formatter.Serialize(stream, m_Resources);
+                formatter.Serialize(stream, m_CalendarList);
+                formatter.Serialize(stream, m_Skills);
                 m_Project.FillMemberVariables();
-                formatter.Serialize(grap, m_Project);
-                formatter.Serialize(grap, m_ProjectBaselines);
+                formatter.Serialize(stream, m_Project);
+                formatter.Serialize(stream, m_ProjectBaselines);
             }
             catch (SerializationException)
             {
@@ -1318,10 +1318,10 @@ namespace IS.Gantt.Controller
             }
             finally
             {
-                if (grap != null)
+                if (stream != null)
                 {
-                    grap.Close();
-                    grap.Dispose();
+                    stream.Close();
+                    stream.Dispose();
                 }
                 Helpers.CursorDefault();
             }
@@ -1336,9 +1336,9 @@ namespace IS.Gantt.Controller
                 {
                     if (cal.IsResourceCalendar)
                     {
-                        ResourceCalendar sop = new ResourceCalendar();
-                        cal.CopyTo(sop);
-                        NewCalendarList.Add(sop);
+                        ResourceCalendar calendarCopy = new ResourceCalendar();
+                        cal.CopyTo(calendarCopy);
+                        NewCalendarList.Add(calendarCopy);
                     }
                     else
                        NewCalendarList.Add(cal); 

@@ -903,7 +903,7 @@ namespace IS.Gantt.Extensions
 
             var currentHours = calendar.RemainingWorkingHoursAtDate(currentDate);
 
-            var iii = 0;
+            var dayCount = 0;
 
             // Walks whole days forward until the next day's hours would exceed the duration; the
             // remaining part is then placed inside that day's working-hour intervals below.
@@ -918,10 +918,10 @@ namespace IS.Gantt.Extensions
                 result = currentDate;
                 currentHours = calendar.TotalWorkingHoursAtDate(currentDate);
 
-                iii++;
+                dayCount++;
                 // Stops after 10000 days with nothing accumulated, so a calendar without any
                 // working hours falls back to plain calendar addition.
-                if (iii > 9999 && currentDuration == TimeSpan.Zero)
+                if (dayCount > 9999 && currentDuration == TimeSpan.Zero)
                 {
                     // no working hours found !
                     return StartDate.Add(Duration);
@@ -979,9 +979,9 @@ namespace IS.Gantt.Extensions
                         {
                             // Remainder of the duration that falls inside this interval, measured
                             // from its start hour.
-                            var oberschuss = Duration - currentDuration - actTimeSpan;
+                            var excess = Duration - currentDuration - actTimeSpan;
                             result = result.Date.AddHours(wh.StartHour);
-                            result = result.Add(oberschuss);
+                            result = result.Add(excess);
                             break;
                         }
                     }
@@ -1020,13 +1020,13 @@ namespace IS.Gantt.Extensions
                     date = date.Date.AddDays(1);
                 }
 
-                var iii = 0;
+                var dayOffset = 0;
                 var howMany = 0;
                 var currentDate = date;
                 do
                 {
-                    iii++;
-                    if (calendar.IsWorkingDay(date.AddDays(iii)))
+                    dayOffset++;
+                    if (calendar.IsWorkingDay(date.AddDays(dayOffset)))
                     {
                         howMany++;
                     }
@@ -1035,7 +1035,7 @@ namespace IS.Gantt.Extensions
 
                 // Adds to the shifted date, so a start on a non-working day also keeps its time of
                 // day.
-                result = currentDate.AddDays(iii);
+                result = currentDate.AddDays(dayOffset);
                 
             }
             return result;
@@ -1061,22 +1061,22 @@ namespace IS.Gantt.Extensions
             var result = date;
             if (days > 0)
             {
-                var iii = 0;
+                var dayOffset = 0;
                 var howMany = 0;
                 var currentDate = date;
                 do
                 {
-                    iii++;
+                    dayOffset++;
                     // Counts back from the given date without first shifting it onto a working
                     // day; the time of day is kept.
-                    if (calendar.IsWorkingDay(currentDate.AddDays(-iii)))
+                    if (calendar.IsWorkingDay(currentDate.AddDays(-dayOffset)))
                     {
                         howMany++;
                     }
 
                 } while (howMany < days);
 
-                result = currentDate.AddDays(-iii);
+                result = currentDate.AddDays(-dayOffset);
             }
             return result;
         }
@@ -1157,7 +1157,7 @@ namespace IS.Gantt.Extensions
             // end time, then takes whole days moving towards MinDate.
             var currentHours = calendar.ElapsedWorkingHoursAtDate(result);
 
-            var iii = 0;
+            var dayCount = 0;
 
             while (currentDuration + TimeSpan.FromHours(currentHours) < Duration)
             {
@@ -1170,11 +1170,11 @@ namespace IS.Gantt.Extensions
                 currentDate = currentDate.AddDays(-1);
                 currentHours = calendar.TotalWorkingHoursAtDate(currentDate);
 
-                iii++;
+                dayCount++;
                 // Stops after 10000 days with nothing accumulated, so a calendar without any
                 // working hours falls back to plain calendar subtraction instead of looping until
                 // MinDate.
-                if (iii > 9999 && currentDuration == TimeSpan.Zero)
+                if (dayCount > 9999 && currentDuration == TimeSpan.Zero)
                 {
                     // no working hours found !
                     return EndDate.Subtract(Duration);
@@ -1237,13 +1237,13 @@ namespace IS.Gantt.Extensions
                         {
                             // Remainder of the duration that falls inside this interval, measured
                             // back from its end hour.
-                            var oberschuss = Duration - currentDuration - actTimeSpan;
+                            var excess = Duration - currentDuration - actTimeSpan;
                             if (result == result.Date)
                             {
                                 result = result.Date.AddDays(-1);
                             }
                             result = result.Date.AddHours(wh.EndHour);
-                            result = result.Subtract(oberschuss);
+                            result = result.Subtract(excess);
                             break;
                         }
                     }

@@ -13,11 +13,11 @@ namespace IS.VectorIconProvider.ImageProcessing
         /// <summary>
         /// DumpBitmap writes nothing while this is false.
         /// </summary>
-        private static bool DumbingEnabled = false;
+        private static bool DumpingEnabled = false;
 
         private static void DumpBitmap(Bitmap bmp, string title)
         {
-            if (DumbingEnabled)
+            if (DumpingEnabled)
             {
                 var path = @"d:\test\";
                 bmp.Save(path + title + ".png");
