@@ -1136,10 +1136,10 @@ namespace IS.Gantt
         private int GetIconsWidth(GanttItem itm)
         {
             int CalculatedBarImgWidth = 0;
-            if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.ShowIconsOnGantt) 
+            if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.ShowIconsOnGantt) 
                 && (m_ViewMode == ViewModes.Tasks || DiagramType == DiagramTypes.ResourcePlan))
             {
-                if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Status) 
+                if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Status) 
                     && itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Status != TaskItem.TaskStates.Steady)
                    
                 {
@@ -1147,28 +1147,28 @@ namespace IS.Gantt
                 }
                 if (itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Status != TaskItem.TaskStates.Done)
                 {
-                    if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Status)
+                    if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Status)
                         && itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Estimated)
                     {
                         CalculatedBarImgWidth += 18;
                     }
-                    if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Priority) 
+                    if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Priority) 
                         && itm.ItemType == GanttItemType.TaskItem)
                     {
                         CalculatedBarImgWidth += 18;
                     }
-                    if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.OverDue) 
+                    if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.OverDue) 
                         && itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).IsOverDue)
                     {
                         CalculatedBarImgWidth += 18;
                     }
-                    if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.Happiness) && 
+                    if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Happiness) && 
                         itm.ItemType == GanttItemType.TaskItem && ((TaskItem)itm).Happiness != TaskItem.TaskHappiness.neutral)
                     {
                         CalculatedBarImgWidth += 18;
                     }
                 }
-                if (((IconDisplayFlags)GanttSettings.IconFlags).HasFlag(IconDisplayFlags.CustomIcons))
+                if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.CustomIcons))
                 {
                     //Count of Icons
                     CalculatedBarImgWidth += (itm.Icons.Count * 18);

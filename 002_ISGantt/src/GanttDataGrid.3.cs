@@ -307,7 +307,7 @@ namespace IS.Gantt
             {
                 // The pen is disposed even if drawing throws. The StringFormat and the regions are
                 // not disposed here.
-                if (penTreeLines != null) ((System.IDisposable)penTreeLines).Dispose();
+                if (penTreeLines != null) penTreeLines.Dispose();
             }
 
             // The clip is reset before the width pass so later painting on this Graphics is not

@@ -856,7 +856,7 @@ namespace IS.Gantt
 		/// <summary>Returns the items of the selected rows</summary>
 		private IEnumerable<GanttItem> GetSelectedItems()
 		{
-			int[] SelectedRowIndices = (this as GanttDataGrid).SelectedRowIndices;
+			int[] SelectedRowIndices = this.SelectedRowIndices;
 			int selectedRowIndex;
 
 			foreach (int i in SelectedRowIndices)

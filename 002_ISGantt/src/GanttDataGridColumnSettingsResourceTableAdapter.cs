@@ -31,10 +31,7 @@ namespace IS.Gantt
         /// </summary>
         public static GanttDataGridColumnSettingsResourceTableAdapter SetXML(string xml)
         {
-            GanttDataGridColumnSettingsResourceTableAdapter settings = null;
-
-            settings = (GanttDataGridColumnSettingsResourceTableAdapter)XmlObjectHelpers.FromXmlString<GanttDataGridColumnSettingsResourceTableAdapter>(xml);
-            return (settings);
+            return XmlObjectHelpers.FromXmlString<GanttDataGridColumnSettingsResourceTableAdapter>(xml);
         }
         #endregion
     }

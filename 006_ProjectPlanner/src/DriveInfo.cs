@@ -117,7 +117,7 @@ namespace ProjectPlanner
 					// then sort the list so it comes out alphabetical by drive letter
 					labels.Sort();
 
-					return (DriveInfoLabel[])(labels.ToArray());
+					return labels.ToArray();
 				}
 			}
 		}
@@ -134,7 +134,7 @@ namespace ProjectPlanner
 						labels.Add(new DriveInfoLabel(driveLetter, FixedDriveLetterMediaCache[driveLetter]));
 					}
 					labels.Sort();
-					return (DriveInfoLabel[])(labels.ToArray());
+					return labels.ToArray();
 				}
 			}
 		}
@@ -151,7 +151,7 @@ namespace ProjectPlanner
 						labels.Add(new DriveInfoLabel(driveLetter, NetworkDriveLetterMediaCache[driveLetter]));
 					}
 					labels.Sort();
-					return (DriveInfoLabel[])(labels.ToArray());
+					return labels.ToArray();
 				}
 			}
 		}
@@ -234,8 +234,6 @@ namespace ProjectPlanner
         private static string getValueInQuotes(string inValue)
         {
             // Retrieves the string between "", for instance in the array [0]="This is some text", the method will return "This is some text"
-            string sValue = "";
-
             int first_quote  = 0;
             int second_quote = 0;
 

@@ -246,7 +246,6 @@ namespace IS.Gantt.Controller
 				}
 				var dtMin = DateTime.MaxValue;
 				var dtMax = DateTime.MinValue;
-				var dyns=MinDate + (MaxDate - MinDate);
 				var alienStyle = Model.FormatStyleTemplates.GetStyle(DefaultFormatStyles.TaskItemAlienProjectStyle);
 				var defaultRowHeight = GanttControl.GanttSettings.RowHeight;
 				enumerable.ForEach(r => 
