@@ -322,7 +322,7 @@ namespace IS.Gantt
                                 if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Happiness) && j.Happiness != 0) cx += 18;
                                 if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Priority)) cx += 18;
                             }
-                            if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Status) && j.Status != 0) cx += 18;
+                            if (GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Status) && j.Status != TaskItem.TaskStates.Steady) cx += 18;
                             if (j.Status != TaskItem.TaskStates.Done && GanttSettings.IconFlags.HasFlag(IconDisplayFlags.Status) && j.Estimated)
                             {
                                 cx += 18;

@@ -124,7 +124,7 @@ public class TaskRelationRenderer : RendererBase
 
         // When item text is displayed, the right-hand route is never chosen, presumably because
         // text to the right of the bar occupies that space.
-        if ((int)gantt.GanttSettings.ItemTextDisplay != 0)
+        if (gantt.GanttSettings.ItemTextDisplay != GanttControl.ItemTextDisplayModes.None)
         {
             if (item1.RowIndex == item2.RowIndex)
             {
@@ -266,7 +266,7 @@ public class TaskRelationRenderer : RendererBase
 
         var startPoint = item1.IsMilestone
             ? new Point(item1.Bounds.X + (int)(item1.Bounds.Width / 2.0), item1.Bounds.Bottom)
-            : ((int)gantt.GanttSettings.ItemTextDisplay != 0)
+            : (gantt.GanttSettings.ItemTextDisplay != GanttControl.ItemTextDisplayModes.None)
                 ? new Point(Math.Max(item1.Bounds.X + 1, Math.Min(Math.Max(item1.Bounds.Right - gantt.GanttSettings.BarHeight, item1.Bounds.X + 1 + item1.Bounds.Width / 2), Ptemp.X - horizontalSpace)),
                     item1.Bounds.Bottom + 1)
                 : new Point(Ptemp.X - horizontalSpace, item1.Bounds.Bottom + 1);

@@ -161,7 +161,7 @@ public abstract class ViewRendererBase : RendererBase
 
         // ViewMode 0 is taken as the Gantt view; other views draw dependencies only in the
         // resource-plan diagram.
-        if (!gantt.Model.AllowDependencies || (gantt.ViewMode != 0 && gantt.DiagramType != GanttControl.DiagramTypes.ResourcePlan))
+        if (!gantt.Model.AllowDependencies || (gantt.ViewMode != GanttControl.ViewModes.Tasks && gantt.DiagramType != GanttControl.DiagramTypes.ResourcePlan))
         {
             return;
         }

@@ -75,7 +75,7 @@ namespace IS.Gantt.Dialogs.EditControls
 
             bool customRange = ((ImageExportScopes)cboExportScope.SelectedValue == ImageExportScopes.SpecifiedRange);
             grpRowSelection.Enabled = customRange;
-            grpDateSelection.Enabled = customRange && ((int)SelectedExportControls != 0); // Rows can be selected if controls or gantt chart active
+            grpDateSelection.Enabled = customRange && (SelectedExportControls != ImageExportControls.DataGrid); // Rows can be selected if controls or gantt chart active
             cboExportControls.Enabled = !(SelectedExportScope == ImageExportScopes.CurrentView); // If current view selected controls is always gantt control only
         }
 
