@@ -246,7 +246,6 @@ namespace IS.Gantt.SqlServer
         /// <returns></returns>
         public object ExecuteScalar(string strSQL)
         {
-            object Result = null;
             SqlCommand myDBCommand = null;
             try
             {
@@ -357,7 +356,6 @@ namespace IS.Gantt.SqlServer
         /// <returns></returns>
         public long ExecuteUpdateSQL(string strSQL)
         {
-            long Result = 0;
             SqlCommand myDBCommand = null;
             try
             {
@@ -459,11 +457,11 @@ namespace IS.Gantt.SqlServer
                 }
 
                 reg.valueKey = "DBConnectionTimeout";
-                reg.defaultValue = (int)15;
+                reg.defaultValue = 15;
                 ConnectionTimeout = reg.value.SafeInt(15);
 
                 reg.valueKey = "DBCommandTimeout";
-                reg.defaultValue = (int)40;
+                reg.defaultValue = 40;
                 CommandTimeout = reg.value.SafeInt(40);
             }
 	    }
@@ -544,11 +542,11 @@ namespace IS.Gantt.SqlServer
                 }
 
                 reg.valueKey = "DBConnectionTimeout";
-                reg.defaultValue = (int)20;
+                reg.defaultValue = 20;
                 reg.value = ConnectionTimeout;
 
                 reg.valueKey = "DBCommandTimeout";
-                reg.defaultValue = (int)40;
+                reg.defaultValue = 40;
                 reg.value = CommandTimeout;
             }
         }
