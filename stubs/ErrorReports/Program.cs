@@ -1,5 +1,5 @@
-// Stands in for the web server that receives the error reports of IS.ErrorHandler.GlobalErrorHandlerForm
-// (001): its "Send report" button posts "report=<text>" (application/x-www-form-urlencoded, cp1252,
+// Stands in for the web server that receives the error reports of IS.ErrorHandler.GlobalErrorHandlerForm:
+// its "Send report" button posts "report=<text>" (application/x-www-form-urlencoded, cp1252,
 // HTTP/1.0) through modHTTPRequest.PostHtmlPage to the appSettings "ErrorReportUrl" of the program,
 // by default http://127.0.0.1:8390/. The real address and answer are not known.
 // Usage: dotnet run --project stubs/ErrorReports -- [port, default 8390] [folder, default ./ErrorReports]

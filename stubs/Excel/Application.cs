@@ -1,5 +1,5 @@
 // Stands in for Microsoft Excel's automation object (ProgID "Excel.Application"), which
-// 006 GridViewExport/MsExcelExportDialog drives late-bound. It has exactly the members the dialog
+// ProjectPlanner's GridViewExport/MsExcelExportDialog drives late-bound. It has exactly the members the dialog
 // calls (Application.ScreenUpdating/DisplayAlerts/Visible/UserControl/Workbooks/Quit,
 // Workbooks.Add, Workbook.Worksheets, Sheets.Item, Worksheet.Range, Range.Value/Value2). Instead of
 // showing the workbook, making the application visible saves every workbook as a CSV file in the

@@ -1,5 +1,5 @@
 // Stands in for Microsoft.QualityTools.Testing.Fakes.FakesDelegates: the generic delegate types that
-// the generated stubs and shims of 007/008 use for their hooks (only the last one or two parameters of
+// the generated stubs and shims of Serilog.Fakes and WebSocketSharp.Fakes use for their hooks (only the last one or two parameters of
 // OutFunc/OutOutFunc are out parameters).
 namespace Microsoft.QualityTools.Testing.Fakes
 {

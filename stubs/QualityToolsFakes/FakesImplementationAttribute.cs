@@ -1,5 +1,5 @@
 // Stands in for Microsoft.QualityTools.Testing.Fakes.FakesImplementationAttribute and
-// FakesImplementationOptions: the marker 008 puts on the stub members that belong to an instance.
+// FakesImplementationOptions: the marker WebSocketSharp.Fakes puts on the stub members that belong to an instance.
 using System;
 
 namespace Microsoft.QualityTools.Testing.Fakes

@@ -1,4 +1,4 @@
-// Stands in for Microsoft SQL Server, which cannot be had here: runs the T-SQL that part 004 sends on SQLite.
+// Stands in for Microsoft SQL Server, which cannot be had here: runs the T-SQL that IS.Gantt.SqlServer sends on SQLite.
 // Plain SELECT/INSERT/UPDATE/DELETE/CREATE TABLE go to SQLite after a few rewrites (N'' literals, @@IDENTITY,
 // db..table and dbo. prefixes, (max), IDENTITY columns, date literals, case-insensitive text columns);
 // IF/ELSE, BEGIN...END, USE, CREATE/DROP DATABASE and the login procedures are carried out here.

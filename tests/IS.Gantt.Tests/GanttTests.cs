@@ -14,7 +14,7 @@ using Xunit;
 namespace IS.Gantt.Tests
 {
     /// <summary>
-    /// Runs part 002 the way the program does: one MainGanttControllerClass with its ModelClass,
+    /// Runs IS.Gantt the way the program does: one MainGanttControllerClass with its ModelClass,
     /// handed to a GanttControl whose creation ends the controller's initialization.
     /// </summary>
     public class GanttTests : IDisposable
