@@ -102,8 +102,8 @@ namespace IS.Gantt.Controller
             if ((this.GanttControl != null && !this.GanttControl.Created) || this.ControllerStatus == "Initializing")
                 return;
             System.Threading.Monitor.Enter(this.SyncObject);
-            // InResume is static and shared by all instances. A suspend from any controller during
-            // a resume is therefore dropped and logged.
+            // InResume is shared by all instances on the same thread. A suspend from any controller
+            // during a resume on this thread is therefore dropped and logged.
             if (InResume)
             {
                 Logging.LogError(this, "Re-Entry in SuspendItemLayout() {SuspensionCount}", new object[] { this.iItemLayoutSuspended });
@@ -142,7 +142,8 @@ namespace IS.Gantt.Controller
             }
         }
 
-        private static bool InResume = false;
+        [ThreadStatic]
+        private static bool InResume;
 
 
         public void ResumeItemLayout(bool triggerPerformLayout = false)
