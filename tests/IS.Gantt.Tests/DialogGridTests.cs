@@ -48,6 +48,16 @@ namespace IS.Gantt.Tests
             return grid;
         }
 
+        // A task of one day with the resources Res1 and Res2 assigned.
+        private TaskItem TaskWithTwoResources()
+        {
+            g.CreateControl();
+            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
+            task.AddOrUpdateResource(g.AddResource("Res1", "", 20));
+            task.AddOrUpdateResource(g.AddResource("Res2", "", 20));
+            return task;
+        }
+
         [Fact]
         public void ChosenPredecessorsAndRelationTypeAreKept()
         {
@@ -78,10 +88,7 @@ namespace IS.Gantt.Tests
         [Fact]
         public void ResourceChosenTwiceIsDiscardedOnOkAndTheNextOkSaves()
         {
-            g.CreateControl();
-            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
-            task.AddOrUpdateResource(g.AddResource("Res1", "", 20));
-            task.AddOrUpdateResource(g.AddResource("Res2", "", 20));
+            TaskItem task = TaskWithTwoResources();
 
             using (var dialog = new TaskEditDialog())
             {
@@ -103,10 +110,7 @@ namespace IS.Gantt.Tests
         [Fact]
         public void ADoneTasksResourcesCannotBeDeleted()
         {
-            g.CreateControl();
-            TaskItem task = g.AddTask(new DateTime(2024, 1, 2, 8, 0, 0), new DateTime(2024, 1, 2, 17, 0, 0), "T");
-            task.AddOrUpdateResource(g.AddResource("Res1", "", 20));
-            task.AddOrUpdateResource(g.AddResource("Res2", "", 20));
+            TaskItem task = TaskWithTwoResources();
             task.PercentDone = 1;
 
             using (var dialog = new TaskEditDialog())
