@@ -2233,6 +2233,7 @@ namespace IS.Gantt.SqlServer
 
                             Calendars.Availability rescalAvail = new Calendars.Availability(null, dr["StartDate"].SafeDateTime(), 
                                 dr["EndDate"].SafeDateTime(), dr["Units"].SafeDouble(), (Calendars.CalendarAvailabilityModes)dr["AvailabilityMode"].SafeInt(), dr["ItemText"].SafeString(), dr["ImageIndex"].SafeInt(), dr["LimitedHours"].SafeDouble() );
+                            rescalAvail.Key = availKey;
                             (resultCalendar as Calendars.ResourceCalendar).AddAvailability(rescalAvail);
                         }
                         dr.Close();

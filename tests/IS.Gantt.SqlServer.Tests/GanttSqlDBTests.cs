@@ -197,6 +197,26 @@ namespace IS.Gantt.SqlServer.Tests
         }
 
         [Fact]
+        public void UpdateStoresChangedAndRemovedAvailabilitiesOfALoadedCalendar()
+        {
+            var saved = SmallProject("Availabilities");
+            var savedCalendar = (ResourceCalendar)saved.CalendarList.FindItemByKey(saved.Resources.Single().CalendarKey);
+            savedCalendar.AddAvailability(D(15, 0), D(16, 0), 0, CalendarAvailabilityModes.Hard, "Course");
+            var gantt = Read(Save(saved).Project.Key);
+            var calendar = (ResourceCalendar)gantt.CalendarList.FindItemByKey(savedCalendar.Key);
+            calendar.Availabilities.Single(a => a.Text == "Holiday").Text = "Long holiday";
+            Assert.True(calendar.DeleteAvailability(calendar.Availabilities.Single(a => a.Text == "Course")));
+            using (GanttSqlDB db = m_Db.Open())
+            {
+                db.Connect();
+                db.UpdateDB(gantt);
+            }
+
+            var read = (ResourceCalendar)Read(gantt.Project.Key).CalendarList.FindItemByKey(savedCalendar.Key);
+            Assert.Equal(new[] { "Long holiday" }, read.Availabilities.Select(a => a.Text));
+        }
+
+        [Fact]
         public void DropProjectRemovesItsRows()
         {
             var gantt = Save(SmallProject("Drop"));
