@@ -513,10 +513,11 @@ namespace IS.Gantt.PppClient
                 case "PromoteChanges":
                     this.EventHappens(e_PromoteChanges, command);
                     break;
-                // Only a deletion of the project currently open resets it and returns to Welcome;
-                // deletions of other projects broadcast by the server are ignored.
+                // A deletion of the project currently open, or the confirmation of this client's own
+                // deletion, resets it and returns to Welcome; other deletions the server broadcasts
+                // are ignored.
                 case "ProjectDeleted":
-                    if (this.Client.ProjectKey == command.ProjectKey)
+                    if (this.Client.ProjectKey == command.ProjectKey || this.CurrentState == s_DeleteProject)
                     {
                         this.Client.ResetProject();
                         this.EventHappens(e_ProjectDeleted, command);

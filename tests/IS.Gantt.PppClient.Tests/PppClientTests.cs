@@ -221,6 +221,31 @@ namespace IS.Gantt.PppClient.Tests
         }
 
         [Fact]
+        public void DeletingAProjectOtherThanTheOpenOneReturnsToTheProjectList()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                anna.Client.AddProject(new ProjectInfo { Name = "Garage", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                string garage = anna.Client.ProjectKey;
+                anna.Client.AddProject(new ProjectInfo { Name = "Porch", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.NotEqual(garage, anna.Client.ProjectKey);
+
+                anna.Client.DeleteProject(garage);
+                anna.WaitFor("Welcome");
+                Assert.Same(PppClientStateMachine.s_ProcessWelcome, anna.Client.FSM.CurrentState);
+                Assert.DoesNotContain(anna.Client.ProjectsSorted, p => p.Key == garage);
+                Assert.Contains(anna.Client.ProjectsSorted, p => p.Name == "Porch");
+                Assert.Empty(anna.Errors);
+            }
+        }
+
+        [Fact]
         public void AnErrorWhileOpeningClosesTheSession()
         {
             using (var anna = new Session(m_Server.Port, "anna", "secret"))
