@@ -206,6 +206,7 @@ namespace IS.Gantt.PppClient
                 {
                     try
                     {
+                        m_CurrentUser = this.User;
                         return m_CurrentUser;
                     }
                     catch (Exception ex)

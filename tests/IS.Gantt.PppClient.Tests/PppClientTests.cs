@@ -109,6 +109,7 @@ namespace IS.Gantt.PppClient.Tests
                 anna.WaitFor("Welcome");
                 Assert.Same(PppClientStateMachine.s_ProcessWelcome, anna.Client.FSM.CurrentState);
                 Assert.Equal("anna", anna.Client.LogIn);
+                Assert.Equal("anna", anna.Client.CurrentUser);
                 Assert.False(anna.Client.IsAdmin);
                 Assert.NotNull(anna.Client.ServerInfo);
 
