@@ -109,6 +109,7 @@ namespace IS.Gantt.PppClient.Tests
                 anna.WaitFor("Welcome");
                 Assert.Same(PppClientStateMachine.s_ProcessWelcome, anna.Client.FSM.CurrentState);
                 Assert.Equal("anna", anna.Client.LogIn);
+                Assert.Equal("anna", anna.Client.CurrentUser);
                 Assert.False(anna.Client.IsAdmin);
                 Assert.NotNull(anna.Client.ServerInfo);
 
@@ -217,6 +218,31 @@ namespace IS.Gantt.PppClient.Tests
                 anna.WaitFor("OpenProject");
                 anna.WaitForState(PppClientStateMachine.s_IdleConnected);
                 Assert.Equal("Shed", anna.Model.Project.Text);
+            }
+        }
+
+        [Fact]
+        public void DeletingAProjectOtherThanTheOpenOneReturnsToTheProjectList()
+        {
+            using (var anna = new Session(m_Server.Port, "anna", "secret"))
+            {
+                Assert.True(anna.Client.Connect());
+                anna.WaitFor("Welcome");
+                anna.Client.AddProject(new ProjectInfo { Name = "Garage", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                string garage = anna.Client.ProjectKey;
+                anna.Client.AddProject(new ProjectInfo { Name = "Porch", Manager = "anna" });
+                anna.WaitFor("OpenProject");
+                anna.WaitForState(PppClientStateMachine.s_IdleConnected);
+                Assert.NotEqual(garage, anna.Client.ProjectKey);
+
+                anna.Client.DeleteProject(garage);
+                anna.WaitFor("Welcome");
+                Assert.Same(PppClientStateMachine.s_ProcessWelcome, anna.Client.FSM.CurrentState);
+                Assert.DoesNotContain(anna.Client.ProjectsSorted, p => p.Key == garage);
+                Assert.Contains(anna.Client.ProjectsSorted, p => p.Name == "Porch");
+                Assert.Empty(anna.Errors);
             }
         }
 
