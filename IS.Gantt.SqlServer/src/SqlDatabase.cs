@@ -4,6 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
 using IS.Foundation;
 
 namespace IS.Gantt.SqlServer
@@ -705,13 +707,27 @@ namespace IS.Gantt.SqlServer
             return Result;
         }
 
+        /// <summary>
+        /// The form the Users table keeps a password in: a salt and the PBKDF2 hash of the password with it, in
+        /// base64 as "salt:hash" (45 characters). Given that stored form, its salt is taken again, so the result
+        /// equals it only for the same password; else the salt is new and random.
+        /// </summary>
+        private static string HashPassword(string password, string stored = null)
+        {
+            var salt = new byte[9];
+            if (stored != null && Regex.IsMatch(stored, "^[A-Za-z0-9+/]{12}:[A-Za-z0-9+/]{32}$")) salt = Convert.FromBase64String(stored.Substring(0, 12));
+            else using (var rng = RandomNumberGenerator.Create()) rng.GetBytes(salt);
+            using (var kdf = new Rfc2898DeriveBytes(password ?? "", salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(kdf.GetBytes(24));
+        }
+
         public int CreateUserRecord()
         {
             var bld = new SQLBuilder("Users", DBConn, Transaction);
             bld.AddColumn("LogIn", SQLBuilderTypes.sqlString, false, 50);
             bld.AddValue("LogIn", CurrentUser);
             bld.AddColumn("Password", SQLBuilderTypes.sqlString, false, 50);
-            bld.AddValue("Password", DBPassword);
+            bld.AddValue("Password", HashPassword(DBPassword));
             try
             {
                 bld.SqlInsertCommandObject().ExecuteNonQuery();
@@ -744,7 +760,7 @@ namespace IS.Gantt.SqlServer
         }
 
         /// <summary>
-        /// Updates the password of a logged on user stored in the Users table.
+        /// Updates the password of a logged on user stored (as its hash) in the Users table.
         /// </summary>
         /// <returns></returns>
         public bool UpdatePassword()
@@ -755,7 +771,7 @@ namespace IS.Gantt.SqlServer
             try
             {
                 myDBReader = ExecuteSQL("select ID, Password from Users where LogIn='" + EscapeSQL(CurrentUser) + "'");
-                if (myDBReader.Read() && myDBReader["Password"].SafeString() != DBPassword) ID = myDBReader["ID"].SafeInt();
+                if (myDBReader.Read() && myDBReader["Password"].SafeString() != HashPassword(DBPassword, myDBReader["Password"].SafeString())) ID = myDBReader["ID"].SafeInt();
             }
             catch (Exception e)
             {
@@ -770,7 +786,7 @@ namespace IS.Gantt.SqlServer
             {
                 try
                 {
-                    ExecuteUpdateSQL("update Users set Password=" + DBPassword.ConvertNullSQL() + " WHERE ID=" + ID.ToString());
+                    ExecuteUpdateSQL("update Users set Password=" + HashPassword(DBPassword).ConvertNullSQL() + " WHERE ID=" + ID.ToString());
                 }
                 catch (Exception e)
                 {

@@ -249,7 +249,23 @@ namespace IS.Gantt.SqlServer.Tests
                 Assert.False(db.UserExists());
                 Assert.True(db.CreateUserRecord() > 0);
                 Assert.True(db.UserExists());
+                // The password is not kept as it is, and UpdatePassword rewrites it only once it changed.
+                string stored = StoredPassword(db);
+                Assert.NotEqual(db.DBPassword, stored);
+                Assert.True(db.UpdatePassword());
+                Assert.Equal(stored, StoredPassword(db));
+                db.DBPassword = "changed";
+                Assert.True(db.UpdatePassword());
+                Assert.NotEqual(stored, StoredPassword(db));
+                Assert.NotEqual("changed", StoredPassword(db));
             }
+        }
+
+        static string StoredPassword(GanttSqlDB db)
+        {
+            var command = new SqlCommand("select Password from Users WHERE LogIn=@login", db.DBConn);
+            command.Parameters.AddWithValue("@login", db.CurrentUser);
+            return (string)command.ExecuteScalar();
         }
 
         [Fact]
