@@ -222,13 +222,17 @@ namespace IS.Gantt.SqlServer
 				DB.DBConn.StateChange += new StateChangeEventHandler(DBConn_StateChange);
 			}
 		}
-		public DateTime GetServerDate()
+		/// <summary>
+		/// Reads on the given connection, if any, else on DB.DBConn.
+		/// </summary>
+		public DateTime GetServerDate(SqlConnection connection = null)
 		{
 			DateTime result = DateTime.MinValue;
 			if (DB == null || !DB.IsConnected) return result;
 			try
 			{
-				result = DB.ExecuteScalar("SELECT GetDate()").SafeDateTime();
+				if (connection == null) result = DB.ExecuteScalar("SELECT GetDate()").SafeDateTime();
+				else using (var cmd = new SqlCommand("SELECT GetDate()", connection)) result = cmd.ExecuteScalar().SafeDateTime();
 			}
 			catch (Exception) { }
 			return result;
@@ -239,8 +243,8 @@ namespace IS.Gantt.SqlServer
 			{
 				ReadData(this, new SqlDependencySubscriptionReadDataEventArgs(cmd));
 				// The server time is taken after the listeners run, so it marks the end of this
-				// read.
-				LastReadServerDate = GetServerDate();
+				// read; it is read on the command's connection, as DB.DBConn may be in use.
+				LastReadServerDate = GetServerDate(cmd.Connection);
 			}
 		}
 		public virtual void Requery()
@@ -262,8 +266,12 @@ namespace IS.Gantt.SqlServer
 				IsReading = true;
 				try
 				{
-					using (var cmd = new SqlCommand(SqlQuery, DB.DBConn))
+					// A connection of its own: a notification runs this on a worker thread while the
+					// main thread may be using DB.DBConn.
+					using (var conn = new SqlConnection(DB.ConnectionString))
+					using (var cmd = new SqlCommand(SqlQuery, conn))
 					{
+						conn.Open();
 						if (DependencyEnabled)
 						{
 							// A dependency binds to the command's notification request; clearing
@@ -276,7 +284,8 @@ namespace IS.Gantt.SqlServer
 							}
 						}
 						// Listeners must execute the command themselves; the notification is only
-						// registered when the command runs, and cmd is disposed once this returns.
+						// registered when the command runs, and cmd and its connection are disposed
+						// once this returns.
 						OnReadData(cmd);
 					}
 				}

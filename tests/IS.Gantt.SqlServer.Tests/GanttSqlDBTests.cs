@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
@@ -266,6 +267,26 @@ namespace IS.Gantt.SqlServer.Tests
             var command = new SqlCommand("select Password from Users WHERE LogIn=@login", db.DBConn);
             command.Parameters.AddWithValue("@login", db.CurrentUser);
             return (string)command.ExecuteScalar();
+        }
+
+        [Fact]
+        public void SubscriptionReadsWhileTheConnectionIsInUse()
+        {
+            using (GanttSqlDB db = m_Db.Open())
+            {
+                db.Connect();
+                var sub = db.AddSubscription("select count(*) from GlobalStringSettings");
+                object read = null;
+                sub.ReadData += (sender, e) => read = e.Command.ExecuteScalar();
+                // A change notification reads on a worker thread while the main thread still reads on the connection.
+                using (var reader = db.ExecuteSQL("select SettingsKey from GlobalStringSettings"))
+                {
+                    Assert.True(reader.Read());
+                    Task.Run(() => sub.Requery()).Wait();
+                }
+                Assert.NotNull(read);
+                Assert.NotEqual(DateTime.MinValue, sub.LastReadServerDate);
+            }
         }
 
         [Fact]
