@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using IS.Gantt.Calendars;
 using IS.Gantt.Controller;
 using IS.Gantt.Extensions;
@@ -269,6 +270,42 @@ namespace IS.Gantt.SqlServer.Tests
                 Assert.False(db.UserExists());
                 Assert.True(db.CreateUserRecord() > 0);
                 Assert.True(db.UserExists());
+                // The password is not kept as it is, and UpdatePassword rewrites it only once it changed.
+                string stored = StoredPassword(db);
+                Assert.NotEqual(db.DBPassword, stored);
+                Assert.True(db.UpdatePassword());
+                Assert.Equal(stored, StoredPassword(db));
+                db.DBPassword = "changed";
+                Assert.True(db.UpdatePassword());
+                Assert.NotEqual(stored, StoredPassword(db));
+                Assert.NotEqual("changed", StoredPassword(db));
+            }
+        }
+
+        static string StoredPassword(GanttSqlDB db)
+        {
+            var command = new SqlCommand("select Password from Users WHERE LogIn=@login", db.DBConn);
+            command.Parameters.AddWithValue("@login", db.CurrentUser);
+            return (string)command.ExecuteScalar();
+        }
+
+        [Fact]
+        public void SubscriptionReadsWhileTheConnectionIsInUse()
+        {
+            using (GanttSqlDB db = m_Db.Open())
+            {
+                db.Connect();
+                var sub = db.AddSubscription("select count(*) from GlobalStringSettings");
+                object read = null;
+                sub.ReadData += (sender, e) => read = e.Command.ExecuteScalar();
+                // A change notification reads on a worker thread while the main thread still reads on the connection.
+                using (var reader = db.ExecuteSQL("select SettingsKey from GlobalStringSettings"))
+                {
+                    Assert.True(reader.Read());
+                    Task.Run(() => sub.Requery()).Wait();
+                }
+                Assert.NotNull(read);
+                Assert.NotEqual(DateTime.MinValue, sub.LastReadServerDate);
             }
         }
 
