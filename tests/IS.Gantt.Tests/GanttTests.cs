@@ -206,6 +206,21 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ResourcePlanItemsOnScreenCoverEveryVisibleRow()
+        {
+            g.DiagramType = GanttControl.DiagramTypes.ResourcePlan;
+            var tasks = new[] { "R1", "R2", "R3" }.Select(name =>
+            {
+                var t = g.AddTask(D(1, 8), D(1, 17), name);
+                t.AddOrUpdateResource(g.AddResource(name, "", 20));
+                return t;
+            }).ToList();
+            g.ZoomToFit();
+            var view = (ResourcePlanViewModelClass)g.Controller.CurrentView;
+            Assert.Equal(tasks, view.ItemsOnScreen(g).Intersect(tasks).OrderBy(t => t.Text));
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");

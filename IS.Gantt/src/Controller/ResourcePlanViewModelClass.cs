@@ -593,33 +593,40 @@ namespace IS.Gantt.Controller
         return Enumerable.Empty<GanttItem>();
 
       GanttItem item = null;
+      List<GanttItem> items = new List<GanttItem>();
 
       // Get a row Index to search for
       int rowindex = RowIndexFromPoint(yTop, gantt);
-      // Only the row at yTop is examined; yBottom does not widen the search across rows.
       if (rowindex < 0 || rowindex >= ItemCount)
         return Enumerable.Empty<GanttItem>();
 
-      item = ItemByRowIndex(rowindex);
-      if (item == null)
-        return Enumerable.Empty<GanttItem>();
+      // Every row from the one at yTop down to the one at yBottom (exclusive) is examined; a
+      // bottom edge below the last row takes the last item.
+      int lastrowindex = RowIndexFromPoint(yBottom - 1, gantt);
+      if (lastrowindex < 0 || lastrowindex >= ItemCount)
+        lastrowindex = ItemCount - 1;
 
-      // return any GanttItem which overlaps the date range
-      if (item.ItemType == GanttItemType.GroupItem)
+      for (; rowindex <= lastrowindex; rowindex++)
       {
-        // Return the group itself
-        return new[] { item };
+        item = ItemByRowIndex(rowindex);
+        if (item == null)
+          continue;
+
+        // return any GanttItem which overlaps the date range
+        if (item.ItemType == GanttItemType.GroupItem)
+        {
+          // Return the group itself
+          items.Add(item);
+        }
+        else if (item.ItemType == GanttItemType.ResourceItem)
+        {
+          // Return any task overlapping the time point
+          items.AddRange((item as ResourceItem).TasksOverlappingWith(dtStart, dtEnd));
+        }
+        // Any other item type is not known, this should never happen!
       }
-      else if (item.ItemType == GanttItemType.ResourceItem)
-      {
-        // Return any task overlapping the time point
-        return (item as ResourceItem).TasksOverlappingWith(dtStart, dtEnd);
-      }
-      else
-      {
-        // Not a known item type, this should never happen!
-        return Enumerable.Empty<GanttItem>();
-      }
+
+      return items;
     }
 
     /// <summary>
