@@ -161,7 +161,15 @@ namespace IS.Gantt
 
         protected virtual int GetUnchangedHash()
         {
-            return m_UnchangedHash;
+            return 0;
+        }
+
+        /// <summary>
+        /// The hash follows the style values that subclasses fold in through GetUnchangedHash.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return GetUnchangedHash();
         }
 
         /// <summary>

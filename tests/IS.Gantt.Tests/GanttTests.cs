@@ -221,6 +221,22 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void StyleChangesReadAsModified()
+        {
+            var fore = new ForegroundStyle { Modified = false };
+            fore.Color = Color.Red;
+            Assert.True(fore.Modified);
+            fore.Modified = false;
+            fore.FontAlign = ContentAlignment.MiddleCenter;
+            Assert.True(fore.Modified);
+            fore.Modified = false;
+            Assert.False(fore.Modified);
+            var box = new BoxForegroundFormatStyle { Modified = false };
+            box.ForegroundStyle.Color = Color.Red;                        // a change inside an owned style
+            Assert.True(box.Modified);
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");
