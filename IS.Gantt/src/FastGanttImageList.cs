@@ -79,9 +79,9 @@ namespace IS.Gantt
 
             if (m_Images.ContainsKey(key))
             {
-                // The replaced image is disposed even when ShouldDisposeImages is false, so
-                // callers must not use it afterwards.
-                if (m_Images[key] != null)
+                // The replaced image is disposed only when ShouldDisposeImages is set, so
+                // callers must then not use it afterwards.
+                if (ShouldDisposeImages && m_Images[key] != null)
                 {
                     m_Images[key].Dispose();
                 }

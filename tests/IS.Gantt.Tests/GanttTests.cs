@@ -237,6 +237,20 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ReplacedImageIsKeptWhenTheListDoesNotDisposeImages()
+        {
+            using (var list = new FastGanttImageList(false))
+            using (var first = new Bitmap(16, 16))
+            using (var second = new Bitmap(16, 16))
+            {
+                list.AddOrReplaceImage("a", first);
+                list.AddOrReplaceImage("a", second);
+                Assert.Same(second, list.GetImage("a"));
+                Assert.Equal(16, first.Width);                              // not disposed
+            }
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");

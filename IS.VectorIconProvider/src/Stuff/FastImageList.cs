@@ -124,11 +124,11 @@ namespace IS.VectorIconProvider.Stuff
                 return;
             }
 
-            // The old image is disposed before it is replaced, even when ShouldDisposeImages is
-            // false.
+            // The old image is disposed before it is replaced, but only when ShouldDisposeImages
+            // is set.
             if (m_Images.ContainsKey(key))
             {
-                if (m_Images[key] != null)
+                if (ShouldDisposeImages && m_Images[key] != null)
                 {
                     m_Images[key].Dispose();
                 }
