@@ -206,6 +206,51 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ResourcePlanItemsOnScreenCoverEveryVisibleRow()
+        {
+            g.DiagramType = GanttControl.DiagramTypes.ResourcePlan;
+            var tasks = new[] { "R1", "R2", "R3" }.Select(name =>
+            {
+                var t = g.AddTask(D(1, 8), D(1, 17), name);
+                t.AddOrUpdateResource(g.AddResource(name, "", 20));
+                return t;
+            }).ToList();
+            g.ZoomToFit();
+            var view = (ResourcePlanViewModelClass)g.Controller.CurrentView;
+            Assert.Equal(tasks, view.ItemsOnScreen(g).Intersect(tasks).OrderBy(t => t.Text));
+        }
+
+        [Fact]
+        public void StyleChangesReadAsModified()
+        {
+            var fore = new ForegroundStyle { Modified = false };
+            fore.Color = Color.Red;
+            Assert.True(fore.Modified);
+            fore.Modified = false;
+            fore.FontAlign = ContentAlignment.MiddleCenter;
+            Assert.True(fore.Modified);
+            fore.Modified = false;
+            Assert.False(fore.Modified);
+            var box = new BoxForegroundFormatStyle { Modified = false };
+            box.ForegroundStyle.Color = Color.Red;                        // a change inside an owned style
+            Assert.True(box.Modified);
+        }
+
+        [Fact]
+        public void ReplacedImageIsKeptWhenTheListDoesNotDisposeImages()
+        {
+            using (var list = new FastGanttImageList(false))
+            using (var first = new Bitmap(16, 16))
+            using (var second = new Bitmap(16, 16))
+            {
+                list.AddOrReplaceImage("a", first);
+                list.AddOrReplaceImage("a", second);
+                Assert.Same(second, list.GetImage("a"));
+                Assert.Equal(16, first.Width);                              // not disposed
+            }
+        }
+
+        [Fact]
         public void BaselineKeepsTheTasksDatesAndHidesAndShows()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "A");
