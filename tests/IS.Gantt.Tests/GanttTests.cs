@@ -305,6 +305,27 @@ namespace IS.Gantt.Tests
             }
         }
 
+        [Fact]
+        public void SolverContextCopiesAndAFailedScoreRanksLast()
+        {
+            var r = g.AddResource("R1", "", 50);
+            var a = g.AddTask(D(1, 8), D(1, 17), "A");
+            var b = g.AddTask(D(1, 8), D(1, 17), "B");
+            a.AddOrUpdateResource(r);
+            b.AddOrUpdateResource(r);
+            b.AddOrUpdateDependency(a);
+            using (var sound = new Individual(g.Model))
+            using (var failed = new Individual(g.Model) { FitnessFunction = (FitnessFunctions)2 })   // unknown: scoring throws
+            {
+                sound.AddRandomized(g.Tasks, g.Resources, false);
+                using (var copy = (SolverModelContext)sound.SolverContext.Clone())
+                {
+                    Assert.Equal(new[] { "A", "B" }, copy.Tasks.Select(t => t.Text));
+                    Assert.All(copy.Tasks.SelectMany(t => t.Resources), rel => Assert.Same(copy.Resources.Single(), rel.Resource));
+                }
+            }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

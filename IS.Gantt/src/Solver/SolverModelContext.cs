@@ -168,7 +168,10 @@ namespace IS.Gantt.Solver
         {
             // The clone shares this instance's main model, so borrowed calendars and skills stay
             // the same objects.
-            return CopyTo(new SolverModelContext(Guid.NewGuid().ToString(), GanttModelContext));
+            var retval = new SolverModelContext(Guid.NewGuid().ToString(), GanttModelContext);
+            retval.Tasks = new TaskItemCollection(retval, true);
+            retval.Resources = new ResourceItemCollection(retval, true);
+            return CopyTo(retval);
         }
 
         public void BeginLoadData(bool trackchanges = false)
