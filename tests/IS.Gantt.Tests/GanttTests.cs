@@ -323,6 +323,9 @@ namespace IS.Gantt.Tests
                     Assert.Equal(new[] { "A", "B" }, copy.Tasks.Select(t => t.Text));
                     Assert.All(copy.Tasks.SelectMany(t => t.Resources), rel => Assert.Same(copy.Resources.Single(), rel.Resource));
                 }
+                failed.AddRandomized(g.Tasks, g.Resources, false);
+                Assert.True(failed.HasErrors);                                 // the solver ranks it last
+                Assert.True(failed.Fitness > sound.Fitness);
             }
         }
 

@@ -1301,9 +1301,9 @@ namespace IS.Gantt.Solver
             catch (Exception ex)
             {
                 Logging.LogError(ex);
-                // On an exception, Fitness is set to 0 as well and HasErrors stays unchanged,
-                // unlike the other error paths, which use decimal.MaxValue.
-                this.Fitness = (BigDecimal)0;
+                this.LastErrorMessage = "Fitness error: " + ex.Message;
+                this.Fitness = new BigDecimal(decimal.MaxValue);
+                HasErrors = true;
             }
             this.TaskStatus = "Done.";
         }
