@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using IS.Gantt.Api;
 using IS.Gantt.Calendars;
@@ -347,6 +348,21 @@ namespace IS.Gantt.Tests
                     Assert.Equal(g.Model.TotalCost(), loaded.Model.TotalCost());
                     Assert.Equal(Color.Chartreuse.ToArgb(), a2.GetBackColor(255).ToArgb());
                     Assert.Equal(Color.Brown.ToArgb(), b2.GetBackColor(255).ToArgb());
+                    loaded.Controller.Dispose();
+                }
+                if (xml)
+                    return;
+                // A property as the grid sets it loads back; a file whose stream names a type that
+                // a project never holds is refused.
+                a.SetProperty("Note", "text");
+                g.SerializeData(file);
+                using (var loaded = NewGantt())
+                {
+                    loaded.DeSerializeData(file);
+                    Assert.Equal("text", loaded.Tasks.FindItemByKey(a.Key).GetProperty("Note"));
+                    a.SetProperty("Version", new Version(1, 0));
+                    g.SerializeData(file);
+                    Assert.Throws<SerializationException>(() => loaded.DeSerializeData(file));
                     loaded.Controller.Dispose();
                 }
             }
