@@ -551,15 +551,9 @@ namespace IS.Gantt
                                         .ToList()
                                         .ForEach(d =>
                                                  {
-                                                     TaskItem predecessor =
-                                                         GanttModel.Tasks.FindItemByKey(d.PredecessorKey);
-                                                     if (predecessor != null)
-                                                     {
-                                                         // Only a dependency whose predecessor is found in
-                                                         // the model is removed; one whose predecessor cannot
-                                                         // be found is left on the task.
-                                                         task.RemoveDependency(predecessor);
-                                                     }
+                                                     // No predecessor task can be found for such a key, so
+                                                     // the relation is removed from the task's own list.
+                                                     task.DependenciesXml.Remove(d);
                                                  });
                                 });
 

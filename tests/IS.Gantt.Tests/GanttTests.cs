@@ -357,6 +357,37 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void DifferentialLoadDropsDependenciesOnTasksOutsideTheFile()
+        {
+            var ts = new[] { "A", "B", "C", "D" }.Select(n => g.AddTask(D(1, 8), D(1, 17), n)).ToArray();
+            for (int i = 1; i < 4; i++)
+                ts[i].AddOrUpdateDependency(ts[i - 1]);                    // A > B > C > D
+            string file = Path.GetTempFileName();
+            try
+            {
+                g.SerializeDataXML(file);
+                var doc = System.Xml.Linq.XDocument.Load(file);
+                var items = doc.Descendants("TaskItem").ToDictionary(e => (string)e.Element("Text"));
+                items["A"].Remove();                                        // B's predecessor is not in the file
+                items["D"].Descendants("Task").Single().Value = "";         // D's names no predecessor
+                doc.Save(file);
+                using (var loaded = NewGantt())
+                {
+                    loaded.DeSerializeDataXML(file, true);
+                    var k = loaded.Tasks.ToDictionary(t => t.Text);
+                    Assert.Empty(k["B"].Dependencies);
+                    Assert.Empty(k["D"].Dependencies);
+                    Assert.Same(k["B"], k["C"].Dependencies.Single().Predecessor);   // kept inside the file
+                    loaded.Controller.Dispose();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void CutCopyPasteAndSearchWorkOnTheSelection()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "Alpha");
