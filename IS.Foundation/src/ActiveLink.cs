@@ -84,9 +84,11 @@ namespace IS.Foundation
                 {
                     m_Item = default(T);
                 }
-                if (m_Item == null && !string.IsNullOrEmpty(m_Key) && m_ModelContext != null)
+                // The context is read once, as a Dispose on another thread may clear the field.
+                var context = m_ModelContext;
+                if (m_Item == null && !string.IsNullOrEmpty(m_Key) && context != null)
                 {
-                    m_Item = (T)m_ModelContext.ResolveItem(typeof(T), m_Key);
+                    m_Item = (T)context.ResolveItem(typeof(T), m_Key);
                 }
                 return m_Item;
             }

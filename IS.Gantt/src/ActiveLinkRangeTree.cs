@@ -298,7 +298,12 @@ namespace IS.Gantt
         {
             lock (SyncObject)
             {
-                m_Tree.Clear();
+                // A hot-swapped tree is replaced by an empty one, as lock-free readers may still
+                // enumerate it.
+                if (m_UseHotSwap)
+                    Foundation.Concurrency.LockFreeUpdate(ref m_Tree, new DateRangeKeyTree<ActiveGanttLink<T>>());
+                else
+                    m_Tree.Clear();
                 // Links are disposed before the dictionary drops its references to them.
                 m_Dict.Values.DisposeListObjects();
                 m_Dict.Clear();

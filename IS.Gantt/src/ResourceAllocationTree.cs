@@ -291,7 +291,12 @@ namespace IS.Gantt
         {
             lock (SyncObject)
             {
-                m_Tree.Clear();
+                // A hot-swapped tree is replaced by an empty one, as lock-free readers may still
+                // enumerate it.
+                if (m_UseHotSwap)
+                    Concurrency.LockFreeUpdate(ref m_Tree, new DateRangeKeyTree<IResourceAllocation>(null, m_ModelContext is SolverModelContext));
+                else
+                    m_Tree.Clear();
                 // Every allocation is disposed, so callers must not keep using items that came
                 // from this collection.
                 m_Dict.Values.ForEach(a => a.Dispose());

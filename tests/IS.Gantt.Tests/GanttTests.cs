@@ -388,6 +388,42 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void ChildTreesCanBeReadWhileAnotherThreadChangesThem()
+        {
+            var tasks = Enumerable.Range(0, 20).Select(i => g.AddTask(D(1, 0).AddHours(i), D(1, 1).AddHours(i), "T")).ToArray();
+            var tree = new ActiveLinkRangeTree<GanttItem>(g.Model);     // as a phase holds its children
+            var r = g.AddResource("R", "", 20);                          // and an asset its allocations
+            bool done = false;
+            var reader = Task.Run(() =>
+            {
+                while (!done)
+                {
+                    tree.OverlappingItems(D(1, 0), D(9, 0)).ToList();
+                    r.AllocationsItemsOverlappingWith(D(1, 0), D(9, 0)).ToList();
+                }
+            });
+            try
+            {
+                for (int n = 0; n < 3000; n++)
+                {
+                    foreach (var t in tasks)
+                    {
+                        tree.Add(t);
+                        r.AddAllocation(t, 1);
+                    }
+                    tree.Remove(tasks[n % tasks.Length]);
+                    tree.Clear();
+                    r.ClearAllAllocations();
+                }
+            }
+            finally
+            {
+                done = true;
+            }
+            reader.Wait();
+        }
+
+        [Fact]
         public void CutCopyPasteAndSearchWorkOnTheSelection()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "Alpha");
