@@ -442,6 +442,73 @@ namespace IS.Gantt.Tests
         }
 
         [Fact]
+        public void DifferentialLoadDropsDependenciesOnTasksOutsideTheFile()
+        {
+            var ts = new[] { "A", "B", "C", "D" }.Select(n => g.AddTask(D(1, 8), D(1, 17), n)).ToArray();
+            for (int i = 1; i < 4; i++)
+                ts[i].AddOrUpdateDependency(ts[i - 1]);                    // A > B > C > D
+            string file = Path.GetTempFileName();
+            try
+            {
+                g.SerializeDataXML(file);
+                var doc = System.Xml.Linq.XDocument.Load(file);
+                var items = doc.Descendants("TaskItem").ToDictionary(e => (string)e.Element("Text"));
+                items["A"].Remove();                                        // B's predecessor is not in the file
+                items["D"].Descendants("Task").Single().Value = "";         // D's names no predecessor
+                doc.Save(file);
+                using (var loaded = NewGantt())
+                {
+                    loaded.DeSerializeDataXML(file, true);
+                    var k = loaded.Tasks.ToDictionary(t => t.Text);
+                    Assert.Empty(k["B"].Dependencies);
+                    Assert.Empty(k["D"].Dependencies);
+                    Assert.Same(k["B"], k["C"].Dependencies.Single().Predecessor);   // kept inside the file
+                    loaded.Controller.Dispose();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ChildTreesCanBeReadWhileAnotherThreadChangesThem()
+        {
+            var tasks = Enumerable.Range(0, 20).Select(i => g.AddTask(D(1, 0).AddHours(i), D(1, 1).AddHours(i), "T")).ToArray();
+            var tree = new ActiveLinkRangeTree<GanttItem>(g.Model);     // as a phase holds its children
+            var r = g.AddResource("R", "", 20);                          // and an asset its allocations
+            bool done = false;
+            var reader = Task.Run(() =>
+            {
+                while (!done)
+                {
+                    tree.OverlappingItems(D(1, 0), D(9, 0)).ToList();
+                    r.AllocationsItemsOverlappingWith(D(1, 0), D(9, 0)).ToList();
+                }
+            });
+            try
+            {
+                for (int n = 0; n < 3000; n++)
+                {
+                    foreach (var t in tasks)
+                    {
+                        tree.Add(t);
+                        r.AddAllocation(t, 1);
+                    }
+                    tree.Remove(tasks[n % tasks.Length]);
+                    tree.Clear();
+                    r.ClearAllAllocations();
+                }
+            }
+            finally
+            {
+                done = true;
+            }
+            reader.Wait();
+        }
+
+        [Fact]
         public void CutCopyPasteAndSearchWorkOnTheSelection()
         {
             var a = g.AddTask(D(1, 8), D(1, 17), "Alpha");
